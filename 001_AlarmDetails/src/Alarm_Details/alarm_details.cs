@@ -23,6 +23,7 @@ namespace Alarm_Details
         public void Initialize(AppEnvironment env)
         {
             this.env = env;
+            AlarmDataStore.Load();
         }
 
         public Alarm_Details()

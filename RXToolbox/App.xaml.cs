@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace RXToolbox
+{
+    public partial class App : Application
+    {
+    }
+}

@@ -2,7 +2,8 @@ namespace Common
 {
     public enum eMotSet
     {
-        Inline, FoldBack
+        Inline, FoldBack,
+        GE = Inline, GL = FoldBack, STD = Inline, Inverse = FoldBack
     }
     /// <summary>
     /// Standard is listed first, so a default eOption value is Standard.
@@ -17,6 +18,7 @@ namespace Common
     }
     public enum eOptionRod
     {
-        Standard, P4
+        Standard, P4,
+        StandardType = Standard, UVResistantType_P4 = P4, STD = Standard, SC = P4
     }
 }

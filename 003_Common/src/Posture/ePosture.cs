@@ -8,5 +8,7 @@ namespace Posture
         Horizontal,
         WallMounted,
         Vertical,
+        eHorizontal = Horizontal, eWall = WallMounted, eVertical = Vertical,
+        Horizontally = Horizontal, Wallmounted = WallMounted, Vertically = Vertical,
     }
 }

@@ -1,8 +1,4 @@
-using ACT_Selection.AxisSelect;
-using ACT_Selection.ElementsSetting;
 using ACT_Selection.Properties;
-using ACT_Selection.Report;
-using ActDbLibrary.Common;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -375,6 +371,8 @@ namespace ACT_Selection.Gripper
                             case "30H":
                             case "30":
 
+                                // The H type is set before the size, so the size handler reads the H tables and mass.
+                                HTypeCheckBox.IsChecked = _size == "30H";
                                 View_cmb_GripperCondition_Size.SelectedIndex = 3;
                                 _stroke = item["Columns2"].ToString();
 
@@ -400,6 +398,8 @@ namespace ACT_Selection.Gripper
                             case "50H":
                             case "50":
 
+                                // The H type is set before the size, so the size handler reads the H tables and mass.
+                                HTypeCheckBox.IsChecked = _size == "50H";
                                 View_cmb_GripperCondition_Size.SelectedIndex = 4;
                                 _stroke = item["Columns2"].ToString();
 

@@ -74,17 +74,17 @@ namespace ACT_Selection.Gripper
             if (CheckRubCover() == true)
             {
                 // The N cover is added in both branches, so the cover list is never empty.
-                if (!(this.View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00008 + "(N)")))
+                if (!(this.View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N)")))
                 {
-                    this.View_cmb_RubCoverSelct.Items.Insert(0, Resources.ACTS_CS_00008 + "(N)");
+                    this.View_cmb_RubCoverSelct.Items.Insert(0, Properties.Resources.ACTS_CS_00008 + "(N)");
                 }
-                if (!(this.View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00301 + "(G)")))
+                if (!(this.View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00301 + "(G)")))
                 {
-                    this.View_cmb_RubCoverSelct.Items.Insert(1, Resources.ACTS_CS_00301 + "(G)");
+                    this.View_cmb_RubCoverSelct.Items.Insert(1, Properties.Resources.ACTS_CS_00301 + "(G)");
                 }
-                if (!(this.View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00302 + "(F)")))
+                if (!(this.View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00302 + "(F)")))
                 {
-                    this.View_cmb_RubCoverSelct.Items.Insert(2, Resources.ACTS_CS_00302 + "(F)");
+                    this.View_cmb_RubCoverSelct.Items.Insert(2, Properties.Resources.ACTS_CS_00302 + "(F)");
                 }
 
             } //指カバーが適応サイズならコンボボックスの値を追加する
@@ -92,17 +92,17 @@ namespace ACT_Selection.Gripper
             {
                 // For a size and stroke that the covers do not fit, only the N cover remains. Any
                 // G or F entry left over is removed.
-                if (!(this.View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00008 + "(N)")))
+                if (!(this.View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N)")))
                 {
-                    this.View_cmb_RubCoverSelct.Items.Insert(0, Resources.ACTS_CS_00008 + "(N)");
+                    this.View_cmb_RubCoverSelct.Items.Insert(0, Properties.Resources.ACTS_CS_00008 + "(N)");
                 }
-                if (this.View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00301 + "(G)"))
+                if (this.View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00301 + "(G)"))
                 {
-                    this.View_cmb_RubCoverSelct.Items.Remove(Resources.ACTS_CS_00301 + "(G)");
+                    this.View_cmb_RubCoverSelct.Items.Remove(Properties.Resources.ACTS_CS_00301 + "(G)");
                 }
-                if (this.View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00302 + "(F)"))
+                if (this.View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00302 + "(F)"))
                 {
-                    this.View_cmb_RubCoverSelct.Items.Remove(Resources.ACTS_CS_00302 + "(F)");
+                    this.View_cmb_RubCoverSelct.Items.Remove(Properties.Resources.ACTS_CS_00302 + "(F)");
                 }
             } //指カバーが適応外のサイズなら追加したコンボボックスの値を削除する
 
@@ -110,132 +110,132 @@ namespace ACT_Selection.Gripper
             // in the constructor, so this block has to run after the cover list has been built.
             if (CheckFingerCover() == true)
             {
-                if (!(this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00303 + "(N)")))
+                if (!(this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00303 + "(N)")))
                 {
-                    this.View_cmb_FingerSelect.Items.Insert(0, Resources.ACTS_CS_00303 + "(N)");
+                    this.View_cmb_FingerSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00303 + "(N)");
                 }
-                if (!(this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00304 + "(2)")))
+                if (!(this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00304 + "(2)")))
                 {
-                    this.View_cmb_FingerSelect.Items.Insert(1, Resources.ACTS_CS_00304 + "(2)");
+                    this.View_cmb_FingerSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00304 + "(2)");
                 }
-                if (!(this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00305 + "(3)")))
+                if (!(this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00305 + "(3)")))
                 {
-                    this.View_cmb_FingerSelect.Items.Insert(2, Resources.ACTS_CS_00305 + "(3)");
+                    this.View_cmb_FingerSelect.Items.Insert(2, Properties.Resources.ACTS_CS_00305 + "(3)");
                 }
-                if (!(this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00306 + "(4)")))
+                if (!(this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00306 + "(4)")))
                 {
-                    this.View_cmb_FingerSelect.Items.Insert(3, Resources.ACTS_CS_00306 + "(4)");
+                    this.View_cmb_FingerSelect.Items.Insert(3, Properties.Resources.ACTS_CS_00306 + "(4)");
                 }
             }// 指カバーが適応サイズならコンボボックスに値を追加する
             else
             {
                 // With a G or F cover, only the N finger output remains and outputs 2, 3 and 4 are
                 // removed.
-                if (!(this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00303 + "(N)")))
+                if (!(this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00303 + "(N)")))
                 {
-                    this.View_cmb_FingerSelect.Items.Insert(0, Resources.ACTS_CS_00303 + "(N)");
+                    this.View_cmb_FingerSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00303 + "(N)");
                 }
-                if (this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00304 + "(2)"))
+                if (this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00304 + "(2)"))
                 {
-                    this.View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00304 + "(2)");
+                    this.View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00304 + "(2)");
                 }
-                if (this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00305 + "(3)"))
+                if (this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00305 + "(3)"))
                 {
-                    this.View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00305 + "(3)");
+                    this.View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00305 + "(3)");
                 }
-                if (this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00306 + "(4)"))
+                if (this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00306 + "(4)"))
                 {
-                    this.View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00306 + "(4)");
+                    this.View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00306 + "(4)");
                 }
             } // 指カバーが適応外のサイズならコンボボックスに追加した値を削除する
             // This depends on the size, the stroke, the cover and the finger output, so it has to
             // run after both of those lists are settled.
             if (CheckCableOutCover() == true)
             {
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(0, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
+                    this.View_cmb_CableOutSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(1, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
+                    this.View_cmb_CableOutSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(2, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
+                    this.View_cmb_CableOutSelect.Items.Insert(2, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(3, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
+                    this.View_cmb_CableOutSelect.Items.Insert(3, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327+ "(S)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327+ "(S)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(4, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                    this.View_cmb_CableOutSelect.Items.Insert(4, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
                 }
             }
             else
             {
                 // If the check fails, the L, R and T exits are removed and only F and S remain. F
                 // is placed at index 0 and S at index 1, so they head the list.
-                if (this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)"))
+                if (this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)"))
                 {
-                    this.View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
+                    this.View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
                 }
-                if (this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)"))
+                if (this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)"))
                 {
-                    this.View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
+                    this.View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
                 }
-                if (this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)"))
+                if (this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)"))
                 {
-                    this.View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
+                    this.View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(0, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
+                    this.View_cmb_CableOutSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(1, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                    this.View_cmb_CableOutSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
                 }
             }
 
             // The whole relay cable list is added in one go, guarded by its first entry only. The
             // list is the N00 entry, then the 1, 3, 5 and 10 m lengths of two cable kinds.
-            if (!(this.View_cmb_CableSelect.Items.Contains(Resources.ACTS_CS_00008 + "(N00)")))
+            if (!(this.View_cmb_CableSelect.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N00)")))
             {
-                this.View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00008 + "(N00)");
-                this.View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 1m(S01)");
-                this.View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 3m(S03)");
-                this.View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 5m(S05)");
-                this.View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 10m(S10)");
-                this.View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 1m(R01)");
-                this.View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 3m(R03)");
-                this.View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 5m(R05)");
-                this.View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 10m(R10)");
+                this.View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N00)");
+                this.View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 1m(S01)");
+                this.View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 3m(S03)");
+                this.View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 5m(S05)");
+                this.View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 10m(S10)");
+                this.View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 1m(R01)");
+                this.View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 3m(R03)");
+                this.View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 5m(R05)");
+                this.View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 10m(R10)");
             } //RELAYケーブルのコンボボックスの値を追加する
 
             // As with the relay cable list, the first entry guards the whole group. The NP entry
             // must stay first because View_cmb_IFSelect_DropDownClosed compares against it.
-            if (!(this.View_cmb_IFSelect.Items.Contains(Resources.ACTS_CS_00012 + "(NP)")))
+            if (!(this.View_cmb_IFSelect.Items.Contains(Properties.Resources.ACTS_CS_00012 + "(NP)")))
             {
-                this.View_cmb_IFSelect.Items.Add(Resources.ACTS_CS_00012 + "(NP)");
+                this.View_cmb_IFSelect.Items.Add(Properties.Resources.ACTS_CS_00012 + "(NP)");
                 this.View_cmb_IFSelect.Items.Add("IO-Link(LK)");
                 this.View_cmb_IFSelect.Items.Add("CC-Link(CL)");
                 this.View_cmb_IFSelect.Items.Add("EtherCAT(EC)");
                 this.View_cmb_IFSelect.Items.Add("EtherNet/IP(EN)");
             } //IFのコンボボックスの値を追加する
 
-            if (!(this.View_cmb_DinrailSelect.Items.Contains(Resources.ACTS_CS_00013 + "(A)")))
+            if (!(this.View_cmb_DinrailSelect.Items.Contains(Properties.Resources.ACTS_CS_00013 + "(A)")))
             {
-                this.View_cmb_DinrailSelect.Items.Add(Resources.ACTS_CS_00013 + "(A)");
-                this.View_cmb_DinrailSelect.Items.Add(Resources.ACTS_CS_00014 + "(D)");
+                this.View_cmb_DinrailSelect.Items.Add(Properties.Resources.ACTS_CS_00013 + "(A)");
+                this.View_cmb_DinrailSelect.Items.Add(Properties.Resources.ACTS_CS_00014 + "(D)");
 
             } //DINレールのコンボボックスの値を追加する
 
             // The 00 entry is the none choice. The others are 2, 3, 5 and 10 m lengths.
-            if (!(this.View_cmb_IOCableSelect.Items.Contains(Resources.ACTS_CS_00008 + "(00)")))
+            if (!(this.View_cmb_IOCableSelect.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(00)")))
             {
-                this.View_cmb_IOCableSelect.Items.Add(Resources.ACTS_CS_00008 + "(00)");
+                this.View_cmb_IOCableSelect.Items.Add(Properties.Resources.ACTS_CS_00008 + "(00)");
                 this.View_cmb_IOCableSelect.Items.Add("2m(02)");
                 this.View_cmb_IOCableSelect.Items.Add("3m(03)");
                 this.View_cmb_IOCableSelect.Items.Add("5m(05)");
@@ -304,40 +304,40 @@ namespace ACT_Selection.Gripper
             // rules so that both places give the same set of entries.
             if (CheckFingerCover() == true)
             {
-                if (!this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00303 + "(N)"))
+                if (!this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00303 + "(N)"))
                 {
-                    this.View_cmb_FingerSelect.Items.Insert(0, Resources.ACTS_CS_00303 + "(N)");
+                    this.View_cmb_FingerSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00303 + "(N)");
                 }
-                if (!this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00304 + "(2)"))
+                if (!this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00304 + "(2)"))
                 {
-                    this.View_cmb_FingerSelect.Items.Insert(1, Resources.ACTS_CS_00304 + "(2)");
+                    this.View_cmb_FingerSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00304 + "(2)");
                 }
-                if (!(this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00305 + "(3)")))
+                if (!(this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00305 + "(3)")))
                 {
-                    this.View_cmb_FingerSelect.Items.Insert(2, Resources.ACTS_CS_00305 + "(3)");
+                    this.View_cmb_FingerSelect.Items.Insert(2, Properties.Resources.ACTS_CS_00305 + "(3)");
                 }
-                if (!(this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00306 + "(4)")))
+                if (!(this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00306 + "(4)")))
                 {
-                    this.View_cmb_FingerSelect.Items.Insert(3, Resources.ACTS_CS_00306 + "(4)");
+                    this.View_cmb_FingerSelect.Items.Insert(3, Properties.Resources.ACTS_CS_00306 + "(4)");
                 }
             }
             else
             {
-                if (!(this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00303 + "(N)")))
+                if (!(this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00303 + "(N)")))
                 {
-                    this.View_cmb_FingerSelect.Items.Insert(0, Resources.ACTS_CS_00303 + "(N)");
+                    this.View_cmb_FingerSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00303 + "(N)");
                 }
-                if (this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00304 + "(2)"))
+                if (this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00304 + "(2)"))
                 {
-                    this.View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00304 + "(2)");
+                    this.View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00304 + "(2)");
                 }
-                if (this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00305 + "(3)"))
+                if (this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00305 + "(3)"))
                 {
-                    this.View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00305 + "(3)");
+                    this.View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00305 + "(3)");
                 }
-                if (this.View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00306 + "(4)"))
+                if (this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00306 + "(4)"))
                 {
-                    this.View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00306 + "(4)");
+                    this.View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00306 + "(4)");
                 }
             } //指カバーの値によって値を増減する
 
@@ -345,48 +345,48 @@ namespace ACT_Selection.Gripper
             // R and T exits.
             if (CheckCableOutCover() == true)
             {
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(0, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
+                    this.View_cmb_CableOutSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(1, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
+                    this.View_cmb_CableOutSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(2, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
+                    this.View_cmb_CableOutSelect.Items.Insert(2, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(3, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
+                    this.View_cmb_CableOutSelect.Items.Insert(3, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(4, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                    this.View_cmb_CableOutSelect.Items.Insert(4, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
                 }
             }
             else
             {
-                if (this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)"))
+                if (this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)"))
                 {
-                    this.View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
+                    this.View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
                 }
-                if (this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)"))
+                if (this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)"))
                 {
-                    this.View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
+                    this.View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
                 }
-                if (this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)"))
+                if (this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)"))
                 {
-                    this.View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
+                    this.View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(0, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
+                    this.View_cmb_CableOutSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(1, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                    this.View_cmb_CableOutSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
                 }
             }
 
@@ -423,48 +423,48 @@ namespace ACT_Selection.Gripper
             // finger output, so it is left as it is here.
             if (CheckCableOutCover() == true)
             {
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(0, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
+                    this.View_cmb_CableOutSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(1, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
+                    this.View_cmb_CableOutSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(2, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
+                    this.View_cmb_CableOutSelect.Items.Insert(2, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(3, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
+                    this.View_cmb_CableOutSelect.Items.Insert(3, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(4, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                    this.View_cmb_CableOutSelect.Items.Insert(4, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
                 }
             }
             else
             {
-                if (this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)"))
+                if (this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)"))
                 {
-                    this.View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
+                    this.View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
                 }
-                if (this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)"))
+                if (this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)"))
                 {
-                    this.View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
+                    this.View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
                 }
-                if (this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)"))
+                if (this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)"))
                 {
-                    this.View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
+                    this.View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(0, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
+                    this.View_cmb_CableOutSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
                 }
-                if (!(this.View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)")))
+                if (!(this.View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)")))
                 {
-                    this.View_cmb_CableOutSelect.Items.Insert(1, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                    this.View_cmb_CableOutSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
                 }
             }
 
@@ -534,7 +534,7 @@ namespace ACT_Selection.Gripper
 
             // This compares the combo's Text, not SelectedItem, against the NP entry added in
             // Window_Loaded.
-            if (View_cmb_IFSelect.Text == Resources.ACTS_CS_00012 + "(NP)")
+            if (View_cmb_IFSelect.Text == Properties.Resources.ACTS_CS_00012 + "(NP)")
             {
                 this.View_cmb_IOCableSelect.IsEnabled = true;
                 ACT_Selection.Slider.Slider_Selection s_sc = new ACT_Selection.Slider.Slider_Selection();
@@ -647,8 +647,8 @@ namespace ACT_Selection.Gripper
             bool ret = true;
             
             // With a G or F cover, only the N finger output is allowed.
-            if ((string)this.View_cmb_RubCoverSelct.SelectedItem == Resources.ACTS_CS_00301+"(G)" ||
-                (string)this.View_cmb_RubCoverSelct.SelectedItem == Resources.ACTS_CS_00302 + "(F)")
+            if ((string)this.View_cmb_RubCoverSelct.SelectedItem == Properties.Resources.ACTS_CS_00301+"(G)" ||
+                (string)this.View_cmb_RubCoverSelct.SelectedItem == Properties.Resources.ACTS_CS_00302 + "(F)")
             {
                 ret = false;
             }
@@ -669,24 +669,24 @@ namespace ACT_Selection.Gripper
                     // finger output all match. For example, size "20" with stroke 5, N cover and N
                     // finger gives false.
                     if (this.ParentValue.StrokeOneSide == 3
-                       && (string)this.View_cmb_RubCoverSelct.SelectedItem == Resources.ACTS_CS_00008 + "(N)"
-                       && (string)this.View_cmb_FingerSelect.SelectedItem ==  Resources.ACTS_CS_00303+"(N)")
+                       && (string)this.View_cmb_RubCoverSelct.SelectedItem == Properties.Resources.ACTS_CS_00008 + "(N)"
+                       && (string)this.View_cmb_FingerSelect.SelectedItem ==  Properties.Resources.ACTS_CS_00303+"(N)")
                     {
                         ret = false;
                     }
                     break;
                 case "20":
                     if (this.ParentValue.StrokeOneSide == 5
-                       && (string)this.View_cmb_RubCoverSelct.SelectedItem == Resources.ACTS_CS_00008 + "(N)"
-                       && (string)this.View_cmb_FingerSelect.SelectedItem == Resources.ACTS_CS_00303 + "(N)")
+                       && (string)this.View_cmb_RubCoverSelct.SelectedItem == Properties.Resources.ACTS_CS_00008 + "(N)"
+                       && (string)this.View_cmb_FingerSelect.SelectedItem == Properties.Resources.ACTS_CS_00303 + "(N)")
                     {
                         ret = false;
                     }
                     break;
                 case "25":
                     if (this.ParentValue.StrokeOneSide == 7 &&
-                        (string)this.View_cmb_RubCoverSelct.SelectedItem == Resources.ACTS_CS_00008 + "(N)" &&
-                        (string)this.View_cmb_FingerSelect.SelectedItem == Resources.ACTS_CS_00303 + "(N)")
+                        (string)this.View_cmb_RubCoverSelct.SelectedItem == Properties.Resources.ACTS_CS_00008 + "(N)" &&
+                        (string)this.View_cmb_FingerSelect.SelectedItem == Properties.Resources.ACTS_CS_00303 + "(N)")
                     {
                         ret = false;
                     }
@@ -710,12 +710,12 @@ namespace ACT_Selection.Gripper
             }
 
             //コンボボックスで「指カバー」と「指型」がいかなる条件なら変数に値を入れるか
-            if (this.View_cmb_RubCoverSelct.Text == Resources.ACTS_CS_00301+"(G)" ||
-                this.View_cmb_RubCoverSelct.Text == Resources.ACTS_CS_00302 + "(F)")
+            if (this.View_cmb_RubCoverSelct.Text == Properties.Resources.ACTS_CS_00301+"(G)" ||
+                this.View_cmb_RubCoverSelct.Text == Properties.Resources.ACTS_CS_00302 + "(F)")
             {
-                if (this.View_cmb_CableOutSelect.Text == Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)" ||
-                    this.View_cmb_CableOutSelect.Text == Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)" ||
-                    this.View_cmb_CableOutSelect.Text == Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)")
+                if (this.View_cmb_CableOutSelect.Text == Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)" ||
+                    this.View_cmb_CableOutSelect.Text == Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)" ||
+                    this.View_cmb_CableOutSelect.Text == Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)")
                 {
                     // Exits F and S never raise the rating, so a G cover with exit F stays at 40.
                     ret = 50;

@@ -62,96 +62,96 @@ namespace ACT_Selection.Gripper
                 // The Contains guards keep a second Loaded event from adding duplicates. Entries
                 // are plain strings, so matching is by string value, and a display text that
                 // changes in resources will not match an entry added earlier.
-                if (!View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00008 + "(N)"))
-                    View_cmb_RubCoverSelct.Items.Add(Resources.ACTS_CS_00008 + "(N)");
-                if (!View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00301 + "(G)"))
-                    View_cmb_RubCoverSelct.Items.Add(Resources.ACTS_CS_00301 + "(G)");
-                if (!View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00302 + "(F)"))
-                    View_cmb_RubCoverSelct.Items.Add(Resources.ACTS_CS_00302 + "(F)");
+                if (!View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N)"))
+                    View_cmb_RubCoverSelct.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N)");
+                if (!View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00301 + "(G)"))
+                    View_cmb_RubCoverSelct.Items.Add(Properties.Resources.ACTS_CS_00301 + "(G)");
+                if (!View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00302 + "(F)"))
+                    View_cmb_RubCoverSelct.Items.Add(Properties.Resources.ACTS_CS_00302 + "(F)");
             }
             else
             {
-                if (!View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00008 + "(N)"))
-                    View_cmb_RubCoverSelct.Items.Add(Resources.ACTS_CS_00008 + "(N)");
+                if (!View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N)"))
+                    View_cmb_RubCoverSelct.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N)");
                 // An item that is removed cannot stay selected through the list. The selection
                 // comes from the caller's stored value, which may be one of these strings.
-                if (View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00301 + "(G)"))
-                    View_cmb_RubCoverSelct.Items.Remove(Resources.ACTS_CS_00301 + "(G)");
-                if (View_cmb_RubCoverSelct.Items.Contains(Resources.ACTS_CS_00302 + "(F)"))
-                    View_cmb_RubCoverSelct.Items.Remove(Resources.ACTS_CS_00302 + "(F)");
+                if (View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00301 + "(G)"))
+                    View_cmb_RubCoverSelct.Items.Remove(Properties.Resources.ACTS_CS_00301 + "(G)");
+                if (View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00302 + "(F)"))
+                    View_cmb_RubCoverSelct.Items.Remove(Properties.Resources.ACTS_CS_00302 + "(F)");
             }
 
             // ゴム覆が蛇腹のとき、フィンガ覆は無しだけ可能
             if (CheckFingerCover())
             {
-                if (!View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00303 + "(N)"))
-                    View_cmb_FingerSelect.Items.Add(Resources.ACTS_CS_00303 + "(N)");
-                if (!View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00304 + "(2)"))
-                    View_cmb_FingerSelect.Items.Add(Resources.ACTS_CS_00304 + "(2)");
-                if (!View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00305 + "(3)"))
-                    View_cmb_FingerSelect.Items.Add(Resources.ACTS_CS_00305 + "(3)");
-                if (!View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00306 + "(4)"))
-                    View_cmb_FingerSelect.Items.Add(Resources.ACTS_CS_00306 + "(4)");
+                if (!View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00303 + "(N)"))
+                    View_cmb_FingerSelect.Items.Add(Properties.Resources.ACTS_CS_00303 + "(N)");
+                if (!View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00304 + "(2)"))
+                    View_cmb_FingerSelect.Items.Add(Properties.Resources.ACTS_CS_00304 + "(2)");
+                if (!View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00305 + "(3)"))
+                    View_cmb_FingerSelect.Items.Add(Properties.Resources.ACTS_CS_00305 + "(3)");
+                if (!View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00306 + "(4)"))
+                    View_cmb_FingerSelect.Items.Add(Properties.Resources.ACTS_CS_00306 + "(4)");
             }
             else
             {
-                if (!View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00303 + "(N)"))
-                    View_cmb_FingerSelect.Items.Add(Resources.ACTS_CS_00303 + "(N)");
-                if (View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00304 + "(2)"))
-                    View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00304 + "(2)");
-                if (View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00305 + "(3)"))
-                    View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00305 + "(3)");
-                if (View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00306 + "(4)"))
-                    View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00306 + "(4)");
+                if (!View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00303 + "(N)"))
+                    View_cmb_FingerSelect.Items.Add(Properties.Resources.ACTS_CS_00303 + "(N)");
+                if (View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00304 + "(2)"))
+                    View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00304 + "(2)");
+                if (View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00305 + "(3)"))
+                    View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00305 + "(3)");
+                if (View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00306 + "(4)"))
+                    View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00306 + "(4)");
             }
 
             // ケーブル取出の選択可否チェックと項目追加
             if (CheckCableOutCover())
             {
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)"))
-                    View_cmb_CableOutSelect.Items.Add(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)"))
-                    View_cmb_CableOutSelect.Items.Add(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)"))
-                    View_cmb_CableOutSelect.Items.Add(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)"))
-                    View_cmb_CableOutSelect.Items.Add(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)"))
-                    View_cmb_CableOutSelect.Items.Add(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)"))
+                    View_cmb_CableOutSelect.Items.Add(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)"))
+                    View_cmb_CableOutSelect.Items.Add(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)"))
+                    View_cmb_CableOutSelect.Items.Add(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)"))
+                    View_cmb_CableOutSelect.Items.Add(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)"))
+                    View_cmb_CableOutSelect.Items.Add(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
             }
             else
             {
-                if (View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)"))
-                    View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
-                if (View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)"))
-                    View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
-                if (View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)"))
-                    View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)"))
-                    View_cmb_CableOutSelect.Items.Add(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)"))
-                    View_cmb_CableOutSelect.Items.Add(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                if (View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)"))
+                    View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
+                if (View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)"))
+                    View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
+                if (View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)"))
+                    View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)"))
+                    View_cmb_CableOutSelect.Items.Add(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)"))
+                    View_cmb_CableOutSelect.Items.Add(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
             }
 
             // ケーブル
-            if (!View_cmb_CableSelect.Items.Contains(Resources.ACTS_CS_00008 + "(N00)"))
+            if (!View_cmb_CableSelect.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N00)"))
             {
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00008 + "(N00)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 1m(S01)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 3m(S03)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 5m(S05)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 10m(S10)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 1m(R01)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 3m(R03)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 5m(R05)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 10m(R10)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N00)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 1m(S01)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 3m(S03)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 5m(S05)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 10m(S10)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 1m(R01)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 3m(R03)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 5m(R05)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 10m(R10)");
             }
 
             // エンドユニット
-            if (!View_cmb_EndUnitSelect.Items.Contains(Resources.ACTS_CS_00020 + "(A)"))
+            if (!View_cmb_EndUnitSelect.Items.Contains(Properties.Resources.ACTS_CS_00020 + "(A)"))
             {
-                View_cmb_EndUnitSelect.Items.Add(Resources.ACTS_CS_00020 + "(A)");
-                View_cmb_EndUnitSelect.Items.Add(Resources.ACTS_CS_00021 + "(N)");
+                View_cmb_EndUnitSelect.Items.Add(Properties.Resources.ACTS_CS_00020 + "(A)");
+                View_cmb_EndUnitSelect.Items.Add(Properties.Resources.ACTS_CS_00021 + "(N)");
             }
 
             // IF
@@ -164,18 +164,18 @@ namespace ACT_Selection.Gripper
             }
 
             // コンコネ・ケーブル
-            if (!View_cmb_CclkConnectorCableSelect.Items.Contains(Resources.ACTS_CS_00008 + "(NN)"))
+            if (!View_cmb_CclkConnectorCableSelect.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(NN)"))
             {
-                View_cmb_CclkConnectorCableSelect.Items.Add(Resources.ACTS_CS_00008 + "(NN)");
-                View_cmb_CclkConnectorCableSelect.Items.Add(Resources.ACTS_CS_00022 + "(1N)");
-                View_cmb_CclkConnectorCableSelect.Items.Add(Resources.ACTS_CS_00023 + "(2N)");
+                View_cmb_CclkConnectorCableSelect.Items.Add(Properties.Resources.ACTS_CS_00008 + "(NN)");
+                View_cmb_CclkConnectorCableSelect.Items.Add(Properties.Resources.ACTS_CS_00022 + "(1N)");
+                View_cmb_CclkConnectorCableSelect.Items.Add(Properties.Resources.ACTS_CS_00023 + "(2N)");
             }
 
             // 軸数
-            if (!View_cmb_AxisNumSelect.Items.Contains(Resources.ACTS_CS_00131 + "(B1)"))
+            if (!View_cmb_AxisNumSelect.Items.Contains(Properties.Resources.ACTS_CS_00131 + "(B1)"))
             {
-                View_cmb_AxisNumSelect.Items.Add(Resources.ACTS_CS_00131 + "(B1)");
-                View_cmb_AxisNumSelect.Items.Add(Resources.ACTS_CS_00132 + "(B2)");
+                View_cmb_AxisNumSelect.Items.Add(Properties.Resources.ACTS_CS_00131 + "(B1)");
+                View_cmb_AxisNumSelect.Items.Add(Properties.Resources.ACTS_CS_00132 + "(B2)");
             }
 
             // ケーブル表記変更
@@ -222,26 +222,26 @@ namespace ACT_Selection.Gripper
                 // Insert is used instead of Add so restored entries return to their original
                 // position. After the else branch, N stays at 0 and 2, 3 and 4 are re-inserted at
                 // 1, 2 and 3 behind it.
-                if (!View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00303 + "(N)"))
-                    View_cmb_FingerSelect.Items.Insert(0, Resources.ACTS_CS_00303 + "(N)");
-                if (!View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00304 + "(2)"))
-                    View_cmb_FingerSelect.Items.Insert(1, Resources.ACTS_CS_00304 + "(2)");
-                if (!View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00305 + "(3)"))
-                    View_cmb_FingerSelect.Items.Insert(2, Resources.ACTS_CS_00305 + "(3)");
-                if (!View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00306 + "(4)"))
-                    View_cmb_FingerSelect.Items.Insert(3, Resources.ACTS_CS_00306 + "(4)");
+                if (!View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00303 + "(N)"))
+                    View_cmb_FingerSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00303 + "(N)");
+                if (!View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00304 + "(2)"))
+                    View_cmb_FingerSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00304 + "(2)");
+                if (!View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00305 + "(3)"))
+                    View_cmb_FingerSelect.Items.Insert(2, Properties.Resources.ACTS_CS_00305 + "(3)");
+                if (!View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00306 + "(4)"))
+                    View_cmb_FingerSelect.Items.Insert(3, Properties.Resources.ACTS_CS_00306 + "(4)");
             }
             else
             {
                 // N is always kept, so the finger cover combo never becomes empty.
-                if (!View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00303 + "(N)"))
-                    View_cmb_FingerSelect.Items.Insert(0, Resources.ACTS_CS_00303 + "(N)");
-                if (View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00304 + "(2)"))
-                    View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00304 + "(2)");
-                if (View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00305 + "(3)"))
-                    View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00305 + "(3)");
-                if (View_cmb_FingerSelect.Items.Contains(Resources.ACTS_CS_00306 + "(4)"))
-                    View_cmb_FingerSelect.Items.Remove(Resources.ACTS_CS_00306 + "(4)");
+                if (!View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00303 + "(N)"))
+                    View_cmb_FingerSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00303 + "(N)");
+                if (View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00304 + "(2)"))
+                    View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00304 + "(2)");
+                if (View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00305 + "(3)"))
+                    View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00305 + "(3)");
+                if (View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00306 + "(4)"))
+                    View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00306 + "(4)");
             }
 
             // ケーブル取出の選択可否チェックと項目追加
@@ -251,31 +251,31 @@ namespace ACT_Selection.Gripper
                 // R, T, F, S. Here L, R and T can only be missing together, because they are
                 // removed as a group. F and S are always present, so only the first three inserts
                 // run. Those inserts put L, R and T at 0, 1 and 2, ahead of F and S.
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)"))
-                    View_cmb_CableOutSelect.Items.Insert(0, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)"))
-                    View_cmb_CableOutSelect.Items.Insert(1, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)"))
-                    View_cmb_CableOutSelect.Items.Insert(2, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)"))
-                    View_cmb_CableOutSelect.Items.Insert(3, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)"))
-                    View_cmb_CableOutSelect.Items.Insert(4, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)"))
+                    View_cmb_CableOutSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)"))
+                    View_cmb_CableOutSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)"))
+                    View_cmb_CableOutSelect.Items.Insert(2, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)"))
+                    View_cmb_CableOutSelect.Items.Insert(3, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)"))
+                    View_cmb_CableOutSelect.Items.Insert(4, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
             }
             else
             {
-                if (View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)"))
-                    View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
-                if (View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)"))
-                    View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
-                if (View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)"))
-                    View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
+                if (View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)"))
+                    View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
+                if (View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)"))
+                    View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
+                if (View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)"))
+                    View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
                 // After L, R and T are removed, only F and S remain, so indexes 0 and 1 keep F
                 // before S.
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)"))
-                    View_cmb_CableOutSelect.Items.Insert(0, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)"))
-                    View_cmb_CableOutSelect.Items.Insert(1, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)"))
+                    View_cmb_CableOutSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)"))
+                    View_cmb_CableOutSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
             }
 
             // 保護構造の表示
@@ -304,29 +304,29 @@ namespace ACT_Selection.Gripper
             // ケーブル取出の選択可否チェックと項目追加
             if (CheckCableOutCover())
             {
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)"))
-                    View_cmb_CableOutSelect.Items.Insert(0, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)"))
-                    View_cmb_CableOutSelect.Items.Insert(1, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)"))
-                    View_cmb_CableOutSelect.Items.Insert(2, Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)"))
-                    View_cmb_CableOutSelect.Items.Insert(3, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)"))
-                    View_cmb_CableOutSelect.Items.Insert(4, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)"))
+                    View_cmb_CableOutSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)"))
+                    View_cmb_CableOutSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)"))
+                    View_cmb_CableOutSelect.Items.Insert(2, Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)"))
+                    View_cmb_CableOutSelect.Items.Insert(3, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)"))
+                    View_cmb_CableOutSelect.Items.Insert(4, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
             }
             else
             {
-                if (View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)"))
-                    View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)");
-                if (View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)"))
-                    View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)");
-                if (View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)"))
-                    View_cmb_CableOutSelect.Items.Remove(Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)"))
-                    View_cmb_CableOutSelect.Items.Insert(0, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00312 + "(F)");
-                if (!View_cmb_CableOutSelect.Items.Contains(Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)"))
-                    View_cmb_CableOutSelect.Items.Insert(1, Resources.ACTS_CS_00311 + " " + Resources.ACTS_CS_00327 + "(S)");
+                if (View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)"))
+                    View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)");
+                if (View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)"))
+                    View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)");
+                if (View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)"))
+                    View_cmb_CableOutSelect.Items.Remove(Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)"))
+                    View_cmb_CableOutSelect.Items.Insert(0, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00312 + "(F)");
+                if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)"))
+                    View_cmb_CableOutSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
             }
 
             // 選択した部分は背景を白に戻す
@@ -405,7 +405,7 @@ namespace ACT_Selection.Gripper
                 if (View_cmb_IfSelect.Text != "")
                 {
                     // CC-Link以外のとき、コンバータはないにする
-                    View_cmb_CclkConnectorCableSelect.SelectedItem = Resources.ACTS_CS_00008 + "(NN)";
+                    View_cmb_CclkConnectorCableSelect.SelectedItem = Properties.Resources.ACTS_CS_00008 + "(NN)";
                     View_cmb_CclkConnectorCableSelect.IsEnabled = false;
                     View_cmb_CclkConnectorCableSelect.Background = new SolidColorBrush(Colors.White);
                 }
@@ -483,8 +483,8 @@ namespace ACT_Selection.Gripper
 
             // If nothing is selected, the cast yields null, which matches neither string, so
             // finger covers stay allowed.
-            if ((string)View_cmb_RubCoverSelct.SelectedItem == Resources.ACTS_CS_00301 + "(G)" ||
-                (string)View_cmb_RubCoverSelct.SelectedItem == Resources.ACTS_CS_00302 + "(F)")
+            if ((string)View_cmb_RubCoverSelct.SelectedItem == Properties.Resources.ACTS_CS_00301 + "(G)" ||
+                (string)View_cmb_RubCoverSelct.SelectedItem == Properties.Resources.ACTS_CS_00302 + "(F)")
                 result = false;
 
             return result;
@@ -505,24 +505,24 @@ namespace ACT_Selection.Gripper
                     // ストローク3mm、ゴム覆：N、かつ、フィンガ覆：Nの場合
                     // ケーブル取出が左右不可能（FLSHシリーズのみの仕様規定であるため、ハードコーディングで対応）
                     if (ParentValue.StrokeOneSide == 3 &&
-                        ((string)View_cmb_RubCoverSelct.SelectedItem == Resources.ACTS_CS_00008 + "(N)") &&
-                        ((string)View_cmb_FingerSelect.SelectedItem == Resources.ACTS_CS_00303 + "(N)"))
+                        ((string)View_cmb_RubCoverSelct.SelectedItem == Properties.Resources.ACTS_CS_00008 + "(N)") &&
+                        ((string)View_cmb_FingerSelect.SelectedItem == Properties.Resources.ACTS_CS_00303 + "(N)"))
                         result = false;
                     break;
                 case "20":
                     // ストローク5mm、ゴム覆：N、かつ、フィンガ覆：Nの場合
                     // ケーブル取出が左右不可能（FLSHシリーズのみの仕様規定であるため、ハードコーディングで対応）
                     if (ParentValue.StrokeOneSide == 5 &&
-                        ((string)View_cmb_RubCoverSelct.SelectedItem == Resources.ACTS_CS_00008 + "(N)") &&
-                        ((string)View_cmb_FingerSelect.SelectedItem == Resources.ACTS_CS_00303 + "(N)"))
+                        ((string)View_cmb_RubCoverSelct.SelectedItem == Properties.Resources.ACTS_CS_00008 + "(N)") &&
+                        ((string)View_cmb_FingerSelect.SelectedItem == Properties.Resources.ACTS_CS_00303 + "(N)"))
                         result = false;
                     break;
                 case "25":
                     // ストローク7mm、ゴム覆：N、かつ、フィンガ覆：Nの場合
                     // ケーブル取出が左右不可能（FLSHシリーズのみの仕様規定であるため、ハードコーディングで対応）
                     if (ParentValue.StrokeOneSide == 7 &&
-                        ((string)View_cmb_RubCoverSelct.SelectedItem == Resources.ACTS_CS_00008 + "(N)") &&
-                        ((string)View_cmb_FingerSelect.SelectedItem == Resources.ACTS_CS_00303 + "(N)"))
+                        ((string)View_cmb_RubCoverSelct.SelectedItem == Properties.Resources.ACTS_CS_00008 + "(N)") &&
+                        ((string)View_cmb_FingerSelect.SelectedItem == Properties.Resources.ACTS_CS_00303 + "(N)"))
                         result = false;
                     break;
             }
@@ -543,12 +543,12 @@ namespace ACT_Selection.Gripper
                 result = 40;
 
             // IP50
-            if (View_cmb_RubCoverSelct.Text == Resources.ACTS_CS_00301 + "(G)" ||
-                View_cmb_RubCoverSelct.Text == Resources.ACTS_CS_00302 + "(F)")
+            if (View_cmb_RubCoverSelct.Text == Properties.Resources.ACTS_CS_00301 + "(G)" ||
+                View_cmb_RubCoverSelct.Text == Properties.Resources.ACTS_CS_00302 + "(F)")
             {
-                if (View_cmb_CableOutSelect.Text == Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00309 + "(L)" ||
-                    View_cmb_CableOutSelect.Text == Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00308 + "(R)" ||
-                    View_cmb_CableOutSelect.Text == Resources.ACTS_CS_00307 + " " + Resources.ACTS_CS_00310 + "(T)")
+                if (View_cmb_CableOutSelect.Text == Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00309 + "(L)" ||
+                    View_cmb_CableOutSelect.Text == Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00308 + "(R)" ||
+                    View_cmb_CableOutSelect.Text == Properties.Resources.ACTS_CS_00307 + " " + Properties.Resources.ACTS_CS_00310 + "(T)")
                 {
                     result = 50;
                 }

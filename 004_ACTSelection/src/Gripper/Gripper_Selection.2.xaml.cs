@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Controls;
 using System.Windows;
-using ACT_Selection.GUI_info;
 using System.ComponentModel;
 using System.Windows.Data;
 using System.Windows.Media;
@@ -121,11 +120,10 @@ namespace ACT_Selection.Gripper
             }
             InputController_Text.Text = selectedText_CTRL;
 
-            // Only index 0 sets IOption, and it sets it on CalculationForRotary rather than
-            // CalculationForGripper. Other indices leave it unchanged.
+            // Only index 0 sets IOption. Other indices leave it unchanged.
             if (OptionSelect.SelectedIndex == 0)
             {
-                ActLibrary.CalculationForRotary.IOption = ROTARY;
+                ActLibrary.CalculationForGripper.IOption = ROTARY;
             }
             InputOption_Text.Text = selectedText_OPTION;
 
@@ -169,8 +167,7 @@ namespace ACT_Selection.Gripper
             {
                 ActLibrary.CalculationForGripper.ITransportFactor = 20;
             }
-            // This echo takes selectedText_OPTION, the same value shown for the option field.
-            InputTransportFactor_Text.Text = selectedText_OPTION;
+            InputTransportFactor_Text.Text = selectedText_TRANSFACTOR;
 
             if (string.IsNullOrWhiteSpace(Gripper_GrippingForce.Text))
             {

@@ -8,27 +8,12 @@ using System.Windows.Media;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using ACT_Selection.DataStore;
-using ACT_Selection.Utility;
-using ACT_Selection.Window;
 using ACT_Selection.Properties;
 using ActLibrary;
-using ActLibrary.DataStruct;
-using ActLibrary.DetailSelection.CalcChart;
-using ActLibrary.DetailSelection.CheckCondition;
-using ActLibrary.DetailSelection.OutputData.File;
-using ActLibrary.DetailSelection.OutputData.Model;
-using ActLibrary.FullSelection;
-using ActLibrary.ShowSelection.SelectionResult;
-using ActLibrary.ShowSelection.SelectionResult.MechSpecification;
-using RXTextBox = Callalor.UI.Element.TextBox.TextBox;
-using RXToolbox;
-using ActSelectionDataset;
-using ActSelectionDataset.ACT_ModelTable;
+using static ActLibrary.DetailSelection.CheckCondition;
 
 
 
-using GlobalLanguage = ActLibrary.Language;
 namespace ACT_Selection.Gripper
 {
     public partial class Gripper_Selection : UserControl, INotifyPropertyChanged

@@ -12,7 +12,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
-using WPF_MenuBar;
 
 namespace ACT_Selection.Gripper
 {

@@ -1,8 +1,6 @@
-using ACT_Selection.MainWindow;
 using ACT_Selection.Slider;
 using ActLibrary;
 using ActLibrary.DetailSelection;
-using ActLibrary.SQLite;
 using ACT_Selection.Properties;
 using OxyPlot;
 using OxyPlot.Axes;
@@ -75,7 +73,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
         double result5;
         double result6;
         double num;
-        if (View_cmb_GripperCondition_OpeMethod.Text == Resources.ACTS_CS_00041)
+        if (View_cmb_GripperCondition_OpeMethod.Text == Properties.Resources.ACTS_CS_00041)
         {
             if (!double.TryParse(View_text_GripperCondition_PressDist.Text, out result8))
             {
@@ -157,7 +155,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
             // The last time sample is the end of the move, shown with two decimals; for example a
             // final sample of 1.236 s is displayed as "1.24[s]". The list must not be empty here.
             string text = x_time[x_time.Count - 1].ToString("F2");
-            Text_PosiTime.Text = Resources.ACTS_CS_00052 + " = " + text + "[s]";
+            Text_PosiTime.Text = Properties.Resources.ACTS_CS_00052 + " = " + text + "[s]";
         }
         else
         {
@@ -267,103 +265,103 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
 
         // Rows are read by fixed index 0 to 11, so the result grid must hold at least twelve rows
         // in this order, or indexing throws.
-        if (dataGrid_Result_Gripper[0].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[0].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00079 + "\n" + string.Format(Resources.ACTS_CS_00080, StrokeOneSide) + "\n";
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00079 + "\n" + string.Format(Properties.Resources.ACTS_CS_00080, StrokeOneSide) + "\n";
         }
 
-        if (dataGrid_Result_Gripper[1].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[1].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
             // Entries 6 and 7 of pressdata are used as the two bounds in the grip-force warning,
             // so pressdata must hold at least eight values.
             double result = pressdata[6];
             double result2 = pressdata[7];
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00081 + "\n　" + string.Format(Resources.ACTS_CS_00082, result.ToString(), result2.ToString()) + "\n";
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00081 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00082, result.ToString(), result2.ToString()) + "\n";
         }
 
-        if (dataGrid_Result_Gripper[2].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[2].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
             // The unit text is removed from the result cell so that only the number goes into the
             // message; a null cell becomes an empty string.
-            string text = (dataGrid_Result_Gripper[2].ResultColumn1 ?? "").Replace(Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00083 + "\n　" + string.Format(Resources.ACTS_CS_00084, text) + "\n";
+            string text = (dataGrid_Result_Gripper[2].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00083 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00084, text) + "\n";
         }
 
-        if (dataGrid_Result_Gripper[3].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[3].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text2 = (dataGrid_Result_Gripper[3].ResultColumn1 ?? "").Replace(Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00085 + "\n　" + string.Format(Resources.ACTS_CS_00084, text2) + "\n";
+            string text2 = (dataGrid_Result_Gripper[3].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00085 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00084, text2) + "\n";
         }
 
-        if (dataGrid_Result_Gripper[4].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[4].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text3 = (dataGrid_Result_Gripper[4].ResultColumn1 ?? "").Replace(Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00087 + "\n　" + string.Format(Resources.ACTS_CS_00137, text3) + "\n";
+            string text3 = (dataGrid_Result_Gripper[4].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00087 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00137, text3) + "\n";
         }
 
-        if (dataGrid_Result_Gripper[5].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[5].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text4 = (dataGrid_Result_Gripper[5].ResultColumn1 ?? "").Replace(Resources.ACTS_CS_00124, "");
+            string text4 = (dataGrid_Result_Gripper[5].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
             // This compares the raw cell, not the stripped text, so the special wording is used
             // only when the cell holds exactly that resource text.
-            if (dataGrid_Result_Gripper[5].ResultColumn1 == Resources.ACTS_CS_00359)
+            if (dataGrid_Result_Gripper[5].ResultColumn1 == Properties.Resources.ACTS_CS_00359)
             {
-                TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00089 + "\n　" + Resources.ACTS_CS_00358 + "\n";
+                TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00089 + "\n　" + Properties.Resources.ACTS_CS_00358 + "\n";
             }
             else
             {
-                TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00089 + "\n　" + string.Format(Resources.ACTS_CS_00357, text4) + "\n";
+                TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00089 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00357, text4) + "\n";
             }
         }
 
-        if (dataGrid_Result_Gripper[6].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[6].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
             // This row carries a different unit, so a different resource is stripped than for the
             // other rows.
-            string text5 = (dataGrid_Result_Gripper[6].ResultColumn1 ?? "").Replace(Resources.ACTS_CS_00321, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00322 + "\n　" + string.Format(Resources.ACTS_CS_00341, text5) + "\n";
+            string text5 = (dataGrid_Result_Gripper[6].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00321, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00322 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00341, text5) + "\n";
         }
 
-        if (dataGrid_Result_Gripper[7].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[7].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text6 = (dataGrid_Result_Gripper[7].ResultColumn1 ?? "").Replace(Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00339 + "\n　" + Resources.ACTS_CS_00337 + "\n";
+            string text6 = (dataGrid_Result_Gripper[7].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00339 + "\n　" + Properties.Resources.ACTS_CS_00337 + "\n";
         }
 
-        if (dataGrid_Result_Gripper[8].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[8].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text7 = (dataGrid_Result_Gripper[8].ResultColumn1 ?? "").Replace(Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00323 + "\n　" + string.Format(Resources.ACTS_CS_00168, text7) + "\n";
+            string text7 = (dataGrid_Result_Gripper[8].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00323 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00168, text7) + "\n";
         }
 
-        if (dataGrid_Result_Gripper[9].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[9].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text8 = (dataGrid_Result_Gripper[9].ResultColumn1 ?? "").Replace(Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00324 + "\n　" + string.Format(Resources.ACTS_CS_00355, text8) + "\n";
+            string text8 = (dataGrid_Result_Gripper[9].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00324 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00355, text8) + "\n";
         }
 
-        if (dataGrid_Result_Gripper[10].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[10].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text9 = (dataGrid_Result_Gripper[10].ResultColumn1 ?? "").Replace(Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00325 + "\n　" + string.Format(Resources.ACTS_CS_00355, text9) + "\n";
+            string text9 = (dataGrid_Result_Gripper[10].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00325 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00355, text9) + "\n";
         }
 
-        if (dataGrid_Result_Gripper[11].ResultColumn3 == Resources.ACTS_CS_00063)
+        if (dataGrid_Result_Gripper[11].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text10 = (dataGrid_Result_Gripper[11].ResultColumn1 ?? "").Replace(Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Resources.ACTS_CS_00326 + "\n　" + string.Format(Resources.ACTS_CS_00355, text10) + "\n";
+            string text10 = (dataGrid_Result_Gripper[11].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00326 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00355, text10) + "\n";
         }
 
         if (!model_flag)
         {
-            TextBlock_Condition_Comment.Text += Resources.ACTS_CS_00097 + "\n";
+            TextBlock_Condition_Comment.Text += Properties.Resources.ACTS_CS_00097 + "\n";
         }
 
         // The invalid-condition notice is added last, with no line break, so it always closes the
         // text.
         if (!condition_flag)
         {
-            TextBlock_Condition_Comment.Text += Resources.ACTS_CS_00098;
+            TextBlock_Condition_Comment.Text += Properties.Resources.ACTS_CS_00098;
         }
 
         TextBlock_result_Comment.Text = TextBlock_Condition_Comment.Text;
@@ -542,11 +540,11 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
         DataGrid_Result dataGrid_Result = (DataGrid_Result)row.Item;
         Dispatcher.InvokeAsync(delegate
         {
-            if (View_dgrd_result_Gripper.Columns[3].GetCellContent(row) is TextBlock textBlock && dataGrid_Result.ResultColumn3 == Resources.ACTS_CS_00062)
+            if (View_dgrd_result_Gripper.Columns[3].GetCellContent(row) is TextBlock textBlock && dataGrid_Result.ResultColumn3 == Properties.Resources.ACTS_CS_00062)
             {
                 textBlock.Foreground = new SolidColorBrush(Colors.Blue);
             }
-            else if (View_dgrd_result_Gripper.Columns[3].GetCellContent(row) is TextBlock textBlock2 && dataGrid_Result.ResultColumn3 == Resources.ACTS_CS_00063)
+            else if (View_dgrd_result_Gripper.Columns[3].GetCellContent(row) is TextBlock textBlock2 && dataGrid_Result.ResultColumn3 == Properties.Resources.ACTS_CS_00063)
             {
                 textBlock2.Foreground = new SolidColorBrush(Colors.Red);
             }
@@ -615,7 +613,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
             if (tb.Text != "")
             {
                 tb.Foreground = new SolidColorBrush(Colors.Red);
-                MessageBox.Show(Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show(Properties.Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
             else
             {
@@ -626,7 +624,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
         else if (!uint.TryParse(tb.Text, out var _))
         {
             tb.Foreground = new SolidColorBrush(Colors.Red);
-            MessageBox.Show(Resources.ACTS_CS_00073, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            MessageBox.Show(Properties.Resources.ACTS_CS_00073, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Exclamation);
         }
         else
         {
@@ -648,7 +646,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
             if (tb.Text != "")
             {
                 tb.Foreground = new SolidColorBrush(Colors.Red);
-                MessageBox.Show(Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                MessageBox.Show(Properties.Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
             else
             {
@@ -658,7 +656,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
         else if (result < 0.0)
         {
             tb.Foreground = new SolidColorBrush(Colors.Red);
-            MessageBox.Show(Resources.ACTS_CS_00148, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            MessageBox.Show(Properties.Resources.ACTS_CS_00148, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Exclamation);
         }
         else
         {

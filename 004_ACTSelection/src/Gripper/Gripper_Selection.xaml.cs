@@ -8,19 +8,13 @@ using System.Collections.ObjectModel;
 using System.Windows.Media.TextFormatting;
 
 using ACT_Selection;
-using ACT_Selection.DBClasses.SQLiteTableDefinitions;
 using ACT_Selection.Gripper;
 using ActLibrary;
 using ActLibrary.DetailSelection;
-using ActLibrary.TentativeSelection;
-using ActLibrary.DbAccess.SQLite;
 
 using Common;
-using PathCutter;
 using System.Windows.Documents;
 using OxyPlot;
-using static System.Net.Mime.MediaTypeNames;
-using static System.Formats.Asn1.AsnWriter;
 
 namespace ACT_Selection.Gripper
 {

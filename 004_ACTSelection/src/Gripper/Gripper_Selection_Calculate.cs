@@ -8,7 +8,6 @@ using System.Windows.Media;
 using OxyPlot;
 using OxyPlot.Series;
 
-using ActLibrary.DataBase;
 
 namespace ACT_Selection.Gripper
 {
@@ -794,10 +793,9 @@ namespace ACT_Selection.Gripper
                 dataGrid_Result_Gripper[11].ResultColumn3 = "-";
             }
 
-            // The chart flags are overwritten by the checker at the end. The false values set
-            // during parsing therefore do not survive past this point.
+            // The speed-chart flag is overwritten by the checker at the end. The false value set
+            // during parsing therefore does not survive past this point.
             draw_speedchart_flag = check.DrawSpeedChartFlag;
-            draw_positionchart_flag = check.DrawSpeedChartFlag;
         }
         #endregion
     }

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using ACT_Selection;
 using ActLibrary.DetailSelection;
-using Common.Interface;
 
 namespace ACT_Selection.Gripper
 {

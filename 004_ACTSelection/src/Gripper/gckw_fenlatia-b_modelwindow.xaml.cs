@@ -1,5 +1,4 @@
 using ACT_Selection.Properties;
-using ActLibrary.Common.Excel;
 using ActLibrary.DetailSelection;
 using System;
 using System.Windows;

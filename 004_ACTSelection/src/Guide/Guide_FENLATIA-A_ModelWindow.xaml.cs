@@ -49,35 +49,35 @@ namespace ACT_Selection.Guide
         {
             // When the parent's motor set equals this resource, the list holds only that one "(E)"
             // entry, which is preselected and locked.
-            if (ParentValue.MotSet == Resources.ACTS_CS_00000)
+            if (ParentValue.MotSet == Properties.Resources.ACTS_CS_00000)
             {
-                View_cmb_MotSetSelect.Items.Add(Resources.ACTS_CS_00000 + "(E)");
+                View_cmb_MotSetSelect.Items.Add(Properties.Resources.ACTS_CS_00000 + "(E)");
                 View_cmb_MotSetSelect.SelectedIndex = 0;
                 View_cmb_MotSetSelect.IsEnabled = false;
             }
             // The Contains guards keep the entries from being added twice if Loaded runs again on
             // the same window.
-            if (!View_cmb_BrakeSelect.Items.Contains(Resources.ACTS_CS_00004 + "(N)"))
+            if (!View_cmb_BrakeSelect.Items.Contains(Properties.Resources.ACTS_CS_00004 + "(N)"))
             {
-                View_cmb_BrakeSelect.Items.Add(Resources.ACTS_CS_00004 + "(N)");
-                View_cmb_BrakeSelect.Items.Add(Resources.ACTS_CS_00005 + "(B)");
+                View_cmb_BrakeSelect.Items.Add(Properties.Resources.ACTS_CS_00004 + "(N)");
+                View_cmb_BrakeSelect.Items.Add(Properties.Resources.ACTS_CS_00005 + "(B)");
             }
-            if (!View_cmb_EncoderSelect.Items.Contains(Resources.ACTS_CS_00006 + "(B)"))
+            if (!View_cmb_EncoderSelect.Items.Contains(Properties.Resources.ACTS_CS_00006 + "(B)"))
             {
-                View_cmb_EncoderSelect.Items.Add(Resources.ACTS_CS_00006 + "(B)");
-                View_cmb_EncoderSelect.Items.Add(Resources.ACTS_CS_00007 + "(C)");
+                View_cmb_EncoderSelect.Items.Add(Properties.Resources.ACTS_CS_00006 + "(B)");
+                View_cmb_EncoderSelect.Items.Add(Properties.Resources.ACTS_CS_00007 + "(C)");
             }
-            if (!View_cmb_CableSelect.Items.Contains(Resources.ACTS_CS_00008 + "(N00)"))
+            if (!View_cmb_CableSelect.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N00)"))
             {
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00008 + "(N00)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 1m(S01)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 3m(S03)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 5m(S05)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00010 + " 10m(S10)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 1m(R01)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 3m(R03)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 5m(R05)");
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00011 + " 10m(R10)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N00)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 1m(S01)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 3m(S03)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 5m(S05)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00010 + " 10m(S10)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 1m(R01)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 3m(R03)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 5m(R05)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00011 + " 10m(R10)");
             }
             // For GSTG and LRXG-STG the option list is emptied and disabled, and left white, so it
             // is saved as an empty string on close.
@@ -89,15 +89,15 @@ namespace ACT_Selection.Guide
                 View_cmb_OptionSelect.IsEnabled = false;
                 View_cmb_OptionSelect.Background = new SolidColorBrush(Colors.White);
             }
-            else if (!View_cmb_OptionSelect.Items.Contains(Resources.ACTS_CS_00152))
+            else if (!View_cmb_OptionSelect.Items.Contains(Properties.Resources.ACTS_CS_00152))
             {
-                View_cmb_OptionSelect.Items.Add(Resources.ACTS_CS_00152);
-                View_cmb_OptionSelect.Items.Add(Resources.ACTS_CS_00153);
+                View_cmb_OptionSelect.Items.Add(Properties.Resources.ACTS_CS_00152);
+                View_cmb_OptionSelect.Items.Add(Properties.Resources.ACTS_CS_00153);
             }
-            if (!View_cmb_EndUnitSelect.Items.Contains(Resources.ACTS_CS_00020 + "(A)"))
+            if (!View_cmb_EndUnitSelect.Items.Contains(Properties.Resources.ACTS_CS_00020 + "(A)"))
             {
-                View_cmb_EndUnitSelect.Items.Add(Resources.ACTS_CS_00020 + "(A)");
-                View_cmb_EndUnitSelect.Items.Add(Resources.ACTS_CS_00021 + "(N)");
+                View_cmb_EndUnitSelect.Items.Add(Properties.Resources.ACTS_CS_00020 + "(A)");
+                View_cmb_EndUnitSelect.Items.Add(Properties.Resources.ACTS_CS_00021 + "(N)");
             }
             if (!View_cmb_IfSelect.Items.Contains("CC-Link(CL)"))
             {
@@ -106,16 +106,16 @@ namespace ACT_Selection.Guide
                 View_cmb_IfSelect.Items.Add("EtherNet/IP(EN)");
                 View_cmb_IfSelect.Items.Add("PROFINET(EP)");
             }
-            if (!View_cmb_CclkConnectorCableSelect.Items.Contains(Resources.ACTS_CS_00008 + "(NN)"))
+            if (!View_cmb_CclkConnectorCableSelect.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(NN)"))
             {
-                View_cmb_CclkConnectorCableSelect.Items.Add(Resources.ACTS_CS_00008 + "(NN)");
-                View_cmb_CclkConnectorCableSelect.Items.Add(Resources.ACTS_CS_00022 + "(1N)");
-                View_cmb_CclkConnectorCableSelect.Items.Add(Resources.ACTS_CS_00023 + "(2N)");
+                View_cmb_CclkConnectorCableSelect.Items.Add(Properties.Resources.ACTS_CS_00008 + "(NN)");
+                View_cmb_CclkConnectorCableSelect.Items.Add(Properties.Resources.ACTS_CS_00022 + "(1N)");
+                View_cmb_CclkConnectorCableSelect.Items.Add(Properties.Resources.ACTS_CS_00023 + "(2N)");
             }
-            if (!View_cmb_AxisNumSelect.Items.Contains(Resources.ACTS_CS_00024 + "(A1)"))
+            if (!View_cmb_AxisNumSelect.Items.Contains(Properties.Resources.ACTS_CS_00024 + "(A1)"))
             {
-                View_cmb_AxisNumSelect.Items.Add(Resources.ACTS_CS_00024 + "(A1)");
-                View_cmb_AxisNumSelect.Items.Add(Resources.ACTS_CS_00025 + "(A2)");
+                View_cmb_AxisNumSelect.Items.Add(Properties.Resources.ACTS_CS_00024 + "(A1)");
+                View_cmb_AxisNumSelect.Items.Add(Properties.Resources.ACTS_CS_00025 + "(A2)");
             }
             // An empty cable model is shown as "-". Since the close handler copies the text back,
             // an incoming "" returns as "-" unless a cable is picked.
@@ -252,7 +252,7 @@ namespace ACT_Selection.Guide
                 // Any other interface forces the "(NN)" entry, locks the combo and clears its
                 // highlight. The string must match the item added in Window_Loaded for the
                 // selection to take.
-                View_cmb_CclkConnectorCableSelect.SelectedItem = Resources.ACTS_CS_00008 + "(NN)";
+                View_cmb_CclkConnectorCableSelect.SelectedItem = Properties.Resources.ACTS_CS_00008 + "(NN)";
                 View_cmb_CclkConnectorCableSelect.IsEnabled = false;
                 View_cmb_CclkConnectorCableSelect.Background = new SolidColorBrush(Colors.White);
             }

@@ -2,10 +2,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using ACT_Selection.Output1;
 using ACT_Selection.Slider;
 using ActLibrary;
-using ActLibrary.DataAccess;
 using ActLibrary.DetailSelection;
 using OxyPlot;
 using OxyPlot.Axes;
@@ -242,10 +240,9 @@ namespace ACT_Selection.Guide1
                         Text_SelectCtrlModel_1_Guide.Text = slider.CreateModelECG("A", subWinCombDataGuide_ECGA.If, subWinCombDataGuide_ECGA.Dinrail, subWinCombDataGuide_ECGA.IoCable);
                         Text_SelectCtrlModel_2_Guide.Text = "";
                         Text_AttachmentName1_Guide.Text = Properties.Resources.ACTS_CS_00150;
-                        // This passes "GSTS" rather than "GSTL" as the type for the cable codes.
-                        Text_AttachmentModel1_Guide.Text = slider.CreateModelEncCable("GSTS", subWinCombDataGuide_ECGA.Cable, View_cmb_GuideConditions_Option.Text);
+                        Text_AttachmentModel1_Guide.Text = slider.CreateModelEncCable("GSTL", subWinCombDataGuide_ECGA.Cable, View_cmb_GuideConditions_Option.Text);
                         Text_AttachmentName2_Guide.Text = Properties.Resources.ACTS_CS_00151;
-                        Text_AttachmentModel2_Guide.Text = slider.CreateModelMotCable("GSTS", subWinCombDataGuide_ECGA.Cable, View_cmb_GuideConditions_Option.Text);
+                        Text_AttachmentModel2_Guide.Text = slider.CreateModelMotCable("GSTL", subWinCombDataGuide_ECGA.Cable, View_cmb_GuideConditions_Option.Text);
                         Text_AttachmentName3_Guide.Text = Properties.Resources.ACTS_CS_00123;
                         Text_AttachmentModel3_Guide.Text = slider.CreateModelIoCable(subWinCombDataGuide_ECGA.IoCable);
                     }
@@ -257,7 +254,7 @@ namespace ACT_Selection.Guide1
                 case "LRXG-STG":
                     // LRXG-STG has no separate controller, so "-" is shown. Its attachments are a
                     // power cable and an I/O cable, both derived from the cable code.
-                    Text_SelectActModel_Guide.Text = CreateFullModelLRXGSTG(subWinCombDataLRXGSTG.MotSet, subWinCombDataLRXGSTG.Brake, subWinCombDataLRXGSTG.Encoder, subWinCombDataLRXGSTG.Cable, subWinCombDataLRXGSTG.If);
+                    Text_SelectActModel_Guide.Text = CreateFullModelLRXGSTG(subWinCombDataLRXGSTG.MotSet, subWinCombDataLRXGSTG.Brake, subWinCombDataLRXGSTG.Encoder, subWinCombDataLRXGSTG.If, subWinCombDataLRXGSTG.Cable);
                     Text_SelectCtrlModel_1_Guide.Text = "-";
                     Text_SelectCtrlModel_2_Guide.Text = "";
                     Text_AttachmentName1_Guide.Text = Properties.Resources.ACTS_CS_00178;

@@ -1,18 +1,12 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Controls;
 using System.Windows;
-using ACTCore;
-using ACT_Selection.Common;
 using System;
 using System.Windows.Media;
-using ACT_Selection.Core;
-using ACT_Selection.Common;
 using System.Collections.Generic;
-using ACT_Selection.Core.Calculates;
 using ACT_Selection.Properties;
 using System.Linq;
 
-using M_Units = ACT_Selection.Common.Utility.UnitUtility.Units;
 
 namespace ACT_Selection.Guide1 {
     /// <summary>

@@ -1,5 +1,4 @@
 using ACT_Selection.Guide;
-using ACT_Selection.GuideResultWindow;
 using OxyPlot.Wpf;
 using OxyPlot;
 using System.IO.Compression;

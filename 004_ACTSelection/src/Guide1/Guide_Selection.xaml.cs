@@ -541,5 +541,170 @@ namespace ACT_Selection.Guide1
 
             return dataTemplate;
         }
+
+        /// <summary>
+        /// Detail button of a candidate row: clears the condition tab, then fills it from the row
+        /// (Columns0 model, Columns1 size, Columns2 lead, Columns3 stroke, Columns5 acceleration,
+        /// Columns6 speed) and from the inputs of the tentative tab, and moves to tab 1.
+        /// </summary>
+        private void DynamicDetailButton_Click(object sender, RoutedEventArgs e)
+        {
+            Button button = sender as Button;
+            if (button != null)
+            {
+                DataRowView row = button.DataContext as DataRowView;
+                if (row != null)
+                {
+                    // Everything is cleared first so no value from an earlier candidate survives.
+                    View_cmb_GuideCondition_Model.SelectedIndex = -1;
+                    View_cmb_GuideCondition_Size.SelectedIndex = -1;
+                    View_cmb_GuideConditions_Lead.SelectedIndex = -1;
+                    View_cmb_GuideCondition_Stroke.SelectedIndex = -1;
+                    View_cmb_GuideConditions_Posture.SelectedIndex = -1;
+                    View_cmb_GuideConditions_Ctrl.SelectedIndex = -1;
+                    View_text_GuideCondition_Position.Text = string.Empty;
+                    View_text_GuideCondition_Velocity.Text = string.Empty;
+                    View_text_GuideConditions_Acc.Text = string.Empty;
+                    View_text_GuideConditions_Decc.Text = string.Empty;
+                    View_text_GuideCondition_PressDist.Text = string.Empty;
+                    View_text_GuideCondition_PressSpeed.Text = string.Empty;
+                    View_text_GuideCondition_PressRate.Text = string.Empty;
+                    View_text_GuideCondition_PressForce.Text = string.Empty;
+                    View_text_TotalWeight.Text = string.Empty;
+                    View_text_Mass5.Text = string.Empty;
+                    View_text_Velocity5.Text = string.Empty;
+
+                    // The model goes first: with no size its handler rebuilds the size list. The
+                    // size handler then fills the stroke, lead and controller lists.
+                    _type = row["Columns0"].ToString();
+                    _size = row["Columns1"].ToString();
+                    _lead = row["Columns2"].ToString();
+                    View_cmb_GuideCondition_Model.SelectedItem = _type;
+                    View_cmb_GuideCondition_Size.SelectedItem = _size;
+                    View_cmb_GuideConditions_Lead.SelectedItem = _lead;
+                    View_cmb_GuideCondition_Stroke.SelectedItem = row["Columns3"].ToString();
+
+                    if (Guide_RButton_Horizontal.IsChecked == true)
+                    {
+                        View_cmb_GuideConditions_Posture.SelectedIndex = 0;
+                    }
+                    else if (Guide_RButton_Wall.IsChecked == true)
+                    {
+                        View_cmb_GuideConditions_Posture.SelectedIndex = 1;
+                    }
+                    else if (Guide_RButton_Vertical.IsChecked == true)
+                    {
+                        View_cmb_GuideConditions_Posture.SelectedIndex = 2;
+                    }
+
+                    // LRXG-STG has already selected LRX in the size handler.
+                    if (Guide_RButton_FENLATIA.IsChecked == true)
+                    {
+                        View_cmb_GuideConditions_Ctrl.SelectedItem = "FENLATIA";
+                    }
+                    else if (Guide_RButton_ECG.IsChecked == true)
+                    {
+                        View_cmb_GuideConditions_Ctrl.SelectedItem = "ECG";
+                    }
+
+                    View_cmb_GuideCondition_OpeMethod.SelectedIndex = 0;
+                    if (Guide_MotionStroke_CheckBox.IsChecked == true)
+                    {
+                        _positioning = Guide_MotionStroke_Text.Text;
+                    }
+                    else
+                    {
+                        _positioning = row["Columns3"].ToString();
+                    }
+                    View_text_GuideCondition_Position.Text = _positioning;
+                    _speed = row["Columns6"].ToString();
+                    View_text_GuideCondition_Velocity.Text = _speed;
+                    _accdec = row["Columns5"].ToString();
+                    View_text_GuideConditions_Acc.Text = _accdec;
+                    View_text_GuideConditions_Decc.Text = _accdec;
+
+                    // The purpose is set before the weights, because stopper use clears the total
+                    // weight.
+                    if (Guide_RButton_Stopper.IsChecked == true)
+                    {
+                        rbGuidePurposeStopper.IsChecked = true;
+                        double.TryParse(Guide_WorkWeight_Text.Text, out _workweight);
+                        double.TryParse(Guide_WorkSpeed_Text.Text, out _workspeed);
+                        View_text_Mass5.Text = _workweight.ToString();
+                        View_text_Velocity5.Text = _workspeed.ToString();
+                    }
+                    else
+                    {
+                        rbGuidePurposeTransport.IsChecked = true;
+                        double.TryParse(Guide_PayLoad_Text.Text, out _payload);
+                        View_text_TotalWeight.Text = _payload.ToString();
+                    }
+                }
+            }
+            TextColorInit();
+            SelectionState_TabControl.SelectedIndex = 1;
+        }
+
+        private void Guide_RButton_Posissionig_Checked(object sender, RoutedEventArgs e)
+        {
+            if (sender is RadioButton rRb)
+            {
+                selectedText_POSI = rRb.Content.ToString();
+            }
+        }
+
+        private void Guide_RButton_Controller_Checked(object sender, RoutedEventArgs e)
+        {
+            if (sender is RadioButton rRb)
+            {
+                selectedText_CTRL = rRb.Content.ToString();
+            }
+        }
+
+        private void OptionSelect_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (sender is ComboBox comboBox && comboBox.SelectedItem != null)
+            {
+                selectedText_OPTION = comboBox.SelectedItem.ToString();
+            }
+        }
+
+        private void Guide_MotionStroke_CheckBox_Click(object sender, RoutedEventArgs e)
+        {
+            // The motion-stroke text and slider can be used only while the checkbox is checked.
+            Guide_MotionStroke_Text.IsEnabled = Guide_MotionStroke_CheckBox.IsChecked == true;
+            Guide_MotionStroke_Slider.IsEnabled = Guide_MotionStroke_CheckBox.IsChecked == true;
+        }
+
+        private void EnableHeaderFromCaption(DataGrid dataGrid)
+        {
+            dataGrid.AutoGeneratingColumn += (s, e) =>
+            {
+                if (!(e.Column is DataGridBoundColumn column)) return;
+                // Only a DataView source carries the table captions.
+                if (!(s is DataGrid grid) || !(grid.ItemsSource is DataView view)) return;
+
+                string propertyName = e.PropertyName;
+                if (!view.Table.Columns.Contains(propertyName)) return;
+
+                string caption = view.Table.Columns[propertyName].Caption ?? string.Empty;
+                // A single underscore in a header is an access-key marker, so it is doubled.
+                column.Header = caption.Replace("_", "__");
+            };
+        }
+
+        /// <summary>
+        /// Keeps each display name in Caption and renames the columns to Columns0..N, the names
+        /// the button triggers and the detail button read.
+        /// </summary>
+        private DataTable StoreColumnNameToCaption(DataTable dt)
+        {
+            for (int i = 0; i < dt.Columns.Count; ++i)
+            {
+                dt.Columns[i].Caption = dt.Columns[i].ColumnName;
+                dt.Columns[i].ColumnName = "Columns" + i.ToString();
+            }
+            return dt;
+        }
     }
 }

@@ -56,14 +56,14 @@ namespace ACT_Selection.Rod
         private void EBR_ECGAModelWindow_Loaded(object sender, RoutedEventArgs e)
         {
             //初期化
-            if (!View_cmb_MotSetSelect_Rod.Items.Contains(Resources.ACTS_CS_00000 + "(E)") ||
-                !View_cmb_MotSetSelect_Rod.Items.Contains(Resources.ACTS_CS_00001 + "(R)"))
+            if (!View_cmb_MotSetSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00000 + "(E)") ||
+                !View_cmb_MotSetSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00001 + "(R)"))
             {
                 // When the parent's motor set is the first resource value, the list holds only the
                 // "(E)" entry, preselected and locked so it cannot be changed here.
-                if (this.ParentValue.MotSet == Resources.ACTS_CS_00000)
+                if (this.ParentValue.MotSet == Properties.Resources.ACTS_CS_00000)
                 {
-                    View_cmb_MotSetSelect_Rod.Items.Add(Resources.ACTS_CS_00000 + "(E)");
+                    View_cmb_MotSetSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00000 + "(E)");
                     View_cmb_MotSetSelect_Rod.SelectedIndex = 0;
                     View_cmb_MotSetSelect_Rod.IsEnabled = false;
                 }
@@ -75,107 +75,107 @@ namespace ACT_Selection.Rod
                     // instead of leaving it stale.
                     if (CheckMotsetD())
                     {
-                        if (!View_cmb_MotSetSelect_Rod.Items.Contains(Resources.ACTS_CS_00001 + "(R)"))
+                        if (!View_cmb_MotSetSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00001 + "(R)"))
                         {
-                            View_cmb_MotSetSelect_Rod.Items.Add(Resources.ACTS_CS_00001 + "(R)");
+                            View_cmb_MotSetSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00001 + "(R)");
                         }
-                        if (!View_cmb_MotSetSelect_Rod.Items.Contains(Resources.ACTS_CS_00002 + "(L)"))
+                        if (!View_cmb_MotSetSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00002 + "(L)"))
                         {
-                            View_cmb_MotSetSelect_Rod.Items.Add(Resources.ACTS_CS_00002 + "(L)");
+                            View_cmb_MotSetSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00002 + "(L)");
                         }
-                        if (!View_cmb_MotSetSelect_Rod.Items.Contains(Resources.ACTS_CS_00003 + "(D)"))
+                        if (!View_cmb_MotSetSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00003 + "(D)"))
                         {
-                            View_cmb_MotSetSelect_Rod.Items.Add(Resources.ACTS_CS_00003 + "(D)");
+                            View_cmb_MotSetSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00003 + "(D)");
                         }
                     }
                     else
                     {
-                        if (!View_cmb_MotSetSelect_Rod.Items.Contains(Resources.ACTS_CS_00001 + "(R)"))
+                        if (!View_cmb_MotSetSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00001 + "(R)"))
                         {
-                            View_cmb_MotSetSelect_Rod.Items.Add(Resources.ACTS_CS_00001 + "(R)");
+                            View_cmb_MotSetSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00001 + "(R)");
                         }
-                        if (!View_cmb_MotSetSelect_Rod.Items.Contains(Resources.ACTS_CS_00002 + "(L)"))
+                        if (!View_cmb_MotSetSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00002 + "(L)"))
                         {
-                            View_cmb_MotSetSelect_Rod.Items.Add(Resources.ACTS_CS_00002 + "(L)");
+                            View_cmb_MotSetSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00002 + "(L)");
                         }
                         // Removing an absent item does nothing, so this is harmless on first load.
-                        View_cmb_MotSetSelect_Rod.Items.Remove(Resources.ACTS_CS_00003 + "(D)");
+                        View_cmb_MotSetSelect_Rod.Items.Remove(Properties.Resources.ACTS_CS_00003 + "(D)");
                     }
                 }
             }
 
-            if (!View_cmb_FlangeSelect_Rod.Items.Contains(Resources.ACTS_CS_00103 + "(00)"))
+            if (!View_cmb_FlangeSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00103 + "(00)"))
             {
-                View_cmb_FlangeSelect_Rod.Items.Add(Resources.ACTS_CS_00103 + "(00)"); 
-                View_cmb_FlangeSelect_Rod.Items.Add(Resources.ACTS_CS_00104 + "(FA)");
+                View_cmb_FlangeSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00103 + "(00)"); 
+                View_cmb_FlangeSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00104 + "(FA)");
             }
 
-            if (!View_cmb_BrakeSelect_Rod.Items.Contains(Resources.ACTS_CS_00004 + "(N)"))
+            if (!View_cmb_BrakeSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00004 + "(N)"))
             {
-                View_cmb_BrakeSelect_Rod.Items.Add(Resources.ACTS_CS_00004 + "(N)");
-                View_cmb_BrakeSelect_Rod.Items.Add(Resources.ACTS_CS_00005 + "(B)");
+                View_cmb_BrakeSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00004 + "(N)");
+                View_cmb_BrakeSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00005 + "(B)");
             }
 
-            if (!View_cmb_EncoderSelect_Rod.Items.Contains(Resources.ACTS_CS_00006 + "(B)"))
+            if (!View_cmb_EncoderSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00006 + "(B)"))
             {
-                View_cmb_EncoderSelect_Rod.Items.Add(Resources.ACTS_CS_00006 + "(B)");
-                View_cmb_EncoderSelect_Rod.Items.Add(Resources.ACTS_CS_00007 + "(C)");
+                View_cmb_EncoderSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00006 + "(B)");
+                View_cmb_EncoderSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00007 + "(C)");
             }
 
-            if (!View_cmb_CableSelect_Rod.Items.Contains(Resources.ACTS_CS_00008 + "(N00)"))
+            if (!View_cmb_CableSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N00)"))
             {
-                View_cmb_CableSelect_Rod.Items.Add(Resources.ACTS_CS_00008 + "(N00)");
-                View_cmb_CableSelect_Rod.Items.Add(Resources.ACTS_CS_00010 + " 1m(S01)");
-                View_cmb_CableSelect_Rod.Items.Add(Resources.ACTS_CS_00010 + " 3m(S03)");
-                View_cmb_CableSelect_Rod.Items.Add(Resources.ACTS_CS_00010 + " 5m(S05)");
-                View_cmb_CableSelect_Rod.Items.Add(Resources.ACTS_CS_00010 + " 10m(S10)");
-                View_cmb_CableSelect_Rod.Items.Add(Resources.ACTS_CS_00011 + " 1m(R01)");
-                View_cmb_CableSelect_Rod.Items.Add(Resources.ACTS_CS_00011 + " 3m(R03)");
-                View_cmb_CableSelect_Rod.Items.Add(Resources.ACTS_CS_00011 + " 5m(R05)");
-                View_cmb_CableSelect_Rod.Items.Add(Resources.ACTS_CS_00011 + " 10m(R10)");
+                View_cmb_CableSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N00)");
+                View_cmb_CableSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00010 + " 1m(S01)");
+                View_cmb_CableSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00010 + " 3m(S03)");
+                View_cmb_CableSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00010 + " 5m(S05)");
+                View_cmb_CableSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00010 + " 10m(S10)");
+                View_cmb_CableSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00011 + " 1m(R01)");
+                View_cmb_CableSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00011 + " 3m(R03)");
+                View_cmb_CableSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00011 + " 5m(R05)");
+                View_cmb_CableSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00011 + " 10m(R10)");
             }
 
             // Fitting "(C)" is listed only for option "(P4)". For any other option the list holds
             // just "(N)", and it is preselected, so fitting never ends up empty or highlighted
             // there.
-            if (this.ParentValue.Option == Resources.ACTS_CS_00016 + "(P4)")
+            if (this.ParentValue.Option == Properties.Resources.ACTS_CS_00016 + "(P4)")
             {
-                if (!View_cmb_FittingSelect_Rod.Items.Contains(Resources.ACTS_CS_00008 + "(N)"))
+                if (!View_cmb_FittingSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N)"))
                 {
-                    View_cmb_FittingSelect_Rod.Items.Add(Resources.ACTS_CS_00008 + "(N)");
-                    View_cmb_FittingSelect_Rod.Items.Add(Resources.ACTS_CS_00009 + "(C)");
+                    View_cmb_FittingSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N)");
+                    View_cmb_FittingSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00009 + "(C)");
                 }
             }
             else
             {
-                if (!View_cmb_FittingSelect_Rod.Items.Contains(Resources.ACTS_CS_00008 + "(N)"))
+                if (!View_cmb_FittingSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N)"))
                 {
-                    View_cmb_FittingSelect_Rod.Items.Add(Resources.ACTS_CS_00008 + "(N)");
+                    View_cmb_FittingSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N)");
                 }
-                View_cmb_FittingSelect_Rod.Items.Remove(Resources.ACTS_CS_00009 + "(C)");
+                View_cmb_FittingSelect_Rod.Items.Remove(Properties.Resources.ACTS_CS_00009 + "(C)");
                 // The single "(N)" entry is selected right away, because no other fitting exists
                 // without option "(P4)".
                 View_cmb_FittingSelect_Rod.SelectedIndex = 0;
             }
 
-            if (!View_cmb_IFSelect_Rod.Items.Contains(Resources.ACTS_CS_00012 + "(NP)"))
+            if (!View_cmb_IFSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00012 + "(NP)"))
             {
-                View_cmb_IFSelect_Rod.Items.Add(Resources.ACTS_CS_00012 + "(NP)");
+                View_cmb_IFSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00012 + "(NP)");
                 View_cmb_IFSelect_Rod.Items.Add("IO-Link(LK)");
                 View_cmb_IFSelect_Rod.Items.Add("CC-Link(CL)");
                 View_cmb_IFSelect_Rod.Items.Add("EtherCAT(EC)");
                 View_cmb_IFSelect_Rod.Items.Add("EtherNet/IP(EN)");
             }
 
-            if (!View_cmb_DinrailSelect_Rod.Items.Contains(Resources.ACTS_CS_00013 + "(A)"))
+            if (!View_cmb_DinrailSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00013 + "(A)"))
             {
-                View_cmb_DinrailSelect_Rod.Items.Add(Resources.ACTS_CS_00013 + "(A)");
-                View_cmb_DinrailSelect_Rod.Items.Add(Resources.ACTS_CS_00014 + "(D)");
+                View_cmb_DinrailSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00013 + "(A)");
+                View_cmb_DinrailSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00014 + "(D)");
             }
 
-            if (!View_cmb_IOCableSelect_Rod.Items.Contains(Resources.ACTS_CS_00008 + "(00)"))
+            if (!View_cmb_IOCableSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(00)"))
             {
-                View_cmb_IOCableSelect_Rod.Items.Add(Resources.ACTS_CS_00008 + "(00)");
+                View_cmb_IOCableSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00008 + "(00)");
                 View_cmb_IOCableSelect_Rod.Items.Add("2m(02)");
                 View_cmb_IOCableSelect_Rod.Items.Add("3m(03)");
                 View_cmb_IOCableSelect_Rod.Items.Add("5m(05)");
@@ -269,33 +269,33 @@ namespace ACT_Selection.Rod
             // together with "(C)" is allowed only when CheckMotsetR passes, so choosing "(R)"
             // withdraws "(C)" on failure. Choosing any other direction brings "(C)" back. Without
             // "(P4)", "(C)" is always removed.
-            if (this.ParentValue.Option == Resources.ACTS_CS_00016 + "(P4)")
+            if (this.ParentValue.Option == Properties.Resources.ACTS_CS_00016 + "(P4)")
             {
-                if (View_cmb_MotSetSelect_Rod.Text == Resources.ACTS_CS_00001 + "(R)")
+                if (View_cmb_MotSetSelect_Rod.Text == Properties.Resources.ACTS_CS_00001 + "(R)")
                 {
                     if (!CheckMotsetR())
                     {
-                        View_cmb_FittingSelect_Rod.Items.Remove(Resources.ACTS_CS_00009 + "(C)");
+                        View_cmb_FittingSelect_Rod.Items.Remove(Properties.Resources.ACTS_CS_00009 + "(C)");
                     }
                     else
                     {
-                        if (!View_cmb_FittingSelect_Rod.Items.Contains(Resources.ACTS_CS_00009 + "(C)"))
+                        if (!View_cmb_FittingSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00009 + "(C)"))
                         {
-                            View_cmb_FittingSelect_Rod.Items.Add(Resources.ACTS_CS_00009 + "(C)");
+                            View_cmb_FittingSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00009 + "(C)");
                         }
                     }
                 }
                 else
                 {
-                    if (!View_cmb_FittingSelect_Rod.Items.Contains(Resources.ACTS_CS_00009 + "(C)"))
+                    if (!View_cmb_FittingSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00009 + "(C)"))
                     {
-                        View_cmb_FittingSelect_Rod.Items.Add(Resources.ACTS_CS_00009 + "(C)");
+                        View_cmb_FittingSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00009 + "(C)");
                     }
                 }
             }
             else
             {
-                View_cmb_FittingSelect_Rod.Items.Remove(Resources.ACTS_CS_00009 + "(C)");
+                View_cmb_FittingSelect_Rod.Items.Remove(Properties.Resources.ACTS_CS_00009 + "(C)");
             }
 
             #region  必須チェック
@@ -380,33 +380,33 @@ namespace ACT_Selection.Rod
             // This is the reverse of the motor set rule. Choosing fitting "(C)" removes "(R)" when
             // CheckMotsetR fails, and any other fitting restores "(R)" and "(L)". "(L)" is always
             // re-added here, since both branches need it present.
-            if (View_cmb_FittingSelect_Rod.Text == Resources.ACTS_CS_00009 + "(C)")
+            if (View_cmb_FittingSelect_Rod.Text == Properties.Resources.ACTS_CS_00009 + "(C)")
             {
-                if (!View_cmb_MotSetSelect_Rod.Items.Contains(Resources.ACTS_CS_00002 + "(L)"))
+                if (!View_cmb_MotSetSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00002 + "(L)"))
                 {
-                    View_cmb_MotSetSelect_Rod.Items.Add(Resources.ACTS_CS_00002 + "(L)");
+                    View_cmb_MotSetSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00002 + "(L)");
                 }
                 if (!CheckMotsetR())
                 {
-                    View_cmb_MotSetSelect_Rod.Items.Remove(Resources.ACTS_CS_00001 + "(R)");
+                    View_cmb_MotSetSelect_Rod.Items.Remove(Properties.Resources.ACTS_CS_00001 + "(R)");
                 }
                 else
                 {
-                    if (!View_cmb_MotSetSelect_Rod.Items.Contains(Resources.ACTS_CS_00001 + "(R)"))
+                    if (!View_cmb_MotSetSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00001 + "(R)"))
                     {
-                        View_cmb_MotSetSelect_Rod.Items.Add(Resources.ACTS_CS_00001 + "(R)");
+                        View_cmb_MotSetSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00001 + "(R)");
                     }
                 }
             }
             else
             {
-                if (!View_cmb_MotSetSelect_Rod.Items.Contains(Resources.ACTS_CS_00001 + "(R)"))
+                if (!View_cmb_MotSetSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00001 + "(R)"))
                 {
-                    View_cmb_MotSetSelect_Rod.Items.Add(Resources.ACTS_CS_00001 + "(R)");
+                    View_cmb_MotSetSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00001 + "(R)");
                 }
-                if (!View_cmb_MotSetSelect_Rod.Items.Contains(Resources.ACTS_CS_00002 + "(L)"))
+                if (!View_cmb_MotSetSelect_Rod.Items.Contains(Properties.Resources.ACTS_CS_00002 + "(L)"))
                 {
-                    View_cmb_MotSetSelect_Rod.Items.Add(Resources.ACTS_CS_00002 + "(L)");
+                    View_cmb_MotSetSelect_Rod.Items.Add(Properties.Resources.ACTS_CS_00002 + "(L)");
                 }
             }
 
@@ -431,7 +431,7 @@ namespace ACT_Selection.Rod
             #endregion
 
             // IOケーブルモデルネームの作成（NP選択時のみ）
-            if (View_cmb_IFSelect_Rod.Text == Resources.ACTS_CS_00012 + "(NP)")
+            if (View_cmb_IFSelect_Rod.Text == Properties.Resources.ACTS_CS_00012 + "(NP)")
             {
                 Slider_Selection clss = new Slider_Selection();
 
@@ -499,6 +499,7 @@ namespace ACT_Selection.Rod
             this.CmbSelectedItems.Encoder = View_cmb_EncoderSelect_Rod.Text;
             this.CmbSelectedItems.Cable = View_cmb_CableSelect_Rod.Text;
             this.CmbSelectedItems.Fitting = View_cmb_FittingSelect_Rod.Text;
+            this.CmbSelectedItems.If = View_cmb_IFSelect_Rod.Text;
             this.CmbSelectedItems.Dinrail = View_cmb_DinrailSelect_Rod.Text;
             this.CmbSelectedItems.IoCable = View_cmb_IOCableSelect_Rod.Text;
 

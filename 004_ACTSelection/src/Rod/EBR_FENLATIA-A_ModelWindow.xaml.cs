@@ -6,18 +6,9 @@ using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using static ACT_Common.Template;
 using static ACT_Selection.Properties.Resources;
-using ACT_Common;
-using static ACT_Common.NumericHelper;
-using static ACT_Common.WPF_Common;
-using static ACT_Common.KeyDownEventHandlers;
-using ACT_Common.Error;
-using static ACT_Common.Error.ErrorManager;
-using static ACT_Common.AttachmentList;
 using Microsoft.Win32;
 using ActLibrary.DetailSelection;
-using static ACT_Selection.Slider.PDFOutput;
 
 namespace ACT_Selection.Rod
 {

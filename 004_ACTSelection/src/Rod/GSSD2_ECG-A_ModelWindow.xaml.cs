@@ -76,59 +76,59 @@ namespace ACT_Selection.Rod
             // Each list is filled only if its first entry is missing. This keeps the items from
             // being duplicated if Loaded is raised again for the same window.
             if (!View_cmb_BrakeSelect_GSSD2.Items.Contains(
-                    Resources.ACTS_CS_00004 + "(N)"))
+                    Properties.Resources.ACTS_CS_00004 + "(N)"))
             {
                 // The trailing code in parentheses, such as (N) or (B), is part of the stored item
                 // text. Comparisons elsewhere rely on the exact label.
-                View_cmb_BrakeSelect_GSSD2.Items.Add(Resources.ACTS_CS_00004 + "(N)");
-                View_cmb_BrakeSelect_GSSD2.Items.Add(Resources.ACTS_CS_00005 + "(B)");
+                View_cmb_BrakeSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00004 + "(N)");
+                View_cmb_BrakeSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00005 + "(B)");
             }
 
             #endregion ブレーキ
 
             #region エンコーダ
 
-            if (!View_cmb_EncoderSelect_GSSD2.Items.Contains(Resources.ACTS_CS_00006 + "(B)"))
+            if (!View_cmb_EncoderSelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00006 + "(B)"))
             {
-                View_cmb_EncoderSelect_GSSD2.Items.Add(Resources.ACTS_CS_00006 + "(B)");
-                View_cmb_EncoderSelect_GSSD2.Items.Add(Resources.ACTS_CS_00007 + "(C)");
+                View_cmb_EncoderSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00006 + "(B)");
+                View_cmb_EncoderSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00007 + "(C)");
             }
 
             #endregion エンコーダ
 
             #region ケーブル長
 
-            if (!View_cmb_CableSelect_GSSD2.Items.Contains(Resources.ACTS_CS_00008 + "(N00)"))
+            if (!View_cmb_CableSelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N00)"))
             {
-                View_cmb_CableSelect_GSSD2.Items.Add(Resources.ACTS_CS_00008 + "(N00)");
-                View_cmb_CableSelect_GSSD2.Items.Add(Resources.ACTS_CS_00010 + " 1m(S01)");
-                View_cmb_CableSelect_GSSD2.Items.Add(Resources.ACTS_CS_00010 + " 3m(S03)");
-                View_cmb_CableSelect_GSSD2.Items.Add(Resources.ACTS_CS_00010 + " 5m(S05)");
-                View_cmb_CableSelect_GSSD2.Items.Add(Resources.ACTS_CS_00010 + " 10m(S10)");
-                View_cmb_CableSelect_GSSD2.Items.Add(Resources.ACTS_CS_00011 + " 1m(R01)");
-                View_cmb_CableSelect_GSSD2.Items.Add(Resources.ACTS_CS_00011 + " 3m(R03)");
-                View_cmb_CableSelect_GSSD2.Items.Add(Resources.ACTS_CS_00011 + " 5m(R05)");
-                View_cmb_CableSelect_GSSD2.Items.Add(Resources.ACTS_CS_00011 + " 10m(R10)");
+                View_cmb_CableSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N00)");
+                View_cmb_CableSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00010 + " 1m(S01)");
+                View_cmb_CableSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00010 + " 3m(S03)");
+                View_cmb_CableSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00010 + " 5m(S05)");
+                View_cmb_CableSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00010 + " 10m(S10)");
+                View_cmb_CableSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00011 + " 1m(R01)");
+                View_cmb_CableSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00011 + " 3m(R03)");
+                View_cmb_CableSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00011 + " 5m(R05)");
+                View_cmb_CableSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00011 + " 10m(R10)");
             }
 
             #endregion ケーブル長
 
             #region オプション
 
-            if (!View_cmb_OptionSelect_GSSD2.Items.Contains(Resources.ACTS_CS_00105))
+            if (!View_cmb_OptionSelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00105))
             {
-                View_cmb_OptionSelect_GSSD2.Items.Add(Resources.ACTS_CS_00105);
-                View_cmb_OptionSelect_GSSD2.Items.Add(Resources.ACTS_CS_00106 + "(N)");
+                View_cmb_OptionSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00105);
+                View_cmb_OptionSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00106 + "(N)");
             }
 
             #endregion オプション
 
             #region フランジ形状
 
-            if (!View_cmb_FlangeSelect_GSSD2.Items.Contains(Resources.ACTS_CS_00107))
+            if (!View_cmb_FlangeSelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00107))
             {
-                View_cmb_FlangeSelect_GSSD2.Items.Add(Resources.ACTS_CS_00107);
-                View_cmb_FlangeSelect_GSSD2.Items.Add(Resources.ACTS_CS_00109 + "(FA)");
+                View_cmb_FlangeSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00107);
+                View_cmb_FlangeSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00109 + "(FA)");
             }
 
             #endregion フランジ形状
@@ -138,11 +138,11 @@ namespace ACT_Selection.Rod
             // The accessory list depends on the option already chosen. When the first option entry
             // is selected, only that one accessory entry is kept, forced to index 0 and locked.
             // Any other option offers all three accessory entries.
-            if ((string)View_cmb_OptionSelect_GSSD2.SelectedItem == Resources.ACTS_CS_00105)
+            if ((string)View_cmb_OptionSelect_GSSD2.SelectedItem == Properties.Resources.ACTS_CS_00105)
             {
-                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Resources.ACTS_CS_00108))
+                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00108))
                 {
-                    View_cmb_AccessorySelect_GSSD2.Items.Add(Resources.ACTS_CS_00108);
+                    View_cmb_AccessorySelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00108);
                 }
 
                 // Index 0 must be the ACTS_CS_00108 entry. That holds only while it is the first
@@ -151,24 +151,24 @@ namespace ACT_Selection.Rod
                 View_cmb_AccessorySelect_GSSD2.IsEnabled = false;
                 // The (I) and (Y) entries are removed by exact string match, so these labels must
                 // be built exactly as in the else branch and in the option handler.
-                View_cmb_AccessorySelect_GSSD2.Items.Remove(Resources.ACTS_CS_00110 + "(I)");
-                View_cmb_AccessorySelect_GSSD2.Items.Remove(Resources.ACTS_CS_00111 + "(Y)");
+                View_cmb_AccessorySelect_GSSD2.Items.Remove(Properties.Resources.ACTS_CS_00110 + "(I)");
+                View_cmb_AccessorySelect_GSSD2.Items.Remove(Properties.Resources.ACTS_CS_00111 + "(Y)");
             }
             else
             {
-                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Resources.ACTS_CS_00108))
+                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00108))
                 {
-                    View_cmb_AccessorySelect_GSSD2.Items.Add(Resources.ACTS_CS_00108);
+                    View_cmb_AccessorySelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00108);
                 }
 
-                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Resources.ACTS_CS_00110 + "(I)"))
+                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00110 + "(I)"))
                 {
-                    View_cmb_AccessorySelect_GSSD2.Items.Add(Resources.ACTS_CS_00110 + "(I)");
+                    View_cmb_AccessorySelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00110 + "(I)");
                 }
 
-                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Resources.ACTS_CS_00111 + "(Y)"))
+                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00111 + "(Y)"))
                 {
-                    View_cmb_AccessorySelect_GSSD2.Items.Add(Resources.ACTS_CS_00111 + "(Y)");
+                    View_cmb_AccessorySelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00111 + "(Y)");
                 }
 
                 View_cmb_AccessorySelect_GSSD2.IsEnabled = true;
@@ -178,9 +178,9 @@ namespace ACT_Selection.Rod
 
             #region IF仕様
 
-            if (!View_cmb_IFSelect_GSSD2.Items.Contains(Resources.ACTS_CS_00012 + "(NP)"))
+            if (!View_cmb_IFSelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00012 + "(NP)"))
             {
-                View_cmb_IFSelect_GSSD2.Items.Add(Resources.ACTS_CS_00012 + "(NP)");
+                View_cmb_IFSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00012 + "(NP)");
                 // These interface names are literal strings, not resources, so they read the same
                 // in every language.
                 View_cmb_IFSelect_GSSD2.Items.Add("IO-Link(LK)");
@@ -193,21 +193,21 @@ namespace ACT_Selection.Rod
 
             #region DINレール取付
 
-            if (!View_cmb_DinrailSelect_GSSD2.Items.Contains(Resources.ACTS_CS_00013 + "(A)"))
+            if (!View_cmb_DinrailSelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00013 + "(A)"))
             {
-                View_cmb_DinrailSelect_GSSD2.Items.Add(Resources.ACTS_CS_00013 + "(A)");
-                View_cmb_DinrailSelect_GSSD2.Items.Add(Resources.ACTS_CS_00014 + "(D)");
+                View_cmb_DinrailSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00013 + "(A)");
+                View_cmb_DinrailSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00014 + "(D)");
             }
 
             #endregion DINレール取付
 
             #region 中継ケーブル
 
-            if (!View_cmb_IOCableSelect_GSSD2.Items.Contains(Resources.ACTS_CS_00008 + "(00)"))
+            if (!View_cmb_IOCableSelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(00)"))
             {
                 // The "(00)" entry is the no-cable choice. Its label shares ACTS_CS_00008 with the
                 // first cable-length entry but ends with a different code.
-                View_cmb_IOCableSelect_GSSD2.Items.Add(Resources.ACTS_CS_00008 + "(00)");
+                View_cmb_IOCableSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00008 + "(00)");
                 View_cmb_IOCableSelect_GSSD2.Items.Add("2m(02)");
                 View_cmb_IOCableSelect_GSSD2.Items.Add("3m(03)");
                 View_cmb_IOCableSelect_GSSD2.Items.Add("5m(05)");
@@ -326,7 +326,7 @@ namespace ACT_Selection.Rod
             }
 
             //オプションで先頭の項目が選択されたらアクセサリを操作不能状態にする
-            if (View_cmb_OptionSelect_GSSD2.Text == Resources.ACTS_CS_00105)
+            if (View_cmb_OptionSelect_GSSD2.Text == Properties.Resources.ACTS_CS_00105)
             {
                 // The forced accessory counts as filled, so its pink background is cleared along
                 // with the lock.
@@ -337,19 +337,19 @@ namespace ACT_Selection.Rod
             else
             {
                 //アクセサリのリセット
-                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Resources.ACTS_CS_00108))
+                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00108))
                 {
-                    View_cmb_AccessorySelect_GSSD2.Items.Add(Resources.ACTS_CS_00108);
+                    View_cmb_AccessorySelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00108);
                 }
 
-                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Resources.ACTS_CS_00110 + "(I)"))
+                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00110 + "(I)"))
                 {
-                    View_cmb_AccessorySelect_GSSD2.Items.Add(Resources.ACTS_CS_00110 + "(I)");
+                    View_cmb_AccessorySelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00110 + "(I)");
                 }
 
-                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Resources.ACTS_CS_00111 + "(Y)"))
+                if (!View_cmb_AccessorySelect_GSSD2.Items.Contains(Properties.Resources.ACTS_CS_00111 + "(Y)"))
                 {
-                    View_cmb_AccessorySelect_GSSD2.Items.Add(Resources.ACTS_CS_00111 + "(Y)");
+                    View_cmb_AccessorySelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00111 + "(Y)");
                 }
                 // Unlike Window_Loaded, this branch only re-adds missing accessory entries. It
                 // does not change the current accessory selection.
@@ -396,7 +396,7 @@ namespace ACT_Selection.Rod
             }
 
             //IF仕様で(NP)以外が選択されたらIO中継ケーブルを操作不能状態にする
-            if (View_cmb_IFSelect_GSSD2.Text == Resources.ACTS_CS_00012 + "(NP)")
+            if (View_cmb_IFSelect_GSSD2.Text == Properties.Resources.ACTS_CS_00012 + "(NP)")
             {
                 var slider_Selection = new Slider_Selection();
                 TextBlock_IoCable_GSSD2.Text = slider_Selection.CreateModelIoCable(View_cmb_IOCableSelect_GSSD2.Text);

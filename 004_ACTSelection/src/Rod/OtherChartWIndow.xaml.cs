@@ -1,8 +1,6 @@
-using ACT_Selection.DataControl;
 using ACT_Selection.Properties;
 using ActLibrary.DetailSelection;
-using ActLibrary.DetailSelection.CheckCondition;
-using ActLibrary.Draw;
+using static ActLibrary.DetailSelection.CheckCondition;
 using OxyPlot.Wpf;
 using System;
 using System.Data.Common;

@@ -5,11 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using Common;
-using CtrlLibrary;
 using ACT_Selection.Rod; 
 using System.Windows.Data;
-using HciCore;
-using ACT_Selection.Compare;
 
 
 namespace ACT_Selection.Rod
@@ -500,7 +497,7 @@ namespace ACT_Selection.Rod
             // This compares the raw text the user typed, not the snapped value. So an entry that
             // snaps back to the value it had on focus still turns red, because the typed text
             // differed.
-            if (input != pre_stroke_textBox && this.Flag_textcolor)
+            if (input != pre_stroke_textBox && Flag_textcolor)
             {
                 textbox.Foreground = Brushes.Red;
             }
@@ -556,7 +553,7 @@ namespace ACT_Selection.Rod
                 return;
             }
 
-            if (input != pre_motionstroke_textBox && this.Flag_textcolor)
+            if (input != pre_motionstroke_textBox && Flag_textcolor)
             {
                 textbox.Foreground = Brushes.Red;
             }
@@ -613,7 +610,7 @@ namespace ACT_Selection.Rod
 
             // The text turns red only when Flag_textcolor is set and the accepted text differs
             // from the text on focus. Re-entering the same text leaves the colour unchanged.
-            if(input != pre_tacttime_textBox && this.Flag_textcolor)
+            if(input != pre_tacttime_textBox && Flag_textcolor)
             {
                 textbox.Foreground = Brushes.Red;
             }

@@ -1,7 +1,5 @@
 using ACT_Selection.Properties;
 using ActLibrary;
-using RX_Common;
-using RX_Common.Helper;
 using System;
 using System.IO;
 using System.Linq;
@@ -22,7 +20,7 @@ namespace ACT_Selection.Rod
         private void View_cmb_RodCondition_Size_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             EnableModelCondition(1);  //모델에 따른 옵션 변경
-            if ((string)View_cmb_RodCondition_Size.SelectedItem == "EBR")
+            if ((string)View_cmb_RodCondition_Model.SelectedItem == "EBR")
             {
                 View_cmb_RodCondition_MotSet.Items.Clear();
                 View_cmb_RodCondition_MotSet.Items.Add(Properties.Resources.ACTS_CS_00000);

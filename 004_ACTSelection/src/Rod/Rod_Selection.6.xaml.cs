@@ -627,13 +627,13 @@ namespace ACT_Selection.Rod
             string csv_path = "ActLibrary.";
             switch ((Posture.ePosture)View_cmb_RodConditions_Posture.SelectedIndex)
             {
-                // Horizontal and Vertical share the Horizontal tables. Only MotVertical uses the
+                // Horizontal and wall mount share the Horizontal tables. Only vertical uses the
                 // Vertical tables.
                 case Posture.ePosture.Horizontal:
-                case Posture.ePosture.Vertical:
+                case Posture.ePosture.WallMounted:
                     csv_path += "Horizontal.";
                     break;
-                case Posture.ePosture.MotVertical:
+                case Posture.ePosture.Vertical:
                     csv_path += "Vertical.";
                     break;
                 // An unlisted posture adds no part here, so the name is shorter and will not match
@@ -724,10 +724,10 @@ namespace ACT_Selection.Rod
             switch ((Posture.ePosture)View_cmb_RodConditions_Posture.SelectedIndex)
             {
                 case Posture.ePosture.Horizontal:
-                case Posture.ePosture.Vertical:
+                case Posture.ePosture.WallMounted:
                     csv_path += "Horizontal.";
                     break;
-                case Posture.ePosture.MotVertical:
+                case Posture.ePosture.Vertical:
                     csv_path += "Vertical.";
                     break;
                 default:

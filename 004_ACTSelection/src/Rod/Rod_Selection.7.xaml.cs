@@ -1,5 +1,3 @@
-using ACT_Selection.View.SubWindow;
-using ACT_Selection.ViewModel;
 using ActLibrary.DetailSelection;
 using Common;
 using OxyPlot;
@@ -152,6 +150,11 @@ namespace ACT_Selection.Rod
             dataGrid_Result_Rod[2].ResultColumn1 = checkCondition.CheckResultStrokeSpec;
             dataGrid_Result_Rod[2].ResultColumn2 = checkCondition.CheckResultStrokeSet;
             dataGrid_Result_Rod[2].ResultColumn3 = checkCondition.CheckResultStrokeJudge;
+
+            if (result == false)
+            {
+                check = false;
+            }
 
             //移動距離
             result = checkCondition.CheckDistance(argConditionsValue);
@@ -519,7 +522,7 @@ namespace ACT_Selection.Rod
                 TextBlock_Condition_Comment.Text += ACTS_CS_00076 + "\n　" + string.Format(ACTS_CS_00077, ngValue) + "\n"; //ペイロードNG
             }
 
-            if (dataGrid_Result_Rod[1].ResultColumn3 == ACTS_CS_00063 && dataGrid_Result_Rod[0].ResultColumn1 != "-")
+            if (dataGrid_Result_Rod[1].ResultColumn3 == ACTS_CS_00063 && dataGrid_Result_Rod[1].ResultColumn1 != "-")
             {
                 string ngValue = dataGrid_Result_Rod[1].ResultColumn1 ?? "";
                 ngValue = ngValue.Replace(ACTS_CS_00124, "");

@@ -158,6 +158,10 @@ namespace ACT_Selection.Rod
 
             EnableHeaderFromCaption(ProvisionalSelection_Grid);
 
+            // The controller handler compares the radio content with these exact texts.
+            this.Rod_RButton_FENLATIA.Content = ACT_Selection.Properties.Resources.ACTS_CS_00119 + "(FENLATIA)";
+            this.Rod_RButton_ECG.Content = ACT_Selection.Properties.Resources.ACTS_CS_00120 + "(ECG)";
+
             this.OptionSelect.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00015);
             this.OptionSelect.SelectedIndex = 0;
             this.Rod_MotionStroke_CheckBox.IsChecked = false;

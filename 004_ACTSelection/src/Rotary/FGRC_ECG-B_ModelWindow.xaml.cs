@@ -4,7 +4,6 @@ using System;
 using System.Windows;
 using System.Windows.Media;
 using ACT_Selection.Slider;
-using ACT_Selection.Properties;
 
 namespace ACT_Selection.Rotary
 {
@@ -72,21 +71,21 @@ namespace ACT_Selection.Rotary
                 // Items are added only while the list is empty, so a second Loaded event does not
                 // duplicate them. The code in parentheses is the part of the text that the
                 // model-code builder receives.
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00008 + "(N00)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00010 + "1m(S01)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00010 + "3m(S03)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00010 + "5m(S05)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00010 + "10m(S10)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00011 + "1m(R01)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00011 + "3m(R03)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00011 + "5m(R05)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00011 + "10m(R10)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N00)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00010 + "1m(S01)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00010 + "3m(S03)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00010 + "5m(S05)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00010 + "10m(S10)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00011 + "1m(R01)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00011 + "3m(R03)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00011 + "5m(R05)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00011 + "10m(R10)");
             }
             // The "(NP)" entry text is compared again in the I/F handler, so both places must
             // build it identically.
             if (View_cmb_IFSelect.Items.Count <= 0)
             {
-                this.View_cmb_IFSelect.Items.Add(Resources.ACTS_CS_00012 + "(NP)");
+                this.View_cmb_IFSelect.Items.Add(Properties.Resources.ACTS_CS_00012 + "(NP)");
                 this.View_cmb_IFSelect.Items.Add("IO-Link(LK)");
                 this.View_cmb_IFSelect.Items.Add("CC-Link(CL)");
                 this.View_cmb_IFSelect.Items.Add("EtherCAT(EC)");
@@ -94,14 +93,14 @@ namespace ACT_Selection.Rotary
             }
             if (View_cmb_DinrailSelect.Items.Count <= 0)
             {
-                this.View_cmb_DinrailSelect.Items.Add(Resources.ACTS_CS_00013 + "(A)");
-                this.View_cmb_DinrailSelect.Items.Add(Resources.ACTS_CS_00014 + "(D)");
+                this.View_cmb_DinrailSelect.Items.Add(Properties.Resources.ACTS_CS_00013 + "(A)");
+                this.View_cmb_DinrailSelect.Items.Add(Properties.Resources.ACTS_CS_00014 + "(D)");
             }
             if (View_cmb_IOCableSelect.Items.Count <= 0)
             {
                 // The "(00)" entry is the no-cable choice, built from the same resource string as
                 // the cable "(N00)" entry.
-                this.View_cmb_IOCableSelect.Items.Add(Resources.ACTS_CS_00008  + "(00)");
+                this.View_cmb_IOCableSelect.Items.Add(Properties.Resources.ACTS_CS_00008  + "(00)");
                 this.View_cmb_IOCableSelect.Items.Add("2m(02)");
                 this.View_cmb_IOCableSelect.Items.Add("3m(03)");
                 this.View_cmb_IOCableSelect.Items.Add("5m(05)");
@@ -175,7 +174,7 @@ namespace ACT_Selection.Rotary
             }
             // The I/O cable only applies when the I/F is the "(NP)" entry. Any other I/F clears
             // and locks the I/O cable choice.
-            if (View_cmb_IFSelect.Text == Resources.ACTS_CS_00012 + "(NP)")
+            if (View_cmb_IFSelect.Text == Properties.Resources.ACTS_CS_00012 + "(NP)")
             {
                 this.View_cmb_IOCableSelect.IsEnabled = true;
             }

@@ -3,7 +3,6 @@ using ACT_Selection.Table;
 using System;
 using System.Windows;
 using System.Windows.Media;
-using ACT_Selection.Properties;
 
 namespace ACT_Selection.Rotary
 {
@@ -65,20 +64,20 @@ namespace ACT_Selection.Rotary
             {
                 // Each list is filled only while it is empty, which keeps a repeated Loaded event
                 // from adding duplicates.
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00008 + "(N00)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00010 + "1m(S01)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00010 + "3m(S03)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00010 + "5m(S05)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00010 + "10m(S10)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00011 + "1m(R01)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00011 + "3m(R03)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00011 + "5m(R05)");
-                this.View_cmb_Cable.Items.Add(Resources.ACTS_CS_00011 + "10m(R10)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N00)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00010 + "1m(S01)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00010 + "3m(S03)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00010 + "5m(S05)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00010 + "10m(S10)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00011 + "1m(R01)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00011 + "3m(R03)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00011 + "5m(R05)");
+                this.View_cmb_Cable.Items.Add(Properties.Resources.ACTS_CS_00011 + "10m(R10)");
             }
             if (View_cmb_EndUnitSelect.Items.Count <= 0)
             {
-                this.View_cmb_EndUnitSelect.Items.Add(Resources.ACTS_CS_00020 + "(A)");
-                this.View_cmb_EndUnitSelect.Items.Add(Resources.ACTS_CS_00021 + "(N)");
+                this.View_cmb_EndUnitSelect.Items.Add(Properties.Resources.ACTS_CS_00020 + "(A)");
+                this.View_cmb_EndUnitSelect.Items.Add(Properties.Resources.ACTS_CS_00021 + "(N)");
             }
             if (View_cmb_IfSelect.Items.Count <= 0)
             {
@@ -92,14 +91,14 @@ namespace ACT_Selection.Rotary
             {
                 // The "(NN)" text must match the string built in the I/F handler, which selects
                 // this entry by value.
-                this.View_cmb_CclkConnectorCableSelect.Items.Add(Resources.ACTS_CS_00008 + "(NN)");
-                this.View_cmb_CclkConnectorCableSelect.Items.Add(Resources.ACTS_CS_00022 + "(1N)");
-                this.View_cmb_CclkConnectorCableSelect.Items.Add(Resources.ACTS_CS_00023 + "(2N)");
+                this.View_cmb_CclkConnectorCableSelect.Items.Add(Properties.Resources.ACTS_CS_00008 + "(NN)");
+                this.View_cmb_CclkConnectorCableSelect.Items.Add(Properties.Resources.ACTS_CS_00022 + "(1N)");
+                this.View_cmb_CclkConnectorCableSelect.Items.Add(Properties.Resources.ACTS_CS_00023 + "(2N)");
             }
             if (View_cmb_AxisNumSelect.Items.Count <= 0)
             {
-                this.View_cmb_AxisNumSelect.Items.Add(Resources.ACTS_CS_00131 + "(B1)");
-                this.View_cmb_AxisNumSelect.Items.Add(Resources.ACTS_CS_00132 + "(B2)");
+                this.View_cmb_AxisNumSelect.Items.Add(Properties.Resources.ACTS_CS_00131 + "(B1)");
+                this.View_cmb_AxisNumSelect.Items.Add(Properties.Resources.ACTS_CS_00132 + "(B2)");
             }
 
             // An empty cable model code is shown as "-". If nothing changes, that "-" is what the
@@ -190,7 +189,7 @@ namespace ACT_Selection.Rotary
             {
                 // The item is selected by string equality with the "(NN)" item added in
                 // Window_Loaded. A different string would leave nothing selected.
-                this.View_cmb_CclkConnectorCableSelect.SelectedItem = Resources.ACTS_CS_00008 + "(NN)";
+                this.View_cmb_CclkConnectorCableSelect.SelectedItem = Properties.Resources.ACTS_CS_00008 + "(NN)";
                 this.View_cmb_CclkConnectorCableSelect.IsEnabled = false;
                 // The forced "(NN)" counts as a valid choice, so the pink highlight is cleared.
                 this.View_cmb_CclkConnectorCableSelect.Background = new SolidColorBrush(Colors.White);

@@ -1,7 +1,4 @@
-using ActLibrary;
-using ActLibrary.SelectionData;
 using System;
-using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Text.RegularExpressions;
 using System.Windows;

@@ -1826,7 +1826,7 @@ namespace ACT_Selection.Rotary
             Text_SelectCtrlModel_2.Text = string.Empty;
             Text_Attachment2.Text = string.Empty;//付属品簡易型式
             Text_SelectIoCableModel.Text = string.Empty;//IOケーブル型式
-            Text_SelectActModel.Text = CreateModelFGRC(subWinCombDataFGRC_ECMGB.Cable);
+            Text_SelectActModel.Text = CreateModelFGRC((string)View_cmb_RotaryConditions_Ctrl.SelectedItem == "ECG" ? subWinCombDataFGRC_ECGB.Cable : subWinCombDataFGRC_ECMGB.Cable);
 
             // The controller model strings come from the selection saved by the model window for
             // the chosen controller.

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Media;
-using ACT_Selection.Properties;
 using ActLibrary.DetailSelection;
 
 namespace ACT_Selection.Slider
@@ -59,11 +58,11 @@ namespace ACT_Selection.Slider
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             // 得られた親データが「STD(E)」の場合
-            if (ParentValue.MotSet == Resources.ACTS_CS_00000)
+            if (ParentValue.MotSet == Properties.Resources.ACTS_CS_00000)
             {
                 // With an STD parent, the mounting is fixed to the single "(E)" entry and the
                 // combo is locked.
-                View_cmb_MotSetSelect.Items.Add(Resources.ACTS_CS_00000 + "(E)");
+                View_cmb_MotSetSelect.Items.Add(Properties.Resources.ACTS_CS_00000 + "(E)");
                 View_cmb_MotSetSelect.SelectedIndex = 0;
                 View_cmb_MotSetSelect.IsEnabled = false;
             }
@@ -73,37 +72,37 @@ namespace ACT_Selection.Slider
                 View_cmb_MotSetSelect.IsEnabled = true;
                 // Items are only added when missing, so running Loaded again does not add
                 // duplicate entries.
-                if (!View_cmb_MotSetSelect.Items.Contains(Resources.ACTS_CS_00001 + "(R)"))
+                if (!View_cmb_MotSetSelect.Items.Contains(Properties.Resources.ACTS_CS_00001 + "(R)"))
                 {
-                    View_cmb_MotSetSelect.Items.Add(Resources.ACTS_CS_00001 + "(R)");
+                    View_cmb_MotSetSelect.Items.Add(Properties.Resources.ACTS_CS_00001 + "(R)");
                 }
-                if (!View_cmb_MotSetSelect.Items.Contains(Resources.ACTS_CS_00002 + "(L)"))
+                if (!View_cmb_MotSetSelect.Items.Contains(Properties.Resources.ACTS_CS_00002 + "(L)"))
                 {
-                    View_cmb_MotSetSelect.Items.Add(Resources.ACTS_CS_00002 + "(L)");
+                    View_cmb_MotSetSelect.Items.Add(Properties.Resources.ACTS_CS_00002 + "(L)");
                 }
             }
 
-            if (!View_cmb_BrakeSelect.Items.Contains(Resources.ACTS_CS_00004 + "(N)"))
+            if (!View_cmb_BrakeSelect.Items.Contains(Properties.Resources.ACTS_CS_00004 + "(N)"))
             {
-                View_cmb_BrakeSelect.Items.Add(Resources.ACTS_CS_00004 + "(N)");
+                View_cmb_BrakeSelect.Items.Add(Properties.Resources.ACTS_CS_00004 + "(N)");
             }
-            if (!View_cmb_BrakeSelect.Items.Contains(Resources.ACTS_CS_00005 + "(B)"))
+            if (!View_cmb_BrakeSelect.Items.Contains(Properties.Resources.ACTS_CS_00005 + "(B)"))
             {
-                View_cmb_BrakeSelect.Items.Add(Resources.ACTS_CS_00005 + "(B)");
+                View_cmb_BrakeSelect.Items.Add(Properties.Resources.ACTS_CS_00005 + "(B)");
             }
 
-            if (!View_cmb_EncoderSelect.Items.Contains(Resources.ACTS_CS_00006 + "(B)"))
+            if (!View_cmb_EncoderSelect.Items.Contains(Properties.Resources.ACTS_CS_00006 + "(B)"))
             {
-                View_cmb_EncoderSelect.Items.Add(Resources.ACTS_CS_00006 + "(B)");
+                View_cmb_EncoderSelect.Items.Add(Properties.Resources.ACTS_CS_00006 + "(B)");
                 // The encoder offers one option. It is selected and locked only when it is first
                 // added, so later runs keep the existing selection.
                 View_cmb_EncoderSelect.SelectedIndex = 0;
                 View_cmb_EncoderSelect.IsEnabled = false;
             }
 
-            if (!View_cmb_CableSelect.Items.Contains(Resources.ACTS_CS_00008 + "(00)"))
+            if (!View_cmb_CableSelect.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(00)"))
             {
-                View_cmb_CableSelect.Items.Add(Resources.ACTS_CS_00008 + "(00)");
+                View_cmb_CableSelect.Items.Add(Properties.Resources.ACTS_CS_00008 + "(00)");
             }
             if (!View_cmb_CableSelect.Items.Contains("1m(01)"))
             {
@@ -122,9 +121,9 @@ namespace ACT_Selection.Slider
                 View_cmb_CableSelect.Items.Add("10m(10)");
             }
 
-            if (!View_cmb_IFSelect.Items.Contains(Resources.ACTS_CS_00012 + "(NP)"))
+            if (!View_cmb_IFSelect.Items.Contains(Properties.Resources.ACTS_CS_00012 + "(NP)"))
             {
-                View_cmb_IFSelect.Items.Add(Resources.ACTS_CS_00012 + "(NP)");
+                View_cmb_IFSelect.Items.Add(Properties.Resources.ACTS_CS_00012 + "(NP)");
                 // The interface offers one option. It is selected and locked only when it is first
                 // added.
                 View_cmb_IFSelect.SelectedIndex = 0;
@@ -135,38 +134,38 @@ namespace ACT_Selection.Slider
             if (ParentValue.Size == "04" || ParentValue.Size == "05")
             {
                 // 得られた親データが「STD(E)」の場合
-                if (ParentValue.MotSet == Resources.ACTS_CS_00000)
+                if (ParentValue.MotSet == Properties.Resources.ACTS_CS_00000)
                 {
-                    if (!View_cmb_MotorArrange.Items.Contains(Resources.ACTS_CS_00181 + "(N)"))
+                    if (!View_cmb_MotorArrange.Items.Contains(Properties.Resources.ACTS_CS_00181 + "(N)"))
                     {
-                        View_cmb_MotorArrange.Items.Add(Resources.ACTS_CS_00181 + "(N)");
+                        View_cmb_MotorArrange.Items.Add(Properties.Resources.ACTS_CS_00181 + "(N)");
                     }
-                    if (!View_cmb_MotorArrange.Items.Contains(Resources.ACTS_CS_00182 + "(R)"))
+                    if (!View_cmb_MotorArrange.Items.Contains(Properties.Resources.ACTS_CS_00182 + "(R)"))
                     {
-                        View_cmb_MotorArrange.Items.Add(Resources.ACTS_CS_00182 + "(R)");
+                        View_cmb_MotorArrange.Items.Add(Properties.Resources.ACTS_CS_00182 + "(R)");
                     }
-                    if (!View_cmb_MotorArrange.Items.Contains(Resources.ACTS_CS_00183 + "(L)"))
+                    if (!View_cmb_MotorArrange.Items.Contains(Properties.Resources.ACTS_CS_00183 + "(L)"))
                     {
-                        View_cmb_MotorArrange.Items.Add(Resources.ACTS_CS_00183 + "(L)");
+                        View_cmb_MotorArrange.Items.Add(Properties.Resources.ACTS_CS_00183 + "(L)");
                     }
                     View_cmb_MotorArrange.IsEnabled = true;
                 }
                 // 得られた親データが「STD(E)」以外の場合
                 else
                 {
-                    if (!View_cmb_MotorArrange.Items.Contains(Resources.ACTS_CS_00181 + "(N)"))
+                    if (!View_cmb_MotorArrange.Items.Contains(Properties.Resources.ACTS_CS_00181 + "(N)"))
                     {
-                        View_cmb_MotorArrange.Items.Add(Resources.ACTS_CS_00181 + "(N)");
+                        View_cmb_MotorArrange.Items.Add(Properties.Resources.ACTS_CS_00181 + "(N)");
                     }
                     // Removing R and L also covers items left over from an earlier run, leaving
                     // "(N)" as the only entry.
-                    if (View_cmb_MotorArrange.Items.Contains(Resources.ACTS_CS_00182 + "(R)"))
+                    if (View_cmb_MotorArrange.Items.Contains(Properties.Resources.ACTS_CS_00182 + "(R)"))
                     {
-                        View_cmb_MotorArrange.Items.Remove(Resources.ACTS_CS_00182 + "(R)");
+                        View_cmb_MotorArrange.Items.Remove(Properties.Resources.ACTS_CS_00182 + "(R)");
                     }
-                    if (View_cmb_MotorArrange.Items.Contains(Resources.ACTS_CS_00183 + "(L)"))
+                    if (View_cmb_MotorArrange.Items.Contains(Properties.Resources.ACTS_CS_00183 + "(L)"))
                     {
-                        View_cmb_MotorArrange.Items.Remove(Resources.ACTS_CS_00183 + "(L)");
+                        View_cmb_MotorArrange.Items.Remove(Properties.Resources.ACTS_CS_00183 + "(L)");
                     }
                     // "(N)" is the only item left at this point, so index 0 selects it.
                     View_cmb_MotorArrange.SelectedIndex = 0;
@@ -176,17 +175,17 @@ namespace ACT_Selection.Slider
             // サイズ04/05以外の場合
             else
             {
-                if (!View_cmb_MotorArrange.Items.Contains(Resources.ACTS_CS_00181 + "(N)"))
+                if (!View_cmb_MotorArrange.Items.Contains(Properties.Resources.ACTS_CS_00181 + "(N)"))
                 {
-                    View_cmb_MotorArrange.Items.Add(Resources.ACTS_CS_00181 + "(N)");
+                    View_cmb_MotorArrange.Items.Add(Properties.Resources.ACTS_CS_00181 + "(N)");
                 }
-                if (View_cmb_MotorArrange.Items.Contains(Resources.ACTS_CS_00182 + "(R)"))
+                if (View_cmb_MotorArrange.Items.Contains(Properties.Resources.ACTS_CS_00182 + "(R)"))
                 {
-                    View_cmb_MotorArrange.Items.Remove(Resources.ACTS_CS_00182 + "(R)");
+                    View_cmb_MotorArrange.Items.Remove(Properties.Resources.ACTS_CS_00182 + "(R)");
                 }
-                if (View_cmb_MotorArrange.Items.Contains(Resources.ACTS_CS_00183 + "(L)"))
+                if (View_cmb_MotorArrange.Items.Contains(Properties.Resources.ACTS_CS_00183 + "(L)"))
                 {
-                    View_cmb_MotorArrange.Items.Remove(Resources.ACTS_CS_00183 + "(L)");
+                    View_cmb_MotorArrange.Items.Remove(Properties.Resources.ACTS_CS_00183 + "(L)");
                 }
                 View_cmb_MotorArrange.SelectedIndex = 0;
                 View_cmb_MotorArrange.IsEnabled = false;

@@ -1,7 +1,5 @@
-using ACT_Selection.Properties;
 using ActLibrary.DetailSelection;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Media;
 
 namespace ACT_Selection.Table

@@ -1,11 +1,6 @@
 using System;
-using System.Linq;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Documents;
 using System.Windows.Media;
-using ACT_Selection.Properties;
-using ACT_Selection.Table;
 using ACT_Selection.Slider;
 using ActLibrary.DetailSelection;
 

@@ -1,7 +1,5 @@
 using ActLibrary;
 using ActLibrary.DetailSelection;
-using Common;
-using OxyPlot;
 using OxyPlot.Wpf;
 using System;
 using System.Collections.Generic;
@@ -10,7 +8,6 @@ using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -30,16 +27,16 @@ namespace ACT_Selection.Table
         private static string _speed;
         private static double _payload;
         private static string _positioning;
-        private static string selectedText_CTRL;
-        private static string selectedText_POSI;
-        private static string selectedText_OPTION;
-        private static string selectedText_Stroke;
+        private string selectedText_CTRL;
+        private string selectedText_POSI;
+        private string selectedText_OPTION;
+        private string selectedText_Stroke;
         private static readonly string initialTiype = "Table";
-        private static string pre_stroke_textBox = "";
+        private string pre_stroke_textBox = "";
         private static string pre_motionstroke_textBox = "";
         private static string pre_tacttime_textBox = "";
         private static string pre_payload_textBox = "";
-        private static string pre_option_comboBox = "";
+        private string pre_option_comboBox = "";
         private static bool Flag_textcolor = false;
         private int Flag;
         private int OpFlag;
@@ -105,6 +102,9 @@ namespace ACT_Selection.Table
         public Table_Selection()
         {
             InitializeComponent();
+            Table_RButton_FENLATIA.Content = Properties.Resources.ACTS_CS_00185 + "(FENLATIA)";
+            Table_RButton_ECG.Content = Properties.Resources.ACTS_CS_00120 + "(ECG)";
+            Table_RButton_FENLATIA.IsChecked = true;
             EnableHeaderFromCaption(ProvisionalSelection_Grid);
 
             Table_Stroke_Combo.Items.Add("50");
@@ -879,8 +879,8 @@ namespace ACT_Selection.Table
                 selectedText_CTRL = radioButton.Content.ToString();
             }
 
-            // OpFlag stays 0 until FENLATIA has been checked once. The XAML IsChecked on FENLATIA triggers
-            // this during InitializeComponent, and that first call must not touch the option list.
+            // OpFlag stays 0 until FENLATIA has been checked once. The constructor's IsChecked on FENLATIA
+            // triggers the first call, and that first call must not touch the option list.
             int opSelectIndex = 0;
 
             if (OpFlag == 1)
@@ -1017,11 +1017,11 @@ namespace ACT_Selection.Table
                 {
                     return;
                 }
-                else if (s is not DataGrid d)
+                if (s is not DataGrid d)
                 {
                     return;
                 }
-                else if (d.ItemsSource is not DataView dv)
+                if (d.ItemsSource is not DataView dv)
                 {
                     return;
                 }

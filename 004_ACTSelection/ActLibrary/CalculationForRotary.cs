@@ -42,10 +42,10 @@ namespace ActLibrary
         }
 
         /// <summary>
-        /// Per size, at the top speed of its Stroke_Speed table and AccMax: the move time over
-        /// Stroke (trapezoid, or triangle when the angle is too short to reach the speed), judge 1
-        /// OK when the angle fits and the time is within Time_Position; the torque that turns
-        /// IInertia, judge 2 OK when it is within the output torque (CheckCondition.CheckReqTorque).
+        /// Per size, at the top speed of its Stroke_Speed table and AccMax: the torque that turns
+        /// IInertia, load judge OK when it is within the output torque (CheckCondition.CheckReqTorque);
+        /// the move time over Stroke (trapezoid, or triangle when the angle is too short to reach
+        /// the speed), speed judge OK when the angle fits and the time is within Time_Position.
         /// </summary>
         public static void calc(string type)
         {
@@ -97,8 +97,8 @@ namespace ActLibrary
                     velocity.ToString(),
                     "-",
                     check.TatalReqTorque.ToString("F3"),
-                    timeOk ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063,
-                    torqueOk ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063
+                    torqueOk ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063,
+                    timeOk ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063
                 });
             }
         }
@@ -112,7 +112,7 @@ namespace ActLibrary
 
     /// <summary>
     /// Result rows of the Rotary tentative selection: No, size, time [s], acceleration [G],
-    /// speed [deg/s], mass ("-", not an input here), required torque [Nm], time judge, torque judge.
+    /// speed [deg/s], mass ("-", not an input here), required torque [Nm], load judge, speed judge.
     /// </summary>
     public static class CalcValueForRotary
     {

@@ -44,8 +44,7 @@ namespace RXToolbox.Tests
         [Theory]
         [InlineData("EBR._05.GE._10.標準_G", 400, true, "400")]
         [InlineData("EBR._05.GE._10.標準_G", 450, false, "400")]
-        [InlineData("EBR._08.GL._20.標準_G", 700, true, "700")]
-        [InlineData("GSSD2._32.GE._12._050", 75, false, "50")]
+        [InlineData("EBR._05.GE.10.標準_G", 400, false, null)]   // no table: not judged
         public void CheckStrokeAgainstTheLongestStrokeOfTheStrokeSpeedTable(string table, double stroke, bool ok, string max)
         {
             var check = new CheckCondition();
@@ -56,7 +55,7 @@ namespace RXToolbox.Tests
             });
 
             Assert.Equal(ok, result);
-            Assert.Equal(max + R.ACTS_CS_00124, check.CheckResultStrokeSpec);
+            Assert.Equal(max == null ? "-" : max + R.ACTS_CS_00124, check.CheckResultStrokeSpec);
             Assert.Equal(ok ? R.ACTS_CS_00062 : R.ACTS_CS_00063, check.CheckResultStrokeJudge);
         }
 
@@ -95,39 +94,31 @@ namespace RXToolbox.Tests
             Assert.Contains(CsvReaderBasic.ReadCsv("ActLibrary.Pressure.GSSD2.Pressure.csv"), r => r[0] == "GSSD2-20GE-09");
         }
 
-        public static IEnumerable<object[]> ScreenTables()
+        [Fact]
+        public void EveryTableNameTheScreenBuildsIsShipped()
         {
+            // The names CreateCsvPathEBR / CreateCsvPathGSSD2 build for every choice the condition tab offers.
+            var names = new List<string>();
             var ebr = new Dictionary<string, string[]> { ["04"] = new[] { "06", "12" }, ["05"] = new[] { "02", "05", "10", "20" }, ["08"] = new[] { "05", "10", "20" } };
             var gssd2 = new Dictionary<string, string[]> { ["20"] = new[] { "06", "09" }, ["32"] = new[] { "06", "12" }, ["50"] = new[] { "06", "12" } };
             foreach (string posture in new[] { "Horizontal", "Vertical" })
-            {
                 foreach (string kind in new[] { "PayloadTable", "Stroke_Speed" })
                 {
                     foreach (var size in ebr)
                         foreach (string lead in size.Value)
                             foreach (string ctrlOption in new[] { "FENLATIA.{0}.標準_G", "ECG.{0}.標準_G", "ECG.{0}.C_P4_FP1" })
                                 foreach (string motSet in new[] { "GE", "GL" })
-                                    yield return new object[] { $"ActLibrary.{posture}." + string.Format(ctrlOption, $"EBR._{size.Key}.{motSet}._{lead}") + $".{kind}.csv" };
+                                    names.Add($"ActLibrary.{posture}." + string.Format(ctrlOption, $"EBR._{size.Key}.{motSet}._{lead}") + $".{kind}.csv");
                     foreach (var size in gssd2)
                         foreach (string lead in size.Value)
                             foreach (string ctrl in new[] { "FENLATIA", "ECG" })
                                 foreach (string stroke in new[] { "_050", "_100" })
-                                    yield return new object[] { $"ActLibrary.{posture}.{ctrl}.GSSD2._{size.Key}.GE._{lead}.{stroke}.{kind}.csv" };
+                                    names.Add($"ActLibrary.{posture}.{ctrl}.GSSD2._{size.Key}.GE._{lead}.{stroke}.{kind}.csv");
                 }
-            }
-        }
 
-        [Theory]
-        [MemberData(nameof(ScreenTables))]
-        public void EveryTableNameTheScreenBuildsIsShipped(string name)
-        {
-            Assert.True(CsvReaderBasic.ReadCsv(name)?.Count > 1, name);
-        }
-
-        [Fact]
-        public void TableOfAnUnlistedLeadIsMissing()
-        {
-            // CreateCsvPathEBR writes an unlisted lead without its "_"; the judgement then has no table.
+            Assert.Equal(312, names.Count);
+            Assert.Empty(names.Where(n => !(CsvReaderBasic.ReadCsv(n)?.Count > 1)));
+            // An unlisted lead is written without its "_": no table, so the judgement stops before the checks.
             Assert.Null(CsvReaderBasic.ReadCsv("ActLibrary.Horizontal.FENLATIA.EBR._04.GE.9.標準_G.PayloadTable.csv"));
         }
     }

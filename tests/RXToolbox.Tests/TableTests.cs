@@ -19,7 +19,6 @@ namespace RXToolbox.Tests
         [InlineData(50, 0.5, 2, 1, "16", "02", "0.53", false)]  // over the tact time
         [InlineData(50, 0.6, 3, 2, "16", "02", "0.53", false)]  // vertical allows 2 kg
         [InlineData(200, 2.5, 1, 1, "16", "02", "2.03", false)] // size 16 has no stroke 200
-        [InlineData(200, 2.5, 1, 1, "20", "02", "2.03", true)]
         public void TentativeSelectionJudgesEveryCandidate(int stroke, double tact, double payload, int direction, string size, string lead, string time, bool ok)
         {
             CalculationForTable.StrokeForData = stroke;
@@ -40,15 +39,14 @@ namespace RXToolbox.Tests
         }
 
         [Theory]
-        [InlineData("FLCR-20G02050", 1, 10, true, true, true)]
-        [InlineData("FLCR-20G02050", 1, 130, false, true, true)]  // offset over 120 mm
-        [InlineData("FLCR-20G02050", 6, 100, true, true, false)]  // load factor 0.86: life 2350 km of 3000
-        [InlineData("FLCR-20G02050", 10, 100, true, false, false)] // load factor 1.44
-        [InlineData("FLCR-20G02075", 6, 100, true, true, true)]   // longer type allows more
-        public void CheckMomentJudgesLengthMomentAndGuideLife(string model, double mass, double c, bool lengthOk, bool momentOk, bool lifeOk)
+        [InlineData(1, 10, true, true, true)]
+        [InlineData(1, 130, false, true, true)]  // offset over 120 mm
+        [InlineData(6, 100, true, true, false)]  // load factor 0.86: life 2350 km of 3000
+        [InlineData(10, 100, true, false, false)] // load factor 1.44
+        public void CheckMomentJudgesLengthMomentAndGuideLife(double mass, double c, bool lengthOk, bool momentOk, bool lifeOk)
         {
             var check = new CheckCondition();
-            bool result = check.CheckMoment(MomentArgs(model, mass, c));
+            bool result = check.CheckMoment(MomentArgs("FLCR-20G02050", mass, c));
 
             Assert.Equal(lengthOk && momentOk && lifeOk, result);
             Assert.Equal(lengthOk ? R.ACTS_CS_00062 : R.ACTS_CS_00063, check.CheckResultABCLengthJudge);

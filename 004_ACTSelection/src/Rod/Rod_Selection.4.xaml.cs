@@ -162,7 +162,7 @@ namespace ACT_Selection.Rod
 					// unless a later branch changes it.
 					if (View_text_RodCondition_Stroke.Text != "")
 					{
-						MessageBox.Show(Properties.Resources.ACTS_CS_00071, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+						MessageBox.Show(Properties.Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
 						result = false;
 					}
 					else
@@ -187,14 +187,14 @@ namespace ACT_Selection.Rod
 								// 700.
 								if (!(iStroke <= 400 && iStroke >= 50))
 								{
-									MessageBox.Show(string.Format(Properties.Resources.ACTS_CS_00072, 50, 400), "JALRONO-Toolbox");
+									MessageBox.Show(string.Format(Properties.Resources.ACTS_CS_00072, 50, 400), "RX-Toolbox");
 									result = false;
 								}
 								break;
 							case "08":
 								if (iStroke > 700 || iStroke < 50 )
 								{
-									MessageBox.Show(string.Format(Properties.Resources.ACTS_CS_00072, 50, 700), "JALRONO-Toolbox");
+									MessageBox.Show(string.Format(Properties.Resources.ACTS_CS_00072, 50, 700), "RX-Toolbox");
 									result = false;
 								}
 								break;
@@ -212,7 +212,7 @@ namespace ACT_Selection.Rod
 						if (View_text_RodCondition_Stroke.Text != "")
 						{
 							View_text_RodCondition_Stroke.Foreground = new SolidColorBrush(Colors.Red);
-							MessageBox.Show(Properties.Resources.ACTS_CS_00073, "JALRONO-Toolbox");
+							MessageBox.Show(Properties.Resources.ACTS_CS_00073, "RX-Toolbox");
 						}
 						result = false;
 					}
@@ -224,7 +224,7 @@ namespace ACT_Selection.Rod
                 {
 					if (View_text_RodCondition_Stroke.Text != "")
 					{
-						MessageBox.Show(Properties.Resources.ACTS_CS_00071, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+						MessageBox.Show(Properties.Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
 						result = false;
 					}
 					else
@@ -248,7 +248,7 @@ namespace ACT_Selection.Rod
 
                                     break;
                                 default:
-                                    MessageBox.Show(string.Format(Properties.Resources.ACTS_CS_00149, 20, 50, 75, 100), "JALRONO-Toolbox");
+                                    MessageBox.Show(string.Format(Properties.Resources.ACTS_CS_00149, 20, 50, 75, 100), "RX-Toolbox");
                                     result = false;
                                     break;
                             }
@@ -265,7 +265,7 @@ namespace ACT_Selection.Rod
                                 case 100:
                                     break;
                                 default:
-                                    MessageBox.Show(string.Format(Properties.Resources.ACTS_CS_00149, 25, 50, 75, 100), "JALRONO-Toolbox");
+                                    MessageBox.Show(string.Format(Properties.Resources.ACTS_CS_00149, 25, 50, 75, 100), "RX-Toolbox");
                                     result = false;
                                     break;
                             }
@@ -284,7 +284,7 @@ namespace ACT_Selection.Rod
                         if (View_text_RodCondition_Stroke.Text != "")
                         {
 							View_text_RodCondition_Stroke.Foreground = new SolidColorBrush(Colors.Red);
-	                        MessageBox.Show(Properties.Resources.ACTS_CS_00073, "JALRONO-Toolbox");
+	                        MessageBox.Show(Properties.Resources.ACTS_CS_00073, "RX-Toolbox");
                         }
                         result = false;
                     }
@@ -475,7 +475,7 @@ namespace ACT_Selection.Rod
                 if (View_text_RodCondition_Position.Text != "")
                 {
                     View_text_RodCondition_Position.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
 
                 }
                 else
@@ -489,7 +489,7 @@ namespace ACT_Selection.Rod
                 if (result < 0)
                 {
                     View_text_RodCondition_Position.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00148, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00148, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
                 else
                 {
@@ -505,7 +505,7 @@ namespace ACT_Selection.Rod
                 if (View_text_RodCondition_Velocity.Text != "")
                 {
                     View_text_RodCondition_Velocity.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
                 else
                 {
@@ -523,7 +523,7 @@ namespace ACT_Selection.Rod
                 else
                 {
                     View_text_RodCondition_Velocity.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00073, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00073, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
             }
         }
@@ -535,7 +535,7 @@ namespace ACT_Selection.Rod
                 if (View_text_RodConditions_Acc.Text != "")
                 {
                     View_text_RodConditions_Acc.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
                 else
                 {
@@ -547,7 +547,7 @@ namespace ACT_Selection.Rod
                 if (result < 0)
                 {
                     View_text_RodConditions_Acc.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00148, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00148, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
                 else
                 {
@@ -563,7 +563,7 @@ namespace ACT_Selection.Rod
                 if (View_text_RodConditions_Decc.Text != "")
                 {
                     View_text_RodConditions_Decc.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
 
                 }
                 else
@@ -576,7 +576,7 @@ namespace ACT_Selection.Rod
                 if (result < 0)
                 {
                     View_text_RodConditions_Decc.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00148, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00148, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
                 else
                 {
@@ -592,7 +592,7 @@ namespace ACT_Selection.Rod
                 if (View_text_RodCondition_PressDist.Text != "")
                 {
                     View_text_RodCondition_PressDist.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
 
                 }
                 else
@@ -614,7 +614,7 @@ namespace ACT_Selection.Rod
                 if (View_text_RodCondition_PressSpeed.Text != "")
                 {
                     View_text_RodCondition_PressSpeed.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
 
                 }
                 else
@@ -632,7 +632,7 @@ namespace ACT_Selection.Rod
                 else
                 {
                     View_text_RodCondition_PressSpeed.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00073, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00073, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
             }
         }
@@ -644,7 +644,7 @@ namespace ACT_Selection.Rod
                 if (View_text_RodCondition_PressRate.Text != "")
                 {
                     View_text_RodCondition_PressRate.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00071, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
 
                 }
                 else
@@ -664,7 +664,7 @@ namespace ACT_Selection.Rod
                 else
                 {
                     View_text_RodCondition_PressRate.Foreground = new SolidColorBrush(Colors.Red);
-                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00073, "JALRONO-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00073, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
             }
         }

@@ -33,7 +33,7 @@ namespace RXToolbox.Tests
         [Theory]
         [InlineData("Inertia", 0.025, true)]   // FGRC-30 allows 0.025 kg·m² at 180 deg/s
         [InlineData("Inertia", 0.026, false)]
-        [InlineData("ReqTorque", 2.0, true)]   // 2 N at 1 m + 0.01 kg·m² at 0.5 G = 2.855 <= 2.993 N·m
+        [InlineData("ReqTorque", 2.0, true)]   // 2 N·m + 0.01 kg·m² at 0.5 G = 2.855 <= 2.993 N·m
         [InlineData("ReqTorque", 2.2, false)]
         [InlineData("AllowLoad", 100, true)]   // thrust [N]
         [InlineData("AllowLoad", 101, false)]

@@ -31,8 +31,8 @@ namespace ActLibrary.DetailSelection
         };
 
         /// <summary>
-        /// Loads of the Rotary screen: allowable-load inputs, the static load (force ReqTorque [N]
-        /// at DistToAct [mm]), the resistance-load total [N·m] and the load inertia.
+        /// Loads of the Rotary screen: allowable-load inputs, the static load (the required torque ReqTorque [N·m]
+        /// and its action-point distance DistToAct [mm]), the resistance-load total [N·m] and the load inertia.
         /// </summary>
         public partial class CheckConditionArgumentValueRotary
         {
@@ -71,7 +71,7 @@ namespace ActLibrary.DetailSelection
         /// </summary>
         public bool CheckReqTorque(CheckConditionArgumentValue a, CheckConditionArgumentValueRotary r)
         {
-            StatLoad = r.ReqTorque * r.DistToAct / 1000;
+            StatLoad = r.ReqTorque;
             InertiaTorque = r.TotalInertia * CalculationForRotary.AngularAcc(Math.Max(a.Acc, a.Decc));
             TatalReqTorque = StatLoad + r.TotalResiLoad + InertiaTorque;
             CheckResultReqTorqueSet = TatalReqTorque.ToString("F3");

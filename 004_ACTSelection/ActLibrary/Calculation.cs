@@ -26,7 +26,7 @@ namespace ActLibrary
         /// <summary>1 = standard, 4 = UV resistant (P4).</summary>
         public static int IOption { get; set; }
 
-        private const double Gravity = 9800; // [mm/s^2] per G
+        internal const double Gravity = 9800; // [mm/s^2] per G
 
         public static void initialize_datatable()
         {
@@ -83,7 +83,12 @@ namespace ActLibrary
         /// Time [s] to move the stroke [mm] from rest to rest: trapezoid profile, or triangle when
         /// the stroke is too short to reach the speed [mm/s] at the acceleration [mm/s^2].
         /// </summary>
-        private static double MoveTime(double stroke, double speed, double acc)
+        /// <summary>
+        /// Move time [s] over stroke [mm] at speed [mm/s] and acc [mm/s^2]: trapezoid profile, or
+        /// a triangle when the stroke is too short to reach the speed. The tentative selections of
+        /// every screen use it.
+        /// </summary>
+        internal static double MoveTime(double stroke, double speed, double acc)
         {
             if (stroke <= speed * speed / acc)
             {

@@ -27,7 +27,6 @@ namespace ActLibrary
         /// <summary>Transport factor 5 / 10 / 20.</summary>
         public static int ITransportFactor { get; set; }
 
-        private const double Gravity = 9800.0; // [mm/s^2] per G
 
         /// <summary>Catalogue: model, size and the one-side strokes [mm] of each size.</summary>
         private static readonly (string Model, string Size, double[] Strokes)[] Candidates =
@@ -71,7 +70,7 @@ namespace ActLibrary
                 double force = double.Parse(table[1][1], CultureInfo.InvariantCulture);
                 double speed = double.Parse(table[1][7], CultureInfo.InvariantCulture);
                 double acc = double.Parse(table[1][8], CultureInfo.InvariantCulture);
-                double time = MoveTime(MoveStroke, speed, acc * Gravity);
+                double time = Calculation.MoveTime(MoveStroke, speed, acc * Calculation.Gravity);
 
                 foreach (double stroke in c.Strokes)
                 {
@@ -95,18 +94,6 @@ namespace ActLibrary
             }
         }
 
-        /// <summary>
-        /// Time [s] to move the stroke [mm] from rest to rest: trapezoid profile, or triangle when
-        /// the stroke is too short to reach the speed [mm/s] at the acceleration [mm/s^2].
-        /// </summary>
-        private static double MoveTime(double stroke, double speed, double acc)
-        {
-            if (stroke <= speed * speed / acc)
-            {
-                return 2 * Math.Sqrt(stroke / acc);
-            }
-            return stroke / speed + speed / acc;
-        }
     }
 
     /// <summary>

@@ -32,7 +32,6 @@ namespace ActLibrary
         /// <summary>Speed of the work that runs into the stopper [m/min].</summary>
         public static double WorkSpeed { get; set; }
 
-        private const double Gravity = 9806.65; // [mm/s^2] per G
 
         public static void initialize_datatable()
         {
@@ -74,7 +73,7 @@ namespace ActLibrary
                 double impactMass = double.Parse(c[9], CultureInfo.InvariantCulture);
                 double impactEnergy = double.Parse(c[10], CultureInfo.InvariantCulture);
 
-                double time = MoveTime(Stroke, speed, acc * Gravity);
+                double time = Calculation.MoveTime(Stroke, speed, acc * Calculation.Gravity);
                 bool ok = time <= Time_Position && PayLoad <= payloadMax;
                 string judge2 = "-";
                 if (IUse == 2)
@@ -100,18 +99,6 @@ namespace ActLibrary
             }
         }
 
-        /// <summary>
-        /// Time [s] to move the stroke [mm] from rest to rest: trapezoid profile, or triangle when
-        /// the stroke is too short to reach the speed [mm/s] at the acceleration [mm/s^2].
-        /// </summary>
-        private static double MoveTime(double stroke, double speed, double acc)
-        {
-            if (stroke <= speed * speed / acc)
-            {
-                return 2 * Math.Sqrt(stroke / acc);
-            }
-            return stroke / speed + speed / acc;
-        }
     }
 
     /// <summary>

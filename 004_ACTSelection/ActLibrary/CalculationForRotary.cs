@@ -32,7 +32,6 @@ namespace ActLibrary
         public const double AccMax = 0.7;
 
         /// <summary>1 G in deg/s², as CalcChart.CalcSpeedChart takes 1 G = 9800 per s².</summary>
-        private const double Gravity = 9800;
 
         private static readonly string[] Sizes = { "10", "30", "50" };
 
@@ -68,18 +67,10 @@ namespace ActLibrary
                     continue;
                 }
 
-                double acc = AccMax * Gravity;
+                double acc = AccMax * Calculation.Gravity;
                 double velocity = double.Parse(speedRow[1], CultureInfo.InvariantCulture);
-                double time;
-                if (Stroke <= velocity * velocity / acc)
-                {
-                    velocity = Math.Sqrt(Stroke * acc);
-                    time = 2 * Math.Sqrt(Stroke / acc);
-                }
-                else
-                {
-                    time = Stroke / velocity + velocity / acc;
-                }
+                double time = Calculation.MoveTime(Stroke, velocity, acc);
+                velocity = Math.Min(velocity, Math.Sqrt(Stroke * acc));
                 velocity = Math.Floor(velocity);
 
                 CheckCondition check = new CheckCondition();
@@ -106,7 +97,7 @@ namespace ActLibrary
         /// <summary>Angular acceleration [rad/s²] of an acceleration given in G.</summary>
         internal static double AngularAcc(double accG)
         {
-            return accG * Gravity * Math.PI / 180;
+            return accG * Calculation.Gravity * Math.PI / 180;
         }
     }
 

@@ -25,7 +25,6 @@ namespace ActLibrary
         /// <summary>1 = standard or P4 (same catalogue values).</summary>
         public static int IOption { get; set; }
 
-        private const double Gravity = 9800; // [mm/s^2] per G
 
         public static void initialize_datatable()
         {
@@ -54,7 +53,7 @@ namespace ActLibrary
                 double payloadMax = double.Parse(IDirection == 2 ? c[6] : c[5], CultureInfo.InvariantCulture);
                 int maxStroke = int.Parse(c[7], CultureInfo.InvariantCulture);
 
-                double time = MoveTime(Stroke, speed, acc * Gravity);
+                double time = Calculation.MoveTime(Stroke, speed, acc * Calculation.Gravity);
                 bool ok = StrokeForData <= maxStroke && time <= Time_Position && PayLoad <= payloadMax;
 
                 CalcValueForTable.CalcList.Add(new List<string>
@@ -71,18 +70,6 @@ namespace ActLibrary
             }
         }
 
-        /// <summary>
-        /// Time [s] to move the stroke [mm] from rest to rest: trapezoid profile, or triangle when
-        /// the stroke is too short to reach the speed [mm/s] at the acceleration [mm/s^2].
-        /// </summary>
-        private static double MoveTime(double stroke, double speed, double acc)
-        {
-            if (stroke <= speed * speed / acc)
-            {
-                return 2 * Math.Sqrt(stroke / acc);
-            }
-            return stroke / speed + speed / acc;
-        }
     }
 
     /// <summary>

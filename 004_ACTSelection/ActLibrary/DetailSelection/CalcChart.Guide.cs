@@ -23,7 +23,7 @@ namespace ActLibrary.DetailSelection
         {
             bool result = CalcAllowableChart(a, out List<double> x, out List<double> y);
             x_speed = x;
-            y_thrust = y.Select(kg => kg * GravityMm / 1000).ToList();
+            y_thrust = y.Select(kg => kg * Calculation.Gravity / 1000).ToList();
             return result;
         }
 

@@ -15,9 +15,6 @@ namespace ActLibrary.DetailSelection
     /// </summary>
     public partial class CalcChart
     {
-        /// <summary>1 G in mm/s².</summary>
-        private const double GravityMm = 9800;
-
         public List<double> x_speed = new List<double>();
         public List<double> y_payload = new List<double>();
         public List<double> x_time = new List<double>();
@@ -123,8 +120,8 @@ namespace ActLibrary.DetailSelection
                 return false;
             }
 
-            double acc = a.Acc * GravityMm;
-            double dec = a.Dec * GravityMm;
+            double acc = a.Acc * Calculation.Gravity;
+            double dec = a.Dec * Calculation.Gravity;
             double dist = Math.Max(a.Position, 0);
             double vEnd = pushing ? Math.Min(a.PressVelocity, a.Velocity) : 0;
             double v = a.Velocity;

@@ -33,19 +33,7 @@ namespace ActLibrary.DetailSelection
         public bool CheckPayloadGuide(CheckConditionArgumentValue a)
         {
             PayloadSet = a.TotalWeightGuide;
-            CheckResultPayloadSet = PayloadSet.ToString();
-            bool ok = false;
-            if (a.X_speed == null || a.Y_payload == null || a.X_speed.Count == 0 || a.Y_payload.Count == 0)
-            {
-                CheckResultPayloadSpec = "-";
-            }
-            else
-            {
-                double allowable = Math.Round(Interpolate(a.X_speed, a.Y_payload, a.Velocity), 2);
-                CheckResultPayloadSpec = allowable + Resources.ACTS_CS_00124;
-                ok = PayloadSet <= allowable;
-            }
-            return Judge(ok, ref CheckResultPayloadJudge, ref DrawPayloadChartFlag);
+            return JudgePayloadSet(a);
         }
 
         /// <summary>

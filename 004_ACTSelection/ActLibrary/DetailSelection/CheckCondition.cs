@@ -101,8 +101,13 @@ namespace ActLibrary.DetailSelection
             DataGrid_Payload masses = a.Payloads?.FirstOrDefault();
             PayloadSet = masses == null ? 0
                 : (masses.Column2 ?? 0) + (masses.Column3 ?? 0) + (masses.Column4 ?? 0) + (masses.Column5 ?? 0) + (masses.Column6 ?? 0);
-            CheckResultPayloadSet = PayloadSet.ToString();
+            return JudgePayloadSet(a);
+        }
 
+        /// <summary>PayloadSet against the allowable payload read off the curve (X_speed, Y_payload) at Velocity.</summary>
+        private bool JudgePayloadSet(CheckConditionArgumentValue a)
+        {
+            CheckResultPayloadSet = PayloadSet.ToString();
             bool ok = false;
             if (a.X_speed == null || a.Y_payload == null || a.X_speed.Count == 0 || a.Y_payload.Count == 0)
             {

@@ -80,10 +80,6 @@ namespace ActLibrary
         }
 
         /// <summary>
-        /// Time [s] to move the stroke [mm] from rest to rest: trapezoid profile, or triangle when
-        /// the stroke is too short to reach the speed [mm/s] at the acceleration [mm/s^2].
-        /// </summary>
-        /// <summary>
         /// Move time [s] over stroke [mm] at speed [mm/s] and acc [mm/s^2]: trapezoid profile, or
         /// a triangle when the stroke is too short to reach the speed. The tentative selections of
         /// every screen use it.

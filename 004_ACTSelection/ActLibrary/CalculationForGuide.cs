@@ -87,8 +87,8 @@ namespace ActLibrary
                 {
                     c[0],
                     c[1],
+                    Properties.Resources.ACTS_CS_00000,
                     c[2],
-                    StrokeForData.ToString(),
                     time.ToString("F2"),
                     acc.ToString(),
                     speed.ToString(),
@@ -102,7 +102,8 @@ namespace ActLibrary
     }
 
     /// <summary>
-    /// Result rows of the guide tentative selection: model, size, lead, stroke [mm], time [s],
+    /// Result rows of the guide tentative selection (the screen's column order): model, size,
+    /// motor set (ACTS_CS_00000, the only one the guide units have), lead [mm], time [s],
     /// acceleration [G], speed [mm/s], allowable payload [kg], judge (ACTS_CS_00062/00063),
     /// stopper judge (00062/00063, "-" in transport use).
     /// </summary>

@@ -31,8 +31,6 @@ namespace ActLibrary
         /// </summary>
         public const double AccMax = 0.7;
 
-        /// <summary>1 G in deg/s², as CalcChart.CalcSpeedChart takes 1 G = 9800 per s².</summary>
-
         private static readonly string[] Sizes = { "10", "30", "50" };
 
         public static void initialize_datatable()
@@ -41,10 +39,10 @@ namespace ActLibrary
         }
 
         /// <summary>
-        /// Per size, at the top speed of its Stroke_Speed table and AccMax: the torque that turns
-        /// IInertia, load judge OK when it is within the output torque (CheckCondition.CheckReqTorque);
-        /// the move time over Stroke (trapezoid, or triangle when the angle is too short to reach
-        /// the speed), speed judge OK when the angle fits and the time is within Time_Position.
+        /// Per size, at the top speed of its Stroke_Speed table and AccMax: the move time over Stroke
+        /// (trapezoid, or triangle when the angle is too short to reach the speed), time judge OK when
+        /// the angle fits and the time is within Time_Position; the torque that turns IInertia, load
+        /// judge OK when it is within the output torque (CheckCondition.CheckReqTorque).
         /// </summary>
         public static void calc(string type)
         {
@@ -88,8 +86,8 @@ namespace ActLibrary
                     velocity.ToString(),
                     "-",
                     check.TatalReqTorque.ToString("F3"),
-                    torqueOk ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063,
-                    timeOk ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063
+                    timeOk ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063,
+                    torqueOk ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063
                 });
             }
         }
@@ -103,7 +101,7 @@ namespace ActLibrary
 
     /// <summary>
     /// Result rows of the Rotary tentative selection: No, size, time [s], acceleration [G],
-    /// speed [deg/s], mass ("-", not an input here), required torque [Nm], load judge, speed judge.
+    /// speed [deg/s], mass ("-", not an input here), required torque [Nm], time judge (ACTS_CS_00160), load judge (ACTS_CS_00161).
     /// </summary>
     public static class CalcValueForRotary
     {

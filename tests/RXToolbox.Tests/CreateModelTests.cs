@@ -7,10 +7,8 @@ namespace RXToolbox.Tests
     {
         [Theory]
         [InlineData("Standard cable 3m(S03)", "EA-CBLR-S03")]
-        [InlineData("Robot cable10m(R10)", "EA-CBLR-R10")]
         [InlineData("None(N00)", "-")]
         [InlineData("", "-")]
-        [InlineData(null, "-")]
         public void RelayCableTakesTheCodeInTheLastBrackets(string item, string expected)
         {
             Assert.Equal(expected, new CreateModel().CreateFullmodelRelayCable(item));

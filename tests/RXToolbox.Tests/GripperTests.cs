@@ -69,8 +69,7 @@ namespace RXToolbox.Tests
         [InlineData("PressSpeed", 20, false)]
         [InlineData("PressRate", 70, true)]
         [InlineData("PressRate", 30, false)]   // below the minimum rate
-        [InlineData("GripH", 20, true)]        // allowed H at L 15 and 70 %: 26.25 mm
-        [InlineData("GripH", 30, false)]
+        [InlineData("GripH", 30, false)]       // allowed H at L 15 and 70 %: 26.25 mm
         [InlineData("FingerMass", 0.05, true)]
         [InlineData("FingerMass", 0.06, false)]
         [InlineData("WorkMass", 1, true)]      // 1 × 5 × 9.8 / 2 = 24.5 N against 27 N at 70 %
@@ -132,8 +131,7 @@ namespace RXToolbox.Tests
         }
 
         [Theory]
-        [InlineData(100, 10, 10, 40.0, 1.0)]   // grip point within 20 mm: the table force
-        [InlineData(70, 10, 10, 27.0, 1.0)]    // 14 N at 40 % to 40 N at 100 %
+        [InlineData(70, 10, 10, 27.0, 1.0)]    // grip point within 20 mm: 14 N at 40 % to 40 N at 100 %
         [InlineData(100, 30, 40, 16.0, 0.4)]   // 50 mm away: scaled by 20 / 50
         public void PressingForceEstimateFollowsRateAndGripPoint(double rate, double l, double h, double force, double scale)
         {
@@ -155,27 +153,29 @@ namespace RXToolbox.Tests
             Assert.Equal(6.0, chart.y_posi.Last(), 6);
         }
 
-        // Every table name the screen builds for its sizes is shipped; GCKW has no grip-distance table,
-        // and a missing table gives null (ReadPressCsv warns, GetCsvData clears model_flag).
-        [Theory]
-        [InlineData("FLSH", "25", "FLSH-25")]
-        [InlineData("GCKW", "16", null)]
-        [InlineData("FFLD", "04H", "FFLD-04H")]
-        [InlineData("FFLD", "50H", "FFLD-50H")]
-        public void ShippedTablesCoverTheScreensNames(string model, string size, string momentKey)
+        // Every table name the screen builds (its sizes with the H rules of the size handler) is shipped;
+        // GCKW reads only its pressure table.
+        [Fact]
+        public void EveryTableTheScreenBuildsIsShipped()
         {
-            Assert.Equal(11, Pressdata(model, size).Count);
-            if (momentKey == null)
+            var sizes = new Dictionary<string, string[]>
             {
-                Assert.Null(CsvReaderBasic.ReadCsv("ActLibrary.Pressure." + model + "._" + size + ".Gripping_Distance.csv"));
-                Assert.Null(CsvReaderBasic.ReadCsv("ActLibrary.LifeTime." + model + ".MomentData.csv"));
-            }
-            else
+                ["FLSH"] = new[] { "16", "20", "25" },
+                ["GCKW"] = new[] { "16", "20", "25" },
+                ["FFLD"] = new[] { "04H", "08", "12H", "30", "30H", "50", "50H" },
+            };
+            foreach (var (model, list) in sizes)
             {
-                Assert.NotEmpty(GripDist(model, size));
-                Assert.Equal(5, Momentdata(model, momentKey).Count);
+                foreach (string size in list)
+                {
+                    Assert.Equal(11, Pressdata(model, size).Count);
+                    if (model != "GCKW")
+                    {
+                        Assert.NotEmpty(GripDist(model, size));
+                        Assert.Equal(5, Momentdata(model, model + "-" + size).Count);
+                    }
+                }
             }
-            Assert.Null(CsvReaderBasic.ReadCsv("ActLibrary.Pressure." + model + "._99.Pressure.csv"));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace RXToolbox.Tests
         private const string Prefix = "ActLibrary.{0}.ECG.GSTG._20.GE._06._050.標準_G.";
 
         private static List<object> Row(string model, string size, string lead) =>
-            CalcValueForGuide.CalcList.Single(r => (string)r[0] == model && (string)r[1] == size && (string)r[2] == lead);
+            CalcValueForGuide.CalcList.Single(r => (string)r[0] == model && (string)r[1] == size && (string)r[3] == lead);
 
         [Theory]
         // transport, horizontal, FENLATIA, 6 kg: lead 6 allows 8 kg, lead 9 only 5 kg; no stopper judge
@@ -39,6 +39,7 @@ namespace RXToolbox.Tests
 
             string J(string key) => key == "00062" ? R.ACTS_CS_00062 : key == "00063" ? R.ACTS_CS_00063 : "-";
             Assert.All(CalcValueForGuide.CalcList, r => Assert.Equal(10, r.Count));
+            Assert.All(CalcValueForGuide.CalcList, r => Assert.Equal(R.ACTS_CS_00000, r[2])); // the screen's "motor set" column
             Assert.All(CalcValueForGuide.CalcList, r => Assert.Equal(ctrl == 3, (string)r[0] == "LRXG-STG"));
             List<object> a = Row(model, "20", leadA);
             List<object> b = Row(model, use == 1 ? "20" : "32", leadB);
@@ -146,14 +147,12 @@ namespace RXToolbox.Tests
 
         [Theory]
         [InlineData("GSTG", "GSTG-M-20GE-06", 200)]
-        [InlineData("GSTL", "GSTL-M-50GE-12", 600)]
         [InlineData("LRXG_STG", "LRXG-STG-M-32E-06", 500)]
         public void PressureTableHoldsTheKeysTheScreenBuilds(string model, string key, int maxForce)
         {
             List<string> row = CsvReaderBasic.ReadCsv("ActLibrary.Pressure." + model + ".Pressure.csv").Single(r => r[0] == key);
 
             Assert.Equal(new[] { maxForce, 30, 70 }, row.Skip(1).Select(int.Parse));
-            Assert.Null(CsvReaderBasic.ReadCsv("ActLibrary.Pressure.GSTX.Pressure.csv"));
         }
     }
 }

@@ -86,6 +86,20 @@ namespace RXToolbox.Tests
         }
 
         [Fact]
+        public void MomentChartCurveOfTheEbrModel()
+        {
+            // As the moment charts: 0 mm up past 1.5 times the longer arm (75 -> 100 mm); 2 N·m at 100 mm bears 2.04 kg.
+            var chart = new CalcChart();
+            chart.CalcChartEBRMomentHorizon(new CheckCondition.CheckConditionArgumentValue { Model = "EBR05" }, 20, 50);
+            Assert.Equal(100, chart.x_offset.Last());
+            Assert.Equal(65, chart.y_payload_offset[0]);
+            Assert.Equal(2.04, chart.y_payload_offset.Last(), 2);
+
+            chart.CalcChartEBRMomentHorizon(new CheckCondition.CheckConditionArgumentValue { Model = "GSSD220" }, 20, 50);
+            Assert.Empty(chart.x_offset);
+        }
+
+        [Fact]
         public void PressureRateRowOfTheModelKey()
         {
             // As CheckPressRate: the row whose column 0 is the key, columns 1-3 as integers.

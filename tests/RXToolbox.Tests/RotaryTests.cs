@@ -26,7 +26,7 @@ namespace RXToolbox.Tests
             List<List<object>> rows = CalcValueForRotary.CalcList;
             Assert.Equal(new object[] { "10", "30", "50" }, rows.Select(r => r[1]));
             // 90 deg at 420 deg/s and 0.7 G take 0.28 s; 0.01 kg·m² needs 1.197 N·m.
-            Assert.Equal(new object[] { "1", "10", "0.28", "0.7", "420", "-", "1.197", R.ACTS_CS_00063, R.ACTS_CS_00062 }, rows[0]);
+            Assert.Equal(new object[] { "1", "10", "0.28", "0.7", "420", "-", "1.197", R.ACTS_CS_00062, R.ACTS_CS_00063 }, rows[0]);
             Assert.Equal(new object[] { R.ACTS_CS_00062, R.ACTS_CS_00062 }, rows[2].Skip(7));
         }
 

@@ -132,13 +132,19 @@ public partial class Guide_Selection : UserControl
 					break;
 				}
 			}
+			// No row for the built model name (e.g. the lead was cleared by a size change): the same
+			// message as a missing file, and the previous result stays.
+			if (IndexActRmasterModel < 0)
+			{
+				MessageBox.Show(Properties.Resources.ACTS_CS_00074, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+				return;
+			}
 			pressdata.Clear();
 			// The list is rebuilt on every check, with index 0 padded so that CSV column j lands
 			// at pressdata[j]: column 1 is the maximum press force, columns 2 and 3 the ratio
 			// range.
 			pressdata.Add(0);//なぜかpressdata[0]を0で出力しないと動かない
-			// If no CSV row matches the built model name the index stays -1 and this lookup
-			// throws, so CreateModelPressure must produce names exactly as the CSV lists them.
+			// CreateModelPressure must produce names exactly as the CSV lists them.
 			for (int j = 1; j < PressureData[IndexActRmasterModel].Count; j++)
 			{
 				{

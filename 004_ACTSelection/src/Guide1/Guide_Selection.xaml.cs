@@ -544,8 +544,8 @@ namespace ACT_Selection.Guide1
 
         /// <summary>
         /// Detail button of a candidate row: clears the condition tab, then fills it from the row
-        /// (Columns0 model, Columns1 size, Columns2 lead, Columns3 stroke, Columns5 acceleration,
-        /// Columns6 speed) and from the inputs of the tentative tab, and moves to tab 1.
+        /// (Columns0 model, Columns1 size, Columns3 lead, Columns5 acceleration, Columns6 speed) and
+        /// from the inputs of the tentative tab (the stroke of the run), and moves to tab 1.
         /// </summary>
         private void DynamicDetailButton_Click(object sender, RoutedEventArgs e)
         {
@@ -578,11 +578,11 @@ namespace ACT_Selection.Guide1
                     // size handler then fills the stroke, lead and controller lists.
                     _type = row["Columns0"].ToString();
                     _size = row["Columns1"].ToString();
-                    _lead = row["Columns2"].ToString();
+                    _lead = row["Columns3"].ToString();
                     View_cmb_GuideCondition_Model.SelectedItem = _type;
                     View_cmb_GuideCondition_Size.SelectedItem = _size;
                     View_cmb_GuideConditions_Lead.SelectedItem = _lead;
-                    View_cmb_GuideCondition_Stroke.SelectedItem = row["Columns3"].ToString();
+                    View_cmb_GuideCondition_Stroke.SelectedItem = InputStroke_Text.Text;
 
                     if (Guide_RButton_Horizontal.IsChecked == true)
                     {
@@ -614,7 +614,7 @@ namespace ACT_Selection.Guide1
                     }
                     else
                     {
-                        _positioning = row["Columns3"].ToString();
+                        _positioning = InputStroke_Text.Text;
                     }
                     View_text_GuideCondition_Position.Text = _positioning;
                     _speed = row["Columns6"].ToString();

@@ -65,6 +65,9 @@ namespace ACT_Selection.Rod
                         break;
                     }
                 }
+            }
+            if (pressureDataIndex != -1)
+            {
                 // Index 0 is a filler so that pressdata[n] matches CSV column n. The row
                 // "EBR-04GE-06,300,10,100" gives Press_Max 300, pressMin 10 and pressMax 100.
                 pressdata.Clear();
@@ -82,8 +85,8 @@ namespace ACT_Selection.Rod
             }
             else
             {
-                // With no CSV, pressMin and pressMax stay 0, so only a rate of exactly 0 passes
-                // the check below.
+                // With no CSV or no row for the model, pressMin and pressMax stay 0, so only a
+                // rate of exactly 0 passes the check below.
                 System.Windows.MessageBox.Show(Properties.Resources.ACTS_CS_00074, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
 

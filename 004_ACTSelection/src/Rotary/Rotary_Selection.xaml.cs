@@ -1755,8 +1755,8 @@ namespace ACT_Selection.Rotary
                 //文字列から「0～」を除去
                 string work;
                 work = dataGrid_Result_Rotary[3].ResultColumn1 ?? "";
-                // Drops the leading "0～" from a range, so "0～270" is shown as "270".
-                work = work.Replace("0～", "");
+                // Drops a leading "0～" and the ACTS_CS_00124 suffix, so "0～270" or "359.9 or less" is shown as the bare limit.
+                work = work.Replace("0～", "").Replace(Properties.Resources.ACTS_CS_00124, "");
                 TextBlock_Condition_Comment.Text += Properties.Resources.ACTS_CS_00079 + "\n\u3000" + string.Format(Properties.Resources.ACTS_CS_00080, work) + "\n";
             }
 

@@ -1731,7 +1731,9 @@ namespace ACT_Selection.Table
                         break;
                     }
                 }
-
+            }
+            if (target_num != -1)
+            {
                 pressdata.Clear();
                 // A 0 is put in slot 0 so that pressdata indices match the CSV column indices.
                 // Slot 1 is the maximum force, and slots 2 and 3 are the allowed rate range in
@@ -1751,7 +1753,7 @@ namespace ACT_Selection.Table
                 MessageBox.Show(Properties.Resources.ACTS_CS_00074, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
 
-            // When the CSV cannot be read, Press_Range_Min and Press_Range_Max both stay 0, so
+            // When the CSV or its row cannot be read, Press_Range_Min and Press_Range_Max both stay 0, so
             // only a rate of 0 passes.
             if (float.TryParse(View_text_TableCondition_PressRate.Text, out float num))
             {

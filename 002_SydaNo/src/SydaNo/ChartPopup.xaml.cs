@@ -40,10 +40,8 @@ namespace SydaNo
                 item.LineWidth = 0;
             }
 
-            wpfPlot_TimeChart.Plot.Axes.SetLimits(left: 0, right: 60);
-            // AutoScale runs after SetLimits and replaces the 0 to 60 range, so the final limits
-            // follow the data.
             wpfPlot_TimeChart.Plot.Axes.AutoScale();
+            wpfPlot_TimeChart.Plot.Axes.SetLimits(left: 0, right: 60);
             wpfPlot_TimeChart.Plot.Title("Current Graph");
             wpfPlot_TimeChart.Plot.XLabel("Time[s]");
             wpfPlot_TimeChart.Plot.YLabel("Current[A]");

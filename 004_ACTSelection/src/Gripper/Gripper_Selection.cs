@@ -173,6 +173,8 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
             GridPositionChart.Children.Add(new PlotView());
         }
 
+        RtbitmapGripDist = new RenderTargetBitmap(1, 1, 96.0, 96.0, PixelFormats.Pbgra32);
+        RtbitmapPressForce = new RenderTargetBitmap(1, 1, 96.0, 96.0, PixelFormats.Pbgra32);
         if (draw_gripdistchart_flag)
         {
             PlotView child = calcChart.CreateChartGripDist(gripDistdata, result5, num, result6);

@@ -793,9 +793,10 @@ namespace ACT_Selection.Gripper
                 dataGrid_Result_Gripper[11].ResultColumn3 = "-";
             }
 
-            // The speed-chart flag is overwritten by the checker at the end. The false value set
-            // during parsing therefore does not survive past this point.
+            // The chart flags are overwritten by the checker at the end. The false values set
+            // during parsing therefore do not survive past this point.
             draw_speedchart_flag = check.DrawSpeedChartFlag;
+            draw_positionchart_flag = check.DrawSpeedChartFlag;
         }
         #endregion
     }

@@ -770,6 +770,7 @@ namespace ACT_Selection.Guide1
             #endregion
 
             // ストッパー: 衝撃比チャートのサムネイルを作成する
+            RtbitmapImpact = new RenderTargetBitmap(1, 1, 96, 96, PixelFormats.Pbgra32);
             if (rbGuidePurposeStopper.IsChecked == true)
             {
                 /// (1)衝撃比

@@ -726,7 +726,7 @@ namespace ACT_Selection.Rod
                 modelName += "-N";
             }
 
-            if (flange != null && flange != "" && flange == Properties.Resources.ACTS_CS_00104 + "(FA)")
+            if (flange != null && flange != "" && flange == Properties.Resources.ACTS_CS_00109 + "(FA)")
             {
                 modelName += "-FA";
             }

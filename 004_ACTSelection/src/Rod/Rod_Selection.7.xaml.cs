@@ -274,6 +274,8 @@ namespace ACT_Selection.Rod
                 PayloadSet = checkCondition.PayloadSet;
             }
             // 許容モーメント描画
+            RtbitmapOffset = new(1, 1, 96, 96, PixelFormats.Pbgra32);
+            RtbitmapOverhung = new(1, 1, 96, 96, PixelFormats.Pbgra32);
             if (GuideCheckBox.IsChecked == false)
             {
                 // The vertical posture draws one moment chart (X). Any other posture draws X and

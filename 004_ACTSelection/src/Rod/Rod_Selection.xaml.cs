@@ -161,6 +161,7 @@ namespace ACT_Selection.Rod
             // The controller handler compares the radio content with these exact texts.
             this.Rod_RButton_FENLATIA.Content = ACT_Selection.Properties.Resources.ACTS_CS_00119 + "(FENLATIA)";
             this.Rod_RButton_ECG.Content = ACT_Selection.Properties.Resources.ACTS_CS_00120 + "(ECG)";
+            this.Rod_RButton_FENLATIA.IsChecked = true;
 
             this.OptionSelect.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00015);
             this.OptionSelect.SelectedIndex = 0;
@@ -211,11 +212,6 @@ namespace ACT_Selection.Rod
 
             int option_standard = 1;
             int option_multi_Stop = 4;
-
-            // Converts the full stroke before any check, so an empty or non-numeric stroke box
-            // throws here rather than reaching the warnings below. This also happens when the
-            // travel stroke checkbox is set.
-            ActLibrary.Calculation.StrokeForData = Convert.ToInt16(this.Rod_Stroke_Text.Text);
 
             //ストローク
             if (this.Rod_MotionStroke_CheckBox.IsChecked == false)
@@ -289,6 +285,7 @@ namespace ACT_Selection.Rod
                 this.InputStroke_Text.Text = this.Rod_Stroke_Text.Text; // stroke
                 this.InputPosissioningStroke_Text.Text = this.Rod_MotionStroke_Text.Text; // motion stroke
             }
+            ActLibrary.Calculation.StrokeForData = Convert.ToInt16(this.Rod_Stroke_Text.Text);
 
             if (string.IsNullOrWhiteSpace(this.Rod_TactTime_Text.Text))
             {

@@ -755,14 +755,8 @@ namespace ACT_Selection.Rotary
 
             }
 
-            if (maxMass != 0)
-            {
-                _windowVm.TotalMass = Math.Round(maxMass, 3);
-            }
-            if (maxSum != 0)
-            {
-                _windowVm.TotalInertia = Math.Round(maxSum, 6);
-            }
+            _windowVm.TotalMass = Math.Round(maxMass, 3);
+            _windowVm.TotalInertia = Math.Round(maxSum, 6);
 
             //back
             if(_parentVal != null)

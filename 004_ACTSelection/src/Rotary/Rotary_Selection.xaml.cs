@@ -2072,9 +2072,6 @@ namespace ACT_Selection.Rotary
                 if (cell != null)
                     cell.Foreground = new SolidColorBrush(Colors.Black);
 
-                // This overwrites the colour that the inertia check set above. The inertia display
-                // ends up following the torque result.
-                ViewModelHolder._rotary_Selection_vm.TotalInertiaForeground = Brushes.Black;
             }
             else
             {

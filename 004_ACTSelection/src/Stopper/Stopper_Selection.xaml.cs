@@ -22,7 +22,7 @@ namespace ACT_Selection.Stopper
         {
             InitializeComponent();
 
-            Stopper_MotSet_Combo.ItemsSource = new[] { Properties.Resources.ACTS_CS_00000, Properties.Resources.ACTS_CS_00064 };
+            Stopper_MotSet_Combo.ItemsSource = new[] { Properties.Resources.ACTS_CS_00000 };
             Stopper_MotSet_Combo.SelectedIndex = 0;
             // The motor sizes of the shipped impact table (ActLibrary.Stopper.ImpactMass.csv)
             Stopper_MotSize_Combo.ItemsSource = new[] { "20", "28", "42" };

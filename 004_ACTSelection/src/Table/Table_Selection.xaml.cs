@@ -663,14 +663,14 @@ namespace ACT_Selection.Table
                     {
                         OptionSelect.Items.Clear();
                         OptionSelect.Items.Add(Properties.Resources.ACTS_CS_00015);
-                        OptionSelect.Items.Add(Properties.Resources.ACTS_CS_00016 + " (P4)");
+                        OptionSelect.Items.Add(Properties.Resources.ACTS_CS_00016 + "(P4)");
                         OptionSelect.SelectedIndex = 0;
                     }
                     else if (opSelectIndex == 1)
                     {
                         OptionSelect.Items.Clear();
                         OptionSelect.Items.Add(Properties.Resources.ACTS_CS_00015);
-                        OptionSelect.Items.Add(Properties.Resources.ACTS_CS_00016 + " (P4)");
+                        OptionSelect.Items.Add(Properties.Resources.ACTS_CS_00016 + "(P4)");
                         OptionSelect.SelectedIndex = 1;
                     }
                 }

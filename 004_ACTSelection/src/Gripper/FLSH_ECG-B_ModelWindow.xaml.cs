@@ -37,24 +37,11 @@ namespace ACT_Selection.Gripper
         /// <param name="parentValue">形式に使われているサイズとストロークの値</param>
         public FLSH_ECG_B_ModelWindow(SubWinCombDataGripper_ECGB cmbSelectedItems, SubWinAttachDataGripper_ECGB attachmentModel, SubWinParentDataGripper_ECGB parentValue)
         {
-            // The lists are still empty here, because Window_Loaded fills them after construction.
-            // The saved choices are assigned first and only show once matching strings are added
-            // to Items.
             InitializeComponent();
             CmbSelectedItems = cmbSelectedItems;
             AttachmentModel = attachmentModel;
             ParentValue = parentValue;
-            // Each saved value comes back as the display text stored by
-            // BottunSubWindowClose_Click, so it has to equal an item string exactly, suffix code
-            // included.
-            this.View_cmb_RubCoverSelct.SelectedItem = CmbSelectedItems.Cover;
-            this.View_cmb_FingerSelect.SelectedItem = CmbSelectedItems.Finger;
-            this.View_cmb_CableOutSelect.SelectedItem = CmbSelectedItems.CableOut;
-            this.View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
             this.View_Text_Protect.Text = CmbSelectedItems.ProtectStruct;
-            this.View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
-            this.View_cmb_DinrailSelect.SelectedItem = CmbSelectedItems.Dinrail;
-            this.View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
             // The part codes are copied as they are. Window_Loaded later replaces an empty code
             // with "-".
             this.TextBlock_RelayCable.Text = AttachmentModel.CableModel;
@@ -105,9 +92,13 @@ namespace ACT_Selection.Gripper
                     this.View_cmb_RubCoverSelct.Items.Remove(Properties.Resources.ACTS_CS_00302 + "(F)");
                 }
             } //指カバーが適応外のサイズなら追加したコンボボックスの値を削除する
+            // Each saved value comes back as the display text stored by
+            // BottunSubWindowClose_Click, so it has to equal an item string exactly, suffix code
+            // included. Each is restored once its list is built.
+            this.View_cmb_RubCoverSelct.SelectedItem = CmbSelectedItems.Cover;
 
-            // The finger list depends on the cover already selected. This reads the cover chosen
-            // in the constructor, so this block has to run after the cover list has been built.
+            // The finger list depends on the cover already selected. This reads the cover restored
+            // just above, so this block has to run after the cover list has been built.
             if (CheckFingerCover() == true)
             {
                 if (!(this.View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00303 + "(N)")))
@@ -148,6 +139,7 @@ namespace ACT_Selection.Gripper
                     this.View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00306 + "(4)");
                 }
             } // 指カバーが適応外のサイズならコンボボックスに追加した値を削除する
+            this.View_cmb_FingerSelect.SelectedItem = CmbSelectedItems.Finger;
             // This depends on the size, the stroke, the cover and the finger output, so it has to
             // run after both of those lists are settled.
             if (CheckCableOutCover() == true)
@@ -198,6 +190,7 @@ namespace ACT_Selection.Gripper
                     this.View_cmb_CableOutSelect.Items.Insert(1, Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
                 }
             }
+            this.View_cmb_CableOutSelect.SelectedItem = CmbSelectedItems.CableOut;
 
             // The whole relay cable list is added in one go, guarded by its first entry only. The
             // list is the N00 entry, then the 1, 3, 5 and 10 m lengths of two cable kinds.
@@ -292,6 +285,11 @@ namespace ACT_Selection.Gripper
                     this.View_cmb_IOCableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
             });
+
+            this.View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            this.View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
+            this.View_cmb_DinrailSelect.SelectedItem = CmbSelectedItems.Dinrail;
+            this.View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
         }
         /// <summary>
         /// 指カバー選択時に指出力コードのコンボボックスの値を増やす
@@ -592,7 +590,7 @@ namespace ACT_Selection.Gripper
         {
             //親へ選択中のコンボボックスの項目を代入
             this.CmbSelectedItems.Cover = View_cmb_RubCoverSelct.Text;
-            // The Text values are stored, and these strings are what the constructor later assigns
+            // The Text values are stored, and these strings are what Window_Loaded later assigns
             // back as SelectedItem.
             this.CmbSelectedItems.Finger = View_cmb_FingerSelect.Text;
             this.CmbSelectedItems.CableOut = View_cmb_CableOutSelect.Text;

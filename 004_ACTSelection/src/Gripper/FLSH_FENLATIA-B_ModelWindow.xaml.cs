@@ -29,20 +29,9 @@ namespace ACT_Selection.Gripper
             AttachmentModel = attachmentModel;
             ParentValue = parentValue;
 
-            // These selections are set before Window_Loaded fills the item lists. The stored
-            // strings must match the generated item texts exactly, including the code in
-            // parentheses.
-            View_cmb_RubCoverSelct.SelectedItem = CmbSelectedItems.Cover;
-            View_cmb_FingerSelect.SelectedItem = CmbSelectedItems.Finger;
-            View_cmb_CableOutSelect.SelectedItem = CmbSelectedItems.CableOut;
-            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
             // The protection text is shown as stored. It is recalculated only after the cover or
             // cable exit changes.
             View_Text_Protect.Text = CmbSelectedItems.ProtectStruct;
-            View_cmb_EndUnitSelect.SelectedItem = CmbSelectedItems.EndUnit;
-            View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
-            View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
-            View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
             // The previously built cable model is shown unchanged. Window_Loaded replaces an empty
             // value with "-".
             TextBlock_Cable.Text = AttachmentModel.CableModel;
@@ -73,13 +62,17 @@ namespace ACT_Selection.Gripper
             {
                 if (!View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N)"))
                     View_cmb_RubCoverSelct.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N)");
-                // An item that is removed cannot stay selected through the list. The selection
-                // comes from the caller's stored value, which may be one of these strings.
+                // An item that is removed is not offered, so a stored value naming it is not
+                // restored below and the box stays unselected.
                 if (View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00301 + "(G)"))
                     View_cmb_RubCoverSelct.Items.Remove(Properties.Resources.ACTS_CS_00301 + "(G)");
                 if (View_cmb_RubCoverSelct.Items.Contains(Properties.Resources.ACTS_CS_00302 + "(F)"))
                     View_cmb_RubCoverSelct.Items.Remove(Properties.Resources.ACTS_CS_00302 + "(F)");
             }
+            // The stored selections are set once each list is filled, the cover before the finger
+            // list and both before the cable exit list that depend on them. The stored strings
+            // must match the generated item texts exactly, including the code in parentheses.
+            View_cmb_RubCoverSelct.SelectedItem = CmbSelectedItems.Cover;
 
             // ゴム覆が蛇腹のとき、フィンガ覆は無しだけ可能
             if (CheckFingerCover())
@@ -104,6 +97,7 @@ namespace ACT_Selection.Gripper
                 if (View_cmb_FingerSelect.Items.Contains(Properties.Resources.ACTS_CS_00306 + "(4)"))
                     View_cmb_FingerSelect.Items.Remove(Properties.Resources.ACTS_CS_00306 + "(4)");
             }
+            View_cmb_FingerSelect.SelectedItem = CmbSelectedItems.Finger;
 
             // ケーブル取出の選択可否チェックと項目追加
             if (CheckCableOutCover())
@@ -132,6 +126,7 @@ namespace ACT_Selection.Gripper
                 if (!View_cmb_CableOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)"))
                     View_cmb_CableOutSelect.Items.Add(Properties.Resources.ACTS_CS_00311 + " " + Properties.Resources.ACTS_CS_00327 + "(S)");
             }
+            View_cmb_CableOutSelect.SelectedItem = CmbSelectedItems.CableOut;
 
             // ケーブル
             if (!View_cmb_CableSelect.Items.Contains(Properties.Resources.ACTS_CS_00008 + "(N00)"))
@@ -210,6 +205,12 @@ namespace ACT_Selection.Gripper
                 if (View_cmb_AxisNumSelect.SelectedItem == null)
                     View_cmb_AxisNumSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
             });
+
+            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_EndUnitSelect.SelectedItem = CmbSelectedItems.EndUnit;
+            View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
+            View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
+            View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
         }
         /// <summary>
         /// ローカルメソッド - View_cmb_RubCoverSelct

@@ -34,15 +34,6 @@ namespace  ACT_Selection.Gripper
             //親画面から取得する情報(サーボータイプ)を保持する
             ParentValue = parentValue;
 
-            // Items are added only in Window_Loaded, which runs after the constructor, so at this
-            // point the combo boxes hold no items and these selections rest on Loaded adding
-            // matching strings later.
-            View_cmb_ConnetorOutSelect.SelectedItem = CmbSelectedItems.ConnecterOut;
-            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
-            View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
-            View_cmb_DinrailSelect.SelectedItem = CmbSelectedItems.Dinrail;
-            View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
-
             // The stored model codes are shown as-is; an empty code is replaced with "-" in
             // Window_Loaded, not here.
             TextBlock_RelayCable.Text = AttachmentModel.CableModel;
@@ -88,8 +79,8 @@ namespace  ACT_Selection.Gripper
             if (!View_cmb_ConnetorOutSelect.Items.Contains(Properties.Resources.ACTS_CS_00312 + "(F)"))
             {
                 // The "(F)" suffix is part of the item text, so the exact string must match what
-                // the caller stored in ConnecterOut or the constructor's SelectedItem pick will
-                // not find it.
+                // the caller stored in ConnecterOut or the SelectedItem pick at the end of this
+                // handler will not find it.
                 View_cmb_ConnetorOutSelect.Items.Add(Properties.Resources.ACTS_CS_00312 + "(F)");
             }
 
@@ -253,6 +244,14 @@ namespace  ACT_Selection.Gripper
                             ));
                 }
             }));
+
+            // The lists above now hold their items, so the saved choices can be selected; a saved
+            // string that matches no item leaves its box unselected.
+            View_cmb_ConnetorOutSelect.SelectedItem = CmbSelectedItems.ConnecterOut;
+            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
+            View_cmb_DinrailSelect.SelectedItem = CmbSelectedItems.Dinrail;
+            View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
         }
 
         /// <summary> 出力カプラ 選択変更時 </summary>

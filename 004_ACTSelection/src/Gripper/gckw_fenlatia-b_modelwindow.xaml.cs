@@ -26,14 +26,6 @@ namespace ACT_Selection.Gripper
             AttachmentModel = attachmentModel;
             ParentValue = parentValue;
 
-            // Items are only added in Window_Loaded, so these selections are applied while the
-            // lists are still empty.
-            View_cmb_ConnetorOutSelect.SelectedItem = CmbSelectedItems.ConnecterOut;
-            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
-            View_cmb_EndUnitSelect.SelectedItem = CmbSelectedItems.EndUnit;
-            View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
-            View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
-            View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
             TextBlock_Cable.Text = AttachmentModel.CableModel;
 
         }
@@ -121,6 +113,15 @@ namespace ACT_Selection.Gripper
                     View_cmb_AxisNumSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
             });
+
+            // Items are only added above, so these selections are applied once the lists are
+            // filled.
+            View_cmb_ConnetorOutSelect.SelectedItem = CmbSelectedItems.ConnecterOut;
+            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_EndUnitSelect.SelectedItem = CmbSelectedItems.EndUnit;
+            View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
+            View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
+            View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
         }
 
         /// <summary>

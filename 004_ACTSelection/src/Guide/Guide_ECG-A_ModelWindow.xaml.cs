@@ -42,16 +42,6 @@ namespace ACT_Selection.Guide
             InitializeComponent();
             //コンボボックス
             CmbSelectedItems = cmbSelectedItems;
-            // Restores the caller's earlier choices; the item text must match a list entry
-            // exactly, including its code suffix, for the selection to show.
-            View_cmb_MotSetSelect.SelectedItem = cmbSelectedItems.MotSet;
-            View_cmb_BrakeSelect.SelectedItem = cmbSelectedItems.Brake;
-            View_cmb_EncoderSelect.SelectedItem = cmbSelectedItems.Encoder;
-            View_cmb_CableSelect.SelectedItem = cmbSelectedItems.Cable;
-            View_cmb_OptionSelect.SelectedItem = cmbSelectedItems.Option;
-            View_cmb_IFSelect.SelectedItem = cmbSelectedItems.If;
-            View_cmb_DinrailSelect.SelectedItem = cmbSelectedItems.Dinrail;
-            View_cmb_IOCableSelect.SelectedItem = cmbSelectedItems.IoCable;
             //引き出し線モデル
             AttachmentModel = attachmentModel;
             // The caller's cable part numbers are shown as given; empty values are replaced with
@@ -168,7 +158,7 @@ namespace ACT_Selection.Guide
             }
 
             // Queued on the dispatcher so the checks run only after this handler returns, once the
-            // selections set above have been applied to the combo boxes.
+            // selections set in it have been applied to the combo boxes.
             this.Dispatcher.InvokeAsync(() =>
             {//未選択の場合ピンク
                 if (View_cmb_MotSetSelect.SelectedItem == null)
@@ -213,6 +203,17 @@ namespace ACT_Selection.Guide
                     View_cmb_IOCableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
             });
+
+            // Restores the caller's earlier choices; the item text must match a list entry
+            // exactly, including its code suffix, for the selection to show.
+            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
+            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
+            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
+            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_OptionSelect.SelectedItem = CmbSelectedItems.Option;
+            View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
+            View_cmb_DinrailSelect.SelectedItem = CmbSelectedItems.Dinrail;
+            View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
         }
 
         /// <summary>

@@ -30,17 +30,6 @@ namespace ACT_Selection.Guide
             this.AttachmentModel = attachmentModel;
             this.ParentValue = parentValue;
 
-            // The lists get their items only in Window_Loaded, which runs after these assignments.
-            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
-            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
-            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
-            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
-            View_cmb_OptionSelect.SelectedItem = CmbSelectedItems.Option;
-            View_cmb_EndUnitSelect.SelectedItem = CmbSelectedItems.EndUnit;
-            View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
-            View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
-            View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
-
             TextBlock_MotCable.Text = AttachmentModel.MotCableModel;
             TextBlock_EncCable.Text = AttachmentModel.EncCableModel;
         }
@@ -173,6 +162,17 @@ namespace ACT_Selection.Guide
                     View_cmb_AxisNumSelect.Background = new SolidColorBrush(Color.FromRgb(0xFF, 0xB6, 0xC1));
                 }
             });
+
+            // The saved choices are selected only now, after the lists above got their items.
+            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
+            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
+            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
+            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_OptionSelect.SelectedItem = CmbSelectedItems.Option;
+            View_cmb_EndUnitSelect.SelectedItem = CmbSelectedItems.EndUnit;
+            View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
+            View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
+            View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
         }
 
         /// <summary>

@@ -22,7 +22,7 @@ namespace ACT_Selection.Guide
         //引数を簡易選定用に変更
         public Guide_LRXG_STG_ModelWindow(SubWinCombDataLRXGSTG cmbSelectedItems,SubWinAttachDataLRXGSTG attachmentModel,SubWinParentDataLRXGSTG parentValue)
         {
-            // Handlers are wired up here, so the selections below can be assigned before the
+            // Handlers are wired up here, so the text blocks below can be assigned before the
             // window has loaded.
             InitializeComponent();
 
@@ -34,13 +34,6 @@ namespace ACT_Selection.Guide
 
            
 
-            // Restore the caller's previous choices. The Loaded handler fills in the fixed item
-            // lists afterwards.
-            this.View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
-            this.View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
-            this.View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
-            this.View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
-            this.View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
             this.TextBlock_PowerCable.Text = AttachmentModel.PowerCableModel;
             this.TextBlock_IoCable.Text = AttachmentModel.IoCableModel;
 
@@ -156,6 +149,13 @@ namespace ACT_Selection.Guide
                 }
             });
 
+            // Restore the caller's previous choices, now that the fixed item lists above are
+            // filled.
+            this.View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
+            this.View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
+            this.View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
+            this.View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            this.View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
 
         }
         #endregion

@@ -105,25 +105,24 @@ namespace ACT_Selection.Guide1 {
                             // also drops the selection.
                             string tempLead = (string)View_cmb_GuideConditions_Lead.SelectedItem;
                             View_cmb_GuideConditions_Lead.Items.Clear();
-                            View_cmb_GuideConditions_Lead.SelectedItem = tempLead;
                             View_cmb_GuideConditions_Lead.Items.Add("6");
                             View_cmb_GuideConditions_Lead.Items.Add("9");
+                            View_cmb_GuideConditions_Lead.SelectedItem = tempLead;
                         }
                         break;
                     case "32":
                     case "50": {
                             string tempLead = (string)View_cmb_GuideConditions_Lead.SelectedItem;
                             View_cmb_GuideConditions_Lead.Items.Clear();
-                            View_cmb_GuideConditions_Lead.SelectedItem = tempLead;
                             View_cmb_GuideConditions_Lead.Items.Add("6");
                             View_cmb_GuideConditions_Lead.Items.Add("12");
+                            View_cmb_GuideConditions_Lead.SelectedItem = tempLead;
                         }
                         break;
                 }
                 //控制器
                 string tempCtrl = (string)View_cmb_GuideConditions_Ctrl.SelectedItem;
                 View_cmb_GuideConditions_Ctrl.Items.Clear();
-                View_cmb_GuideConditions_Ctrl.SelectedItem = tempCtrl;
                 // LRXG-STG has only one controller, LRX. It is selected and the box is locked so
                 // the user cannot change it. Other models offer FENLATIA and ECG and leave the box
                 // enabled.
@@ -146,6 +145,7 @@ namespace ACT_Selection.Guide1 {
                     }
                     View_cmb_GuideConditions_Ctrl.Items.Add("FENLATIA");
                     View_cmb_GuideConditions_Ctrl.Items.Add("ECG");
+                    View_cmb_GuideConditions_Ctrl.SelectedItem = tempCtrl;
                 }
             }
 
@@ -214,25 +214,24 @@ namespace ACT_Selection.Guide1 {
                     case "20": {
                             string tempLead = (string)View_cmb_GuideConditions_Lead.SelectedItem;
                             View_cmb_GuideConditions_Lead.Items.Clear();
-                            View_cmb_GuideConditions_Lead.SelectedItem = tempLead;
                             View_cmb_GuideConditions_Lead.Items.Add("6");
                             View_cmb_GuideConditions_Lead.Items.Add("9");
+                            View_cmb_GuideConditions_Lead.SelectedItem = tempLead;
                         }
                         break;
                     case "32":
                     case "50": {
                             string tempLead = (string)View_cmb_GuideConditions_Lead.SelectedItem;
                             View_cmb_GuideConditions_Lead.Items.Clear();
-                            View_cmb_GuideConditions_Lead.SelectedItem = tempLead;
                             View_cmb_GuideConditions_Lead.Items.Add("6");
                             View_cmb_GuideConditions_Lead.Items.Add("12");
+                            View_cmb_GuideConditions_Lead.SelectedItem = tempLead;
                         }
                         break;
                 }
                 //控制器
                 string tempCtrl = (string)View_cmb_GuideConditions_Ctrl.SelectedItem;
                 View_cmb_GuideConditions_Ctrl.Items.Clear();
-                View_cmb_GuideConditions_Ctrl.SelectedItem = tempCtrl;
                 // Same controller rule as in the model handler: LRXG-STG is locked to LRX, and
                 // other models get FENLATIA and ECG.
                 if ((string)View_cmb_GuideCondition_Model.SelectedItem == "LRXG-STG") {
@@ -251,6 +250,7 @@ namespace ACT_Selection.Guide1 {
                     }
                     View_cmb_GuideConditions_Ctrl.Items.Add("FENLATIA");
                     View_cmb_GuideConditions_Ctrl.Items.Add("ECG");
+                    View_cmb_GuideConditions_Ctrl.SelectedItem = tempCtrl;
                 }
             }
             CheckConditionCompleted();

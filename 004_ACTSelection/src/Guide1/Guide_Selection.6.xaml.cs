@@ -132,8 +132,8 @@ public partial class Guide_Selection : UserControl
 					break;
 				}
 			}
-			// No row for the built model name (e.g. the lead was cleared by a size change): the same
-			// message as a missing file, and the previous result stays.
+			// No row for the built model name (e.g. no lead chosen, because the new size does not
+			// offer the old one): the same message as a missing file, and the previous result stays.
 			if (IndexActRmasterModel < 0)
 			{
 				MessageBox.Show(Properties.Resources.ACTS_CS_00074, "RX-Toolbox", MessageBoxButton.OK, MessageBoxImage.Exclamation);

@@ -36,15 +36,6 @@ namespace ACT_Selection.Rod
             this.AttachmentModel = attachmentModel;
             this.ParentValue = parentValue;
 
-            // コンボボックスの選択状態を初期化
-            View_cmb_MotSetSelect_Rod.SelectedItem = this.CmbSelectedItems.MotSet;
-            View_cmb_FlangeSelect_Rod.SelectedItem = this.CmbSelectedItems.Flange;
-            View_cmb_BrakeSelect_Rod.SelectedItem = this.CmbSelectedItems.Brake;
-            View_cmb_EncoderSelect_Rod.SelectedItem = this.CmbSelectedItems.Encoder;
-            View_cmb_CableSelect_Rod.SelectedItem = this.CmbSelectedItems.Cable;
-            View_cmb_FittingSelect_Rod.SelectedItem = this.CmbSelectedItems.Fitting;
-            View_cmb_DinrailSelect_Rod.SelectedItem = this.CmbSelectedItems.Dinrail;
-            View_cmb_IOCableSelect_Rod.SelectedItem = this.CmbSelectedItems.IoCable;
             TextBlock_MotCable_Rod.Text = this.AttachmentModel.MotCableModel;
             TextBlock_EncCable_Rod.Text = this.AttachmentModel.EncCableModel;
             TextBlock_Flange_Rod.Text = this.AttachmentModel.FlangeModel;
@@ -258,6 +249,16 @@ namespace ACT_Selection.Rod
                 #endregion
 
             });
+
+            // コンボボックスの選択状態を初期化
+            View_cmb_MotSetSelect_Rod.SelectedItem = this.CmbSelectedItems.MotSet;
+            View_cmb_FlangeSelect_Rod.SelectedItem = this.CmbSelectedItems.Flange;
+            View_cmb_BrakeSelect_Rod.SelectedItem = this.CmbSelectedItems.Brake;
+            View_cmb_EncoderSelect_Rod.SelectedItem = this.CmbSelectedItems.Encoder;
+            View_cmb_CableSelect_Rod.SelectedItem = this.CmbSelectedItems.Cable;
+            View_cmb_FittingSelect_Rod.SelectedItem = this.CmbSelectedItems.Fitting;
+            View_cmb_DinrailSelect_Rod.SelectedItem = this.CmbSelectedItems.Dinrail;
+            View_cmb_IOCableSelect_Rod.SelectedItem = this.CmbSelectedItems.IoCable;
         }
 
         /// <summary>

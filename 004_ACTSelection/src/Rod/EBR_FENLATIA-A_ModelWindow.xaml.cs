@@ -31,17 +31,6 @@ namespace ACT_Selection.Rod
             AttachmentModel = attachmentModel;
             ParentValue = parentValue;
 
-            // SubWindowCombDataの内容をセットする
-            View_cmb_MotSetSelect_Rod.SelectedItem = cmbSelectedItems.MotSet;
-            View_cmb_FlangeSelect_Rod.SelectedItem = CmbSelectedItems.Flange;
-            View_cmb_BrakeSelect_Rod.SelectedItem = CmbSelectedItems.Brake;
-            View_cmb_EncoderSelect_Rod.SelectedItem = CmbSelectedItems.Encoder;
-            View_cmb_CableSelect_Rod.SelectedItem = CmbSelectedItems.Cable;
-            View_cmb_EndUnitSelect_Rod.SelectedItem = CmbSelectedItems.EndUnit;
-            View_cmb_IfSelect_Rod.SelectedItem = CmbSelectedItems.If;
-            View_cmb_CclkConnectorCableSelect_Rod.SelectedItem = CmbSelectedItems.CclkConnector;
-            View_cmb_AxisNumSelect_Rod.SelectedItem = CmbSelectedItems.AxisNum;
-
             // SubWindowAttachmentDataの内容をセットする
             TextBlock_MotCable_Rod.Text = AttachmentModel.MotCableModel;
             TextBlock_EncCable_Rod.Text = AttachmentModel.EncCableModel;
@@ -248,6 +237,17 @@ namespace ACT_Selection.Rod
                     View_cmb_AxisNumSelect_Rod.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
             });
+
+            // SubWindowCombDataの内容をセットする
+            View_cmb_MotSetSelect_Rod.SelectedItem = CmbSelectedItems.MotSet;
+            View_cmb_FlangeSelect_Rod.SelectedItem = CmbSelectedItems.Flange;
+            View_cmb_BrakeSelect_Rod.SelectedItem = CmbSelectedItems.Brake;
+            View_cmb_EncoderSelect_Rod.SelectedItem = CmbSelectedItems.Encoder;
+            View_cmb_CableSelect_Rod.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_EndUnitSelect_Rod.SelectedItem = CmbSelectedItems.EndUnit;
+            View_cmb_IfSelect_Rod.SelectedItem = CmbSelectedItems.If;
+            View_cmb_CclkConnectorCableSelect_Rod.SelectedItem = CmbSelectedItems.CclkConnector;
+            View_cmb_AxisNumSelect_Rod.SelectedItem = CmbSelectedItems.AxisNum;
         }
 
         /// <summary>

@@ -29,19 +29,6 @@ namespace ACT_Selection.Rod
             this.AttachmentModel = attachmentModel;
             this.ParentValue = parentValue;
 
-            // The list items are only added in Window_Loaded, which runs after this constructor.
-            // These assignments therefore run against empty lists, and Window_Loaded's pink check
-            // shows whether each selection actually took.
-            View_cmb_BrakeSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Brake;
-            View_cmb_EncoderSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Encoder;
-            View_cmb_CableSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Cable;
-            View_cmb_OptionSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Option;
-            View_cmb_FlangeSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Flange;
-            View_cmb_AccessorySelect_GSSD2.SelectedItem = this.CmbSelectedItems.Accessory;
-            View_cmb_IFSelect_GSSD2.SelectedItem = this.CmbSelectedItems.If;
-            View_cmb_DinrailSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Dinrail;
-            View_cmb_IOCableSelect_GSSD2.SelectedItem = this.CmbSelectedItems.IOCable;
-
             // These show the cable part numbers supplied by the caller until a cable or interface
             // choice regenerates them.
             TextBlock_MotCable_GSSD2.Text = this.AttachmentModel.MotCableModel;
@@ -120,6 +107,8 @@ namespace ACT_Selection.Rod
                 View_cmb_OptionSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00105);
                 View_cmb_OptionSelect_GSSD2.Items.Add(Properties.Resources.ACTS_CS_00106 + "(N)");
             }
+            // Restored here, before the accessory list below that depends on it.
+            View_cmb_OptionSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Option;
 
             #endregion オプション
 
@@ -259,6 +248,17 @@ namespace ACT_Selection.Rod
                 }
 
             });
+
+            // The saved choices are selected once the lists above are filled, and the pink check
+            // queued above shows whether each selection took.
+            View_cmb_BrakeSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Brake;
+            View_cmb_EncoderSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Encoder;
+            View_cmb_CableSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Cable;
+            View_cmb_FlangeSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Flange;
+            View_cmb_AccessorySelect_GSSD2.SelectedItem = this.CmbSelectedItems.Accessory;
+            View_cmb_IFSelect_GSSD2.SelectedItem = this.CmbSelectedItems.If;
+            View_cmb_DinrailSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Dinrail;
+            View_cmb_IOCableSelect_GSSD2.SelectedItem = this.CmbSelectedItems.IOCable;
         }
 
         /// <summary>

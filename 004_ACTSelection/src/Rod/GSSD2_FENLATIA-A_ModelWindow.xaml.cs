@@ -26,19 +26,6 @@ namespace ACT_Selection.Rod
             AttachmentModel = attachmentModel;
             ParentValue = parentValue;
 
-            // The stored choices are matched by value against the item strings built in
-            // Window_Loaded. These include the localized text plus the code suffix, for example
-            // the ACTS_CS_00004 text followed by "(N)".
-            View_cmb_BrakeSelect_GSSD2.SelectedItem = CmbSelectedItems.Brake;
-            View_cmb_EncoderSelect_GSSD2.SelectedItem = CmbSelectedItems.Encoder;
-            View_cmb_CableSelect_GSSD2.SelectedItem = CmbSelectedItems.Cable;
-            View_cmb_OptionSelect_GSSD2.SelectedItem = CmbSelectedItems.Option;
-            View_cmb_FlangeSelect_GSSD2.SelectedItem = CmbSelectedItems.Flange;
-            View_cmb_AccessorySelect_GSSD2.SelectedItem = CmbSelectedItems.Accessory;
-            View_cmb_EndUnitSelect_GSSD2.SelectedItem = CmbSelectedItems.EndUnit;
-            View_cmb_IfSelect_GSSD2.SelectedItem = CmbSelectedItems.If;
-            View_cmb_CclkConnectorCableSelect_GSSD2.SelectedItem = CmbSelectedItems.CclkConnector;
-            View_cmb_AxisNumSelect_GSSD2.SelectedItem = CmbSelectedItems.AxisNum;
             TextBlock_MotCable_GSSD2.Text = AttachmentModel.MotCableModel;
             TextBlock_EncCable_GSSD2.Text = AttachmentModel.EncCableModel;
 
@@ -48,8 +35,7 @@ namespace ACT_Selection.Rod
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             // Every list is filled only when its first entry is missing, so a repeated Loaded
-            // event never duplicates items. The shown code fills the lists here, after the
-            // constructor has already assigned the SelectedItem values.
+            // event never duplicates items.
             if (!View_cmb_BrakeSelect_GSSD2.Items.Contains(Loc_Resources.ACTS_CS_00004 + "(N)"))
             {
                 View_cmb_BrakeSelect_GSSD2.Items.Add(Loc_Resources.ACTS_CS_00004 + "(N)");
@@ -83,6 +69,8 @@ namespace ACT_Selection.Rod
                 View_cmb_OptionSelect_GSSD2.Items.Add(Loc_Resources.ACTS_CS_00105);
                 View_cmb_OptionSelect_GSSD2.Items.Add(Loc_Resources.ACTS_CS_00106 + "(N)");
             }
+            // Restored here, before the accessory list below that depends on it.
+            View_cmb_OptionSelect_GSSD2.SelectedItem = CmbSelectedItems.Option;
 
             if (!View_cmb_FlangeSelect_GSSD2.Items.Contains(Loc_Resources.ACTS_CS_00107))
             {
@@ -216,6 +204,18 @@ namespace ACT_Selection.Rod
 
             });
 
+            // The stored choices are matched by value against the item strings built above.
+            // These include the localized text plus the code suffix, for example the
+            // ACTS_CS_00004 text followed by "(N)".
+            View_cmb_BrakeSelect_GSSD2.SelectedItem = CmbSelectedItems.Brake;
+            View_cmb_EncoderSelect_GSSD2.SelectedItem = CmbSelectedItems.Encoder;
+            View_cmb_CableSelect_GSSD2.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_FlangeSelect_GSSD2.SelectedItem = CmbSelectedItems.Flange;
+            View_cmb_AccessorySelect_GSSD2.SelectedItem = CmbSelectedItems.Accessory;
+            View_cmb_EndUnitSelect_GSSD2.SelectedItem = CmbSelectedItems.EndUnit;
+            View_cmb_IfSelect_GSSD2.SelectedItem = CmbSelectedItems.If;
+            View_cmb_CclkConnectorCableSelect_GSSD2.SelectedItem = CmbSelectedItems.CclkConnector;
+            View_cmb_AxisNumSelect_GSSD2.SelectedItem = CmbSelectedItems.AxisNum;
         }
 
         private void View_cmb_BrakeSelect_GSSD2_DropDownClosed(object sender, EventArgs e)

@@ -19,8 +19,8 @@ namespace ACT_Selection.Rotary
         /// <param name="attachmentModel">型番データ</param>
         public FGRC_ECG_B_ModelWindow(SubWinCombDataFGRC_ECGB cmbSelectedItems, SubWinAttachDataFGRC_ECGB attachmentModel, SubWinParentDataFGRC_ECGB parentValue)
         {
-            // InitializeComponent must run first, because the combo boxes and text blocks assigned
-            // below exist only after it.
+            // InitializeComponent must run first, because the text blocks assigned below exist
+            // only after it.
             InitializeComponent();
 
             // These are the caller's own objects. The 設定 button writes the new choices back into
@@ -28,14 +28,6 @@ namespace ACT_Selection.Rotary
             this.CmbSelectedItems = cmbSelectedItems;
             this.AttachmentModel = attachmentModel;
             this.ParentValue = parentValue;
-
-            // 選択肢 再選択
-            View_cmb_Cable.SelectedItem = this.CmbSelectedItems.Cable;
-            // Restoring a selection only matches if the stored string equals an item string built
-            // in Window_Loaded, resource text included, character for character.
-            View_cmb_IFSelect.SelectedItem = this.CmbSelectedItems.If;
-            View_cmb_DinrailSelect.SelectedItem = this.CmbSelectedItems.Dinrail;
-            View_cmb_IOCableSelect.SelectedItem = this.CmbSelectedItems.IoCable;
 
             // 下段の型番再表示
             TextBlock_MotEncCable_Table.Text = this.AttachmentModel.CableModel;
@@ -140,6 +132,14 @@ namespace ACT_Selection.Rotary
                     this.View_cmb_IOCableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
             });
+
+            // 選択肢 再選択
+            View_cmb_Cable.SelectedItem = this.CmbSelectedItems.Cable;
+            // Restoring a selection only matches if the stored string equals an item string built
+            // above, resource text included, character for character.
+            View_cmb_IFSelect.SelectedItem = this.CmbSelectedItems.If;
+            View_cmb_DinrailSelect.SelectedItem = this.CmbSelectedItems.Dinrail;
+            View_cmb_IOCableSelect.SelectedItem = this.CmbSelectedItems.IoCable;
         }
 
         /// <summary>

@@ -28,15 +28,6 @@ namespace ACT_Selection.Rotary
             this.AttachmentModel = attachmentModel;
             this.ParentValue = parentValue;
 
-            // 選択肢 再選択
-            View_cmb_Cable.SelectedItem = this.CmbSelectedItems.Cable;
-            // A restored selection only matches if the saved string equals an item built in
-            // Window_Loaded, resource text included.
-            View_cmb_EndUnitSelect.SelectedItem = this.CmbSelectedItems.EndUnit;
-            View_cmb_IfSelect.SelectedItem = this.CmbSelectedItems.If;
-            View_cmb_CclkConnectorCableSelect.SelectedItem = this.CmbSelectedItems.CclkConnector;
-            View_cmb_AxisNumSelect.SelectedItem = this.CmbSelectedItems.AxisNum;
-
             // 下段の型番再表示
             TextBlock_MotEncCable.Text = this.AttachmentModel.CableModel;
         }
@@ -132,6 +123,15 @@ namespace ACT_Selection.Rotary
                     this.View_cmb_AxisNumSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
             });
+
+            // 選択肢 再選択
+            View_cmb_Cable.SelectedItem = this.CmbSelectedItems.Cable;
+            // A restored selection only matches if the saved string equals an item built
+            // above, resource text included.
+            View_cmb_EndUnitSelect.SelectedItem = this.CmbSelectedItems.EndUnit;
+            View_cmb_IfSelect.SelectedItem = this.CmbSelectedItems.If;
+            View_cmb_CclkConnectorCableSelect.SelectedItem = this.CmbSelectedItems.CclkConnector;
+            View_cmb_AxisNumSelect.SelectedItem = this.CmbSelectedItems.AxisNum;
         }
 
         /// <summary>

@@ -29,16 +29,6 @@ namespace ACT_Selection.Slider
             this.AttachmentModel = attachmentModel;
             this.ParentValue = parentValue;
 
-            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
-            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
-            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
-            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
-            View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
-            View_cmb_DinrailSelect.SelectedItem = CmbSelectedItems.Dinrail;
-            View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
-            View_cmb_RustSelect.SelectedItem = CmbSelectedItems.Rust;
-            View_cmb_FittingSelect.SelectedItem = CmbSelectedItems.Fitting;
-
             TextBlock_MotCable.Text = AttachmentModel.MotCableModel;
             TextBlock_EncCable.Text = AttachmentModel.EncCableModel;
             TextBlock_IoCable.Text = AttachmentModel.IoCableModel;
@@ -340,6 +330,16 @@ namespace ACT_Selection.Slider
                     View_cmb_RustSelect.Background = new SolidColorBrush(Colors.LightPink);
                 }
             });
+
+            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
+            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
+            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
+            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
+            View_cmb_DinrailSelect.SelectedItem = CmbSelectedItems.Dinrail;
+            View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
+            View_cmb_RustSelect.SelectedItem = CmbSelectedItems.Rust;
+            View_cmb_FittingSelect.SelectedItem = CmbSelectedItems.Fitting;
         }
 
         /// <summary>

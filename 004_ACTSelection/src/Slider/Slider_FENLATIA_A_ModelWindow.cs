@@ -24,17 +24,6 @@ namespace ACT_Selection.Slider
             CmbSelectedItems = cmbSelectedItems;
             AttachmentModel = attachmentModel;
             ParentValue = parentValue;
-            // Items are only added in Window_Loaded, so these assignments run while every list is
-            // still empty.
-            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
-            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
-            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
-            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
-            View_cmb_EndUnitSelect.SelectedItem = CmbSelectedItems.EndUnit;
-            View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
-            View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
-            View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
-            View_cmb_FittingSelect.SelectedItem = CmbSelectedItems.Fitting;
             TextBlock_MotCable.Text = AttachmentModel.MotCableModel;
             TextBlock_EncCable.Text = AttachmentModel.EncCableModel;
 
@@ -213,6 +202,17 @@ namespace ACT_Selection.Slider
                 if (View_cmb_FittingSelect.SelectedItem == null)
                     View_cmb_FittingSelect.Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 182, 193));
             });
+
+            // Items are only added above, so these assignments run once every list is filled.
+            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
+            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
+            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
+            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_EndUnitSelect.SelectedItem = CmbSelectedItems.EndUnit;
+            View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
+            View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
+            View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
+            View_cmb_FittingSelect.SelectedItem = CmbSelectedItems.Fitting;
         }
 
         private void View_cmb_MotSetSelect_DropDownClosed(object sender, System.EventArgs e)
@@ -330,7 +330,7 @@ namespace ACT_Selection.Slider
         private void BottunSubWindowClose_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             // The display text, including the resource prefix and the code in brackets, is stored
-            // rather than an index. The constructor matches against these same strings when the
+            // rather than an index. Window_Loaded matches against these same strings when the
             // dialog is reopened. An unselected box stores an empty string.
             CmbSelectedItems.MotSet = View_cmb_MotSetSelect.Text;
             CmbSelectedItems.Brake = View_cmb_BrakeSelect.Text;

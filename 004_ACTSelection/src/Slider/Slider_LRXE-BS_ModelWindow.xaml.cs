@@ -37,16 +37,6 @@ namespace ACT_Selection.Slider
             AttachmentModel = attachmentModel;
             ParentValue = parentValue;
 
-            // Comboboxの初期選択値設定
-            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
-            // These assign the caller's previous choices as the starting selection. The option
-            // lists are filled later, in Window_Loaded.
-            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
-            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
-            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
-            View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
-            View_cmb_MotorArrange.SelectedItem = CmbSelectedItems.MotArrange;
-
             // TextBlockの初期値設定
             TextBlock_PowerCable.Text = AttachmentModel.PowerCableModel;
             TextBlock_IoCable.Text = AttachmentModel.IoCableModel;
@@ -231,6 +221,16 @@ namespace ACT_Selection.Slider
                     View_cmb_MotorArrange.Background = new SolidColorBrush(Color.FromRgb(0xFF, 0xB6, 0xC1));
                 }
             });
+
+            // Comboboxの初期選択値設定
+            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
+            // These assign the caller's previous choices as the starting selection, now that the
+            // option lists above are filled.
+            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
+            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
+            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
+            View_cmb_MotorArrange.SelectedItem = CmbSelectedItems.MotArrange;
         }
 
         /// <summary>

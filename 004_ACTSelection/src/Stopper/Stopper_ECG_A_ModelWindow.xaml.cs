@@ -26,17 +26,6 @@ namespace ACT_Selection.Stopper
             this.AttachmentModel = attachmentModel;
             this.ParentValue = parentValue;
 
-            // The combos have no items yet at this point (they are filled in Window_Loaded), so
-            // these assignments rely on how WPF handles a SelectedItem that is not in Items; the
-            // red highlight later checks SelectedItem for null.
-            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
-            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
-            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
-            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
-            View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
-            View_cmb_DinrailSelect.SelectedItem = CmbSelectedItems.Dinrail;
-            View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
-
             // Any empty model code set here is replaced by "-" in Window_Loaded, and the OK button
             // writes back whatever text is shown, so a saved "-" is not an empty string.
             TextBlock_MotCable.Text = AttachmentModel.MotCableModel;
@@ -201,6 +190,16 @@ namespace ACT_Selection.Stopper
 
             }));
 
+            // The combos are filled above, so a saved value selects its item; a value that is
+            // not in Items leaves the combo unselected, and the red highlight checks SelectedItem
+            // for null.
+            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
+            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
+            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
+            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
+            View_cmb_DinrailSelect.SelectedItem = CmbSelectedItems.Dinrail;
+            View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
         }
 
         /// <summary>

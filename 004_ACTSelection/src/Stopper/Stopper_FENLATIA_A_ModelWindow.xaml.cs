@@ -16,8 +16,8 @@ namespace ACT_Selection.Stopper
         public SubWinParentDataStopper_ECMGA ParentValue { get; set; }
 
         /// <summary>
-        /// The selections are assigned before any items exist. The lists are only filled in
-        /// Window_Loaded, so each assigned value must exactly match one of the strings added there.
+        /// The selections are assigned at the end of Window_Loaded, after the lists are filled, so
+        /// each assigned value must exactly match one of the strings added there.
         /// </summary>
         public Stopper_FENLATIA_A_ModelWindow(SubWinCombDataStopper_ECMGA cmbSelectedItems, SubWinAttachDataStopper_ECMGA attachmentModel, SubWinParentDataStopper_ECMGA parentValue)
         {
@@ -26,14 +26,6 @@ namespace ACT_Selection.Stopper
             AttachmentModel = attachmentModel;
             ParentValue = parentValue;
 
-            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
-            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
-            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
-            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
-            View_cmb_EndUnitSelect.SelectedItem = CmbSelectedItems.EndUnit;
-            View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
-            View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
-            View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
             TextBlock_MotCable.Text = AttachmentModel.MotCableModel;
             TextBlock_EncCable.Text = AttachmentModel.EncCableModel;
 
@@ -123,6 +115,15 @@ namespace ACT_Selection.Stopper
                 if (View_cmb_AxisNumSelect.SelectedItem == null) View_cmb_AxisNumSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 return;
             });
+
+            View_cmb_MotSetSelect.SelectedItem = CmbSelectedItems.MotSet;
+            View_cmb_BrakeSelect.SelectedItem = CmbSelectedItems.Brake;
+            View_cmb_EncoderSelect.SelectedItem = CmbSelectedItems.Encoder;
+            View_cmb_CableSelect.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_EndUnitSelect.SelectedItem = CmbSelectedItems.EndUnit;
+            View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
+            View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
+            View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
         }
 
         //コンボボックスから離れると

@@ -25,10 +25,6 @@ namespace ACT_Selection.Table
         /// <param name="parentValue">テーブル表示値</param>
         public FLCR_FENLATIA_B_ModelWindow(SubWinCombDataFLCR_ECMGA cmbSelectedItems, SubWinAttachDataFLCR_ECMGA attachmentModel,SubWinParentDataFLCR_ECMGA parentValue)
         {
-            // Each SelectedItem below is compared by string equality with the item text built in
-            // Window_Loaded, such as a resource string plus "(N)". A saved value must match that
-            // text exactly, code suffix included, or the box opens unselected and gets
-            // highlighted.
             InitializeComponent();
 
             ///選択された項目
@@ -39,27 +35,6 @@ namespace ACT_Selection.Table
 
             ///上側のUIの値
             this.ParentValue = parentValue;
-
-            ///サブウィンドのブレーキで選んでいた項目に合わせる
-            this.View_cmb_BrakeSelect_Table.SelectedItem = this.CmbSelectedItems.Brake;
-
-            ///サブウィンドのケーブル出口方向で選んでいた項目に合わせる
-            this.View_cmb_CableOutput_Table.SelectedItem = this.CmbSelectedItems.CableOutput;
-
-            ///サブウィンドのケーブルで選んでいた項目に合わせる
-            this.View_cmb_Cable_Table.SelectedItem = this.CmbSelectedItems.Cable;
-
-            ///サブウィンドの先端仕様で選んでいた項目に合わせる
-            this.View_cmb_EndUnitSelect_Table.SelectedItem = this.CmbSelectedItems.EndUnit;
-
-            ///サブウィンドのオプション外部I/Fで選んでいた項目に合わせる
-            this.View_cmb_IfSelect_Table.SelectedItem = this.CmbSelectedItems.If;
-
-            ///サブウィンドの電線別接続CBコネクタO/Pで選んでいた項目に合わせる
-            this.View_cmb_CclkConnectorCableSelect_Table.SelectedItem = this.CmbSelectedItems.CclkConnector;
-
-            ///サブウィンドの制御軸数で選んでいた項目に合わせる
-            this.View_cmb_AxisNumSelect_Table.SelectedItem = this.CmbSelectedItems.AxisNum;
 
             ///サブウィンドのモーターエンコーダケーブルで選んでいた項目に合わせる
             this.TextBlock_MotEncCable_Table.Text = this.AttachmentModel.MECableModel;
@@ -79,7 +54,7 @@ namespace ACT_Selection.Table
             if (this.View_cmb_BrakeSelect_Table.Items.Count <= 0)
             {
                 // Every item is resource text followed by a code in parentheses. The close handler
-                // saves the whole Text, and the constructor restores it by exact match. Changing
+                // saves the whole Text, and Window_Loaded restores it by exact match. Changing
                 // either part of an item therefore stops earlier saved choices from being
                 // restored.
                 this.View_cmb_BrakeSelect_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00008 + "(N)");
@@ -220,6 +195,30 @@ namespace ACT_Selection.Table
                     this.View_cmb_AxisNumSelect_Table.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
             });
+
+            // Each SelectedItem below is compared by string equality with the item text built
+            // above, such as a resource string plus "(N)". A saved value must match that text
+            // exactly, code suffix included, or the box stays unselected and gets highlighted.
+            ///サブウィンドのブレーキで選んでいた項目に合わせる
+            this.View_cmb_BrakeSelect_Table.SelectedItem = this.CmbSelectedItems.Brake;
+
+            ///サブウィンドのケーブル出口方向で選んでいた項目に合わせる
+            this.View_cmb_CableOutput_Table.SelectedItem = this.CmbSelectedItems.CableOutput;
+
+            ///サブウィンドのケーブルで選んでいた項目に合わせる
+            this.View_cmb_Cable_Table.SelectedItem = this.CmbSelectedItems.Cable;
+
+            ///サブウィンドの先端仕様で選んでいた項目に合わせる
+            this.View_cmb_EndUnitSelect_Table.SelectedItem = this.CmbSelectedItems.EndUnit;
+
+            ///サブウィンドのオプション外部I/Fで選んでいた項目に合わせる
+            this.View_cmb_IfSelect_Table.SelectedItem = this.CmbSelectedItems.If;
+
+            ///サブウィンドの電線別接続CBコネクタO/Pで選んでいた項目に合わせる
+            this.View_cmb_CclkConnectorCableSelect_Table.SelectedItem = this.CmbSelectedItems.CclkConnector;
+
+            ///サブウィンドの制御軸数で選んでいた項目に合わせる
+            this.View_cmb_AxisNumSelect_Table.SelectedItem = this.CmbSelectedItems.AxisNum;
         }
 
 

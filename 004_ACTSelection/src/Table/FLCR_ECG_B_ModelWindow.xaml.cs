@@ -49,16 +49,6 @@ namespace ACT_Selection.Table
             AttachmentModel = attachmentModel;
             ParentValue = parentValue;
 
-            // These assignments run before Window_Loaded fills the item lists, so on an empty
-            // combo a preset string does not become the selection.
-            View_cmb_BrakeSelect_Table.SelectedItem = CmbSelectedItems.Brake;
-            View_cmb_CableOutput_Table.SelectedItem = CmbSelectedItems.CableOutput;
-            View_cmb_Cable_Table.SelectedItem = CmbSelectedItems.Cable;
-            View_cmb_Fitting_Table.SelectedItem = CmbSelectedItems.Fitting;
-            View_cmb_IFSelect_Table.SelectedItem = CmbSelectedItems.If;
-            View_cmb_DinrailSelect_Table.SelectedItem = CmbSelectedItems.Dinrail;
-            View_cmb_IOCableSelect_Table.SelectedItem = CmbSelectedItems.IoCable;
-
             TextBlock_MotEncCable_Table.Text = AttachmentModel.MECableModel;
             TextBlock_IOCable_Table.Text = AttachmentModel.IoCableModel;
         }
@@ -67,8 +57,7 @@ namespace ACT_Selection.Table
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
             // Items are added only when the combo is empty, so reopening or reloading the window
-            // never duplicates entries. The constructor set SelectedItem before any items existed,
-            // so a preset value is not selected here unless the list already held it.
+            // never duplicates entries.
             if (View_cmb_BrakeSelect_Table.Items.Count <= 0)
             {
                 View_cmb_BrakeSelect_Table.Items.Add(Properties.Resources.ACTS_CS_00008 + "(N)");
@@ -187,6 +176,15 @@ namespace ACT_Selection.Table
                 }
             });
 
+            // The saved choices are selected only now that the lists are filled; a saved value
+            // the list does not offer leaves the combo as it is.
+            View_cmb_BrakeSelect_Table.SelectedItem = CmbSelectedItems.Brake;
+            View_cmb_CableOutput_Table.SelectedItem = CmbSelectedItems.CableOutput;
+            View_cmb_Cable_Table.SelectedItem = CmbSelectedItems.Cable;
+            View_cmb_Fitting_Table.SelectedItem = CmbSelectedItems.Fitting;
+            View_cmb_IFSelect_Table.SelectedItem = CmbSelectedItems.If;
+            View_cmb_DinrailSelect_Table.SelectedItem = CmbSelectedItems.Dinrail;
+            View_cmb_IOCableSelect_Table.SelectedItem = CmbSelectedItems.IoCable;
         }
 
         // ドロップダウンの背景の色(コンボボックスが選択された)を変更します。

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using ActLibrary.DetailSelection;
 
 namespace ActLibrary
 {
@@ -73,7 +74,7 @@ namespace ActLibrary
                         acc.ToString(),
                         speed.ToString(),
                         payloadMax.ToString(),
-                        ok ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063
+                        CheckCondition.JudgeText(ok)
                     });
                 }
             }

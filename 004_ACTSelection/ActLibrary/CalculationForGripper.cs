@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using ActLibrary.DetailSelection;
 
 namespace ActLibrary
 {
@@ -87,8 +88,8 @@ namespace ActLibrary
                         acc.ToString(),
                         speed.ToString(),
                         force.ToString(),
-                        time <= Time_Position ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063,
-                        IGrippingForce <= force ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063
+                        CheckCondition.JudgeText(time <= Time_Position),
+                        CheckCondition.JudgeText(IGrippingForce <= force)
                     });
                 }
             }

@@ -1,7 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
+using System.Linq;
+using ActLibrary.DetailSelection;
 
 namespace ActLibrary
 {
@@ -53,15 +54,11 @@ namespace ActLibrary
             }
 
             string ctrl = IController == 3 ? "LRX" : IController == 2 ? "ECG" : "FENLATIA";
-            using Stream stream = typeof(CalculationForGuide).Assembly.GetManifestResourceStream("ActLibrary.Guide.Catalogue.csv");
-            using StreamReader reader = new StreamReader(stream);
-            reader.ReadLine(); // header
-            string line;
-            while ((line = reader.ReadLine()) != null)
+            List<List<string>> catalogue = CsvReaderBasic.ReadCsv("ActLibrary.Guide.Catalogue.csv") ?? new List<List<string>>();
+            foreach (List<string> c in catalogue.Skip(1))
             {
                 // Model,Size,Lead,Speed,Acc,PayloadH,PayloadV,Strokes,Ctrl,ImpactMass,ImpactEnergy
-                string[] c = line.Split(',');
-                if (c.Length < 11
+                if (c.Count < 11
                     || !Array.Exists(c[7].Split(' '), s => double.Parse(s, CultureInfo.InvariantCulture) == StrokeForData)
                     || !Array.Exists(c[8].Split(' '), s => s == ctrl))
                 {
@@ -80,7 +77,7 @@ namespace ActLibrary
                 {
                     double velocity = WorkSpeed / 60; // [m/s]
                     bool okImpact = WorkWeight <= impactMass && 0.5 * WorkWeight * velocity * velocity <= impactEnergy;
-                    judge2 = okImpact ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063;
+                    judge2 = CheckCondition.JudgeText(okImpact);
                 }
 
                 CalcValueForGuide.CalcList.Add(new List<object>
@@ -93,7 +90,7 @@ namespace ActLibrary
                     acc.ToString(),
                     speed.ToString(),
                     payloadMax.ToString(),
-                    ok ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063,
+                    CheckCondition.JudgeText(ok),
                     judge2
                 });
             }

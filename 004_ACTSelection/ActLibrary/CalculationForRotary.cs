@@ -86,8 +86,8 @@ namespace ActLibrary
                     velocity.ToString(),
                     "-",
                     check.TatalReqTorque.ToString("F3"),
-                    timeOk ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063,
-                    torqueOk ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063
+                    CheckCondition.JudgeText(timeOk),
+                    CheckCondition.JudgeText(torqueOk)
                 });
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using ActLibrary.DetailSelection;
 
 namespace ActLibrary
 {
@@ -65,7 +66,7 @@ namespace ActLibrary
                     acc.ToString(),
                     speed.ToString(),
                     payloadMax.ToString(),
-                    ok ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063
+                    CheckCondition.JudgeText(ok)
                 });
             }
         }

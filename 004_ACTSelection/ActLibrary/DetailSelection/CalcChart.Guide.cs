@@ -30,12 +30,7 @@ namespace ActLibrary.DetailSelection
         /// <summary>Allowable thrust [N] against speed [mm/s], with the set point when the velocity text is a number.</summary>
         public void CreateThrustChart(List<double> x, List<double> y, double thrustSet, string velocityText)
         {
-            PlotModel model = LineModel("", "Speed [mm/s]", "Thrust [N]", x, y);
-            if (double.TryParse(velocityText, out double velocity))
-            {
-                model.Series.Add(SetPoint(velocity, thrustSet));
-            }
-            SetChart(model);
+            SetChart(SpeedModel("Speed [mm/s]", "Thrust [N]", x, y, thrustSet, velocityText));
         }
 
         /// <summary>

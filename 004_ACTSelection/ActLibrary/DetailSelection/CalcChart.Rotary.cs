@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using OxyPlot;
 
 namespace ActLibrary.DetailSelection
 {
@@ -16,10 +15,7 @@ namespace ActLibrary.DetailSelection
         /// </summary>
         public bool CalcInertiaChart(CalcChartArgumentValue a)
         {
-            bool result = CalcAllowableChart(a, out List<double> x, out List<double> y);
-            x_speed = x;
-            y_payload = y;
-            return result;
+            return CalcPayloadChart(a);
         }
 
         /// <summary>Speed [deg/s] against time [s].</summary>
@@ -31,7 +27,7 @@ namespace ActLibrary.DetailSelection
         /// <summary>Allowable inertia against speed with the set point (velocity, inertia).</summary>
         public OxyPlot.Wpf.PlotView CreateInertiaChart(List<double> x, List<double> y, double inertia, string velo)
         {
-            return SetChart(SpeedModel("Inertia [kg･m²]", x, y, inertia, velo));
+            return SetChart(SpeedModel("Speed [deg/s]", "Inertia [kg･m²]", x, y, inertia, velo));
         }
 
         /// <summary>
@@ -41,17 +37,7 @@ namespace ActLibrary.DetailSelection
         public OxyPlot.Wpf.PlotView CreateOutPutTorqueChart(List<double> x, List<double> y, double torque, string velo)
         {
             List<double> output = y.Select(i => i * CalculationForRotary.AngularAcc(CalculationForRotary.AccMax)).ToList();
-            return SetChart(SpeedModel("Torque [N･m]", x, output, torque, velo));
-        }
-
-        private static PlotModel SpeedModel(string yTitle, List<double> x, List<double> y, double set, string velo)
-        {
-            PlotModel model = LineModel("", "Speed [deg/s]", yTitle, x, y);
-            if (double.TryParse(velo, out double velocity))
-            {
-                model.Series.Add(SetPoint(velocity, set));
-            }
-            return model;
+            return SetChart(SpeedModel("Speed [deg/s]", "Torque [N･m]", x, output, torque, velo));
         }
     }
 }

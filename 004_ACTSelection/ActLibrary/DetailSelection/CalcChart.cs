@@ -79,8 +79,8 @@ namespace ActLibrary.DetailSelection
             bool decOk = a.Dec > 0 && a.Dec >= a.DecMin && a.Dec <= accMax;
             CheckResultAccSpec = accMax + Resources.ACTS_CS_00124;
             CheckResultDecSpec = accMax + Resources.ACTS_CS_00124;
-            CheckResultAccJudge = accOk ? Resources.ACTS_CS_00062 : Resources.ACTS_CS_00063;
-            CheckResultDecJudge = decOk ? Resources.ACTS_CS_00062 : Resources.ACTS_CS_00063;
+            CheckResultAccJudge = CheckCondition.JudgeText(accOk);
+            CheckResultDecJudge = CheckCondition.JudgeText(decOk);
 
             double need = Math.Max(a.Acc, a.Dec);
             int column = accs.IndexOf(accMax);
@@ -178,12 +178,18 @@ namespace ActLibrary.DetailSelection
         /// </summary>
         public void CreatePayloadChart(List<double> x, List<double> y, double payloadSet, string velocityText)
         {
-            PlotModel model = LineModel("", "Speed [mm/s]", "Payload [kg]", x, y);
+            SetChart(SpeedModel("Speed [mm/s]", "Payload [kg]", x, y, payloadSet, velocityText));
+        }
+
+        /// <summary>A curve against speed, with the set point (velocity, set) when the velocity text is a number.</summary>
+        private static PlotModel SpeedModel(string xTitle, string yTitle, List<double> x, List<double> y, double set, string velocityText)
+        {
+            PlotModel model = LineModel("", xTitle, yTitle, x, y);
             if (double.TryParse(velocityText, out double velocity))
             {
-                model.Series.Add(SetPoint(velocity, payloadSet));
+                model.Series.Add(SetPoint(velocity, set));
             }
-            SetChart(model);
+            return model;
         }
 
         /// <summary>Makes the model the current chart on a new PlotView and returns that view.</summary>

@@ -70,11 +70,6 @@ namespace ActLibrary.DetailSelection
         public double Intercept_gripper;
         public double DistLen_gripper;
 
-        private static string JudgeGripper(bool ok)
-        {
-            return ok ? Properties.Resources.ACTS_CS_00062 : Properties.Resources.ACTS_CS_00063;
-        }
-
         private bool IsPushingGripper(string moveMethod)
         {
             return moveMethod == Properties.Resources.ACTS_CS_00041;
@@ -86,9 +81,7 @@ namespace ActLibrary.DetailSelection
             bool ok = g.Pressdata[6] <= a.Velocity && a.Velocity <= g.Pressdata[7];
             CheckResultSpeedSpec = g.Pressdata[6] + "～" + g.Pressdata[7];
             CheckResultSpeedSet = a.Velocity.ToString();
-            CheckResultSpeedJudge = JudgeGripper(ok);
-            if (!ok) { DrawSpeedChartFlag = false; }
-            return ok;
+            return Judge(ok, ref CheckResultSpeedJudge, ref DrawSpeedChartFlag);
         }
 
         /// <summary>Acceleration and deceleration each above 0 and up to Pressdata[8] [G].</summary>
@@ -99,10 +92,10 @@ namespace ActLibrary.DetailSelection
             bool decOk = a.Decc > 0 && a.Decc <= max;
             CheckResultAccSpec = max + Properties.Resources.ACTS_CS_00124;
             CheckResultAccSet = a.Acc.ToString();
-            CheckResultAccJudge = JudgeGripper(accOk);
+            CheckResultAccJudge = JudgeText(accOk);
             CheckResultDecSpec = max + Properties.Resources.ACTS_CS_00124;
             CheckResultDecSet = a.Decc.ToString();
-            CheckResultDecJudge = JudgeGripper(decOk);
+            CheckResultDecJudge = JudgeText(decOk);
             return accOk && decOk;
         }
 
@@ -117,9 +110,7 @@ namespace ActLibrary.DetailSelection
             bool ok = a.PressSpeed <= g.Pressdata[5];
             CheckResultPressSpeedSpec = g.Pressdata[5] + Properties.Resources.ACTS_CS_00124;
             CheckResultPressSpeedSet = a.PressSpeed.ToString();
-            CheckResultPressSpeedJudge = JudgeGripper(ok);
-            if (!ok) { DrawSpeedChartFlag = false; }
-            return ok;
+            return Judge(ok, ref CheckResultPressSpeedJudge, ref DrawSpeedChartFlag);
         }
 
         /// <summary>
@@ -141,7 +132,7 @@ namespace ActLibrary.DetailSelection
                 ? Convert.ToInt32(g.PressRateMin) + "～" + Convert.ToInt32(g.PressRateMax)
                 : Properties.Resources.ACTS_CS_00359;
             CheckResultPressRateSet = g.PressRate.ToString();
-            CheckResultPressRateJudge = JudgeGripper(rateOk && distOk);
+            CheckResultPressRateJudge = JudgeText(rateOk && distOk);
             return rateOk && distOk;
         }
 
@@ -166,7 +157,7 @@ namespace ActLibrary.DetailSelection
             bool ok = g.FingerMass <= g.Pressdata[9];
             CheckResultFingerWeightSpec = g.Pressdata[9] + Properties.Resources.ACTS_CS_00321;
             CheckResultFingerWeightSet = g.FingerMass.ToString();
-            CheckResultFingerWeightJudge = JudgeGripper(ok);
+            CheckResultFingerWeightJudge = JudgeText(ok);
             return ok;
         }
 
@@ -181,12 +172,12 @@ namespace ActLibrary.DetailSelection
                 CheckResultReqForceSpec = CheckResultReqForceSet = CheckResultReqForceJudge = "-";
                 return true;
             }
-            double required = g.WorkMass * g.ConverFactor * 9.8 / g.NumOfFinger;
+            double required = g.WorkMass * g.ConverFactor * GravitySI / g.NumOfFinger;
             double force = CalcPressForceGripper(g);
             bool ok = required <= force;
             CheckResultReqForceSpec = force.ToString("F1") + Properties.Resources.ACTS_CS_00124;
             CheckResultReqForceSet = required.ToString("F1");
-            CheckResultReqForceJudge = JudgeGripper(ok);
+            CheckResultReqForceJudge = JudgeText(ok);
             return ok;
         }
 
@@ -196,7 +187,7 @@ namespace ActLibrary.DetailSelection
             bool ok = g.VerticalLoad <= g.Momentdata[1];
             CheckResultVerticalLoadSpec = g.Momentdata[1] + Properties.Resources.ACTS_CS_00124;
             CheckResultVerticalLoadSet = g.VerticalLoad.ToString();
-            CheckResultVerticalLoadJudge = JudgeGripper(ok);
+            CheckResultVerticalLoadJudge = JudgeText(ok);
             return ok;
         }
 
@@ -207,7 +198,7 @@ namespace ActLibrary.DetailSelection
             bool ok = m <= g.Momentdata[2];
             CheckResultMPSpec = g.Momentdata[2] + Properties.Resources.ACTS_CS_00124;
             CheckResultMPSet = Math.Round(m, 3).ToString();
-            CheckResultMPJudge = JudgeGripper(ok);
+            CheckResultMPJudge = JudgeText(ok);
             return ok;
         }
 
@@ -218,7 +209,7 @@ namespace ActLibrary.DetailSelection
             bool ok = m <= g.Momentdata[3];
             CheckResultMRSpec = g.Momentdata[3] + Properties.Resources.ACTS_CS_00124;
             CheckResultMRSet = Math.Round(m, 3).ToString();
-            CheckResultMRJudge = JudgeGripper(ok);
+            CheckResultMRJudge = JudgeText(ok);
             return ok;
         }
 
@@ -229,7 +220,7 @@ namespace ActLibrary.DetailSelection
             bool ok = m <= g.Momentdata[4];
             CheckResultMYSpec = g.Momentdata[4] + Properties.Resources.ACTS_CS_00124;
             CheckResultMYSet = Math.Round(m, 3).ToString();
-            CheckResultMYJudge = JudgeGripper(ok);
+            CheckResultMYJudge = JudgeText(ok);
             return ok;
         }
 

@@ -23,9 +23,6 @@ namespace ActLibrary.DetailSelection
         public string CheckResultThrustSet = "-";
         public string CheckResultThrustJudge = "-";
 
-        /// <summary>[m/s^2]</summary>
-        private const double GravityGuide = 9.8;
-
         /// <summary>
         /// The total weight against the allowable payload read off the curve (X_speed, Y_payload)
         /// at Velocity.
@@ -45,12 +42,13 @@ namespace ActLibrary.DetailSelection
             double load = a.LateralW_Set;
             if (a.Posture != Resources.ACTS_CS_00070)
             {
-                load += a.TotalWeightGuide * GravityGuide;
+                load += a.TotalWeightGuide * GravitySI;
             }
             CheckResultLateralLoadSpec = a.LateralW_Max + Resources.ACTS_CS_00124;
             CheckResultLateralLoadSet = Math.Round(load, 2).ToString();
-            bool noChart = true;
-            return Judge(load <= a.LateralW_Max, ref CheckResultLateralLoadJudge, ref noChart);
+            bool ok = load <= a.LateralW_Max;
+            CheckResultLateralLoadJudge = JudgeText(ok);
+            return ok;
         }
 
         /// <summary>
@@ -64,8 +62,9 @@ namespace ActLibrary.DetailSelection
             double mr = Moment(a.Mass3_Set, a.dist3_Set, a.LateralW_L_offset);
             CheckResultMTSpec = a.MP_Max + "/" + a.MR_Max + Resources.ACTS_CS_00124;
             CheckResultMTSet = Math.Round(mp, 2) + "/" + Math.Round(mr, 2);
-            bool noChart = true;
-            return Judge(mp <= a.MP_Max && mr <= a.MR_Max, ref CheckResultMTJudge, ref noChart);
+            bool ok = mp <= a.MP_Max && mr <= a.MR_Max;
+            CheckResultMTJudge = JudgeText(ok);
+            return ok;
         }
 
         /// <summary>Yawing moment MY of the mounted parts (Mass4 at dist4) against its limit.</summary>
@@ -74,8 +73,9 @@ namespace ActLibrary.DetailSelection
             double my = Moment(a.Mass4_Set, a.dist4_Set, a.LateralW_L_offset);
             CheckResultMYSpec = a.MY_Max + Resources.ACTS_CS_00124;
             CheckResultMYSet = Math.Round(my, 2).ToString();
-            bool noChart = true;
-            return Judge(my <= a.MY_Max, ref CheckResultMYJudge, ref noChart);
+            bool ok = my <= a.MY_Max;
+            CheckResultMYJudge = JudgeText(ok);
+            return ok;
         }
 
         /// <summary>
@@ -88,8 +88,9 @@ namespace ActLibrary.DetailSelection
             double energy = 0.5 * a.Mass5_Set * v * v;
             CheckResultImpactSpec = a.Impact_E + Resources.ACTS_CS_00124;
             CheckResultImpactSet = Math.Round(energy, 3).ToString();
-            bool noChart = true;
-            return Judge(energy <= a.Impact_E && a.Mass5_Set <= a.Impact_Max, ref CheckResultImpactJudge, ref noChart);
+            bool ok = energy <= a.Impact_E && a.Mass5_Set <= a.Impact_Max;
+            CheckResultImpactJudge = JudgeText(ok);
+            return ok;
         }
 
         /// <summary>
@@ -99,7 +100,7 @@ namespace ActLibrary.DetailSelection
         /// </summary>
         public bool CalcGuideThrust(CheckConditionArgumentValue a)
         {
-            double thrust = a.Coef1_Set * a.Coef2_Set * a.Mass6_Set * GravityGuide * a.Num6_Set;
+            double thrust = a.Coef1_Set * a.Coef2_Set * a.Mass6_Set * GravitySI * a.Num6_Set;
             CheckResultThrustSet = Math.Round(thrust, 2).ToString();
             bool ok = false;
             if (a.X_speed == null || a.Y_thrust == null || a.X_speed.Count == 0 || a.Y_thrust.Count == 0)
@@ -118,7 +119,7 @@ namespace ActLibrary.DetailSelection
         /// <summary>Moment [Nm] of a mass [kg] at a distance plus offset [mm].</summary>
         private static double Moment(double mass, double distance, double offset)
         {
-            return mass * GravityGuide * (distance + offset) / 1000;
+            return mass * GravitySI * (distance + offset) / 1000;
         }
     }
 }

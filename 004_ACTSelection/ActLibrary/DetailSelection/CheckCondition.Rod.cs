@@ -58,7 +58,7 @@ namespace ActLibrary.DetailSelection
                 CheckResultMomentSpec = allowable + Resources.ACTS_CS_00124;
                 ok = mass <= allowable;
             }
-            CheckResultMomentJudge = ok ? Resources.ACTS_CS_00062 : Resources.ACTS_CS_00063;
+            CheckResultMomentJudge = JudgeText(ok);
             return ok;
         }
 
@@ -109,7 +109,7 @@ namespace ActLibrary.DetailSelection
         /// <summary>Payload [kg] whose weight at the arm [mm] gives the moment [N·m], at most payloadMax.</summary>
         internal static double AllowableEBR(double moment, double payloadMax, double arm)
         {
-            return arm <= 0 ? payloadMax : Math.Min(payloadMax, moment * 1000 / (9.8 * arm));
+            return arm <= 0 ? payloadMax : Math.Min(payloadMax, moment * 1000 / (GravitySI * arm));
         }
 
         private static double Cell(DataGrid_Payload row, int column)

@@ -86,7 +86,7 @@ namespace ActLibrary.DetailSelection
                 CheckResultReqTorqueSpec = output.ToString("F3") + Resources.ACTS_CS_00124;
                 ok = TatalReqTorque <= output;
             }
-            CheckResultReqTorqueJudge = ok ? Resources.ACTS_CS_00062 : Resources.ACTS_CS_00063;
+            CheckResultReqTorqueJudge = JudgeText(ok);
             return ok;
         }
 
@@ -104,7 +104,7 @@ namespace ActLibrary.DetailSelection
                 CheckResultMomentSpec = allow[0] + "/" + allow[1] + "/" + allow[2] + Resources.ACTS_CS_00124;
                 ok = r.Thrust <= allow[0] && r.Radial <= allow[1] && r.Moment <= allow[2];
             }
-            CheckResultMomentJudge = ok ? Resources.ACTS_CS_00062 : Resources.ACTS_CS_00063;
+            CheckResultMomentJudge = JudgeText(ok);
             return ok;
         }
 

@@ -25,15 +25,13 @@ namespace ActLibrary.DetailSelection
         /// </summary>
         public bool CheckMoment(CheckConditionArgumentValue a)
         {
-            string ok = Properties.Resources.ACTS_CS_00062;
-            string ng = Properties.Resources.ACTS_CS_00063;
             List<List<string>> data = CsvReaderBasic.ReadCsv("ActLibrary.LifeTime." + a.Act + ".Lifetime.csv");
             List<string> row = data?.Find(r => r[0] == a.Model);
             if (row == null || a.Payloads == null || a.Payloads.Count < 4)
             {
                 CheckResultABCLengthSpec = CheckResultMomentSpec = CheckResultGuideLifetimeSpec = "-";
                 CheckResultABCLengthSet = CheckResultMomentSet = CheckResultGuideLifetimeSet = "-";
-                CheckResultABCLengthJudge = CheckResultMomentJudge = CheckResultGuideLifetimeJudge = ng;
+                CheckResultABCLengthJudge = CheckResultMomentJudge = CheckResultGuideLifetimeJudge = JudgeText(false);
                 return false;
             }
             double[] v = new double[6];
@@ -42,7 +40,7 @@ namespace ActLibrary.DetailSelection
                 v[i] = double.Parse(row[i + 1], CultureInfo.InvariantCulture);
             }
 
-            const double g = 9.8; // [m/s^2]
+            const double g = GravitySI;
             double acc = Math.Max(a.Acc, a.Decc) * g;
             bool wall = a.Posture == Properties.Resources.ACTS_CS_00069;
             bool vertical = a.Posture == Properties.Resources.ACTS_CS_00070;
@@ -65,17 +63,18 @@ namespace ActLibrary.DetailSelection
             }
             double factor = ma / v[0] + mb / v[1] + mc / v[2];
             double life = v[4] / Math.Pow(factor, 3);
+            bool lengthOk = length <= v[3], momentOk = factor <= 1, lifeOk = life >= v[5];
 
             CheckResultABCLengthSpec = v[3] + Properties.Resources.ACTS_CS_00124;
             CheckResultABCLengthSet = length.ToString();
-            CheckResultABCLengthJudge = length <= v[3] ? ok : ng;
+            CheckResultABCLengthJudge = JudgeText(lengthOk);
             CheckResultMomentSpec = "1" + Properties.Resources.ACTS_CS_00124;
             CheckResultMomentSet = factor.ToString();
-            CheckResultMomentJudge = factor <= 1 ? ok : ng;
+            CheckResultMomentJudge = JudgeText(momentOk);
             CheckResultGuideLifetimeSpec = v[5].ToString();
             CheckResultGuideLifetimeSet = life.ToString();
-            CheckResultGuideLifetimeJudge = life >= v[5] ? ok : ng;
-            return CheckResultABCLengthJudge == ok && CheckResultMomentJudge == ok && CheckResultGuideLifetimeJudge == ok;
+            CheckResultGuideLifetimeJudge = JudgeText(lifeOk);
+            return lengthOk && momentOk && lifeOk;
         }
     }
 }

@@ -179,10 +179,19 @@ namespace ActLibrary.DetailSelection
             return Judge(ok, ref CheckResultPressSpeedJudge, ref DrawSpeedChartFlag);
         }
 
+        /// <summary>Standard gravity [m/s^2], the 1 G of Calculation.Gravity.</summary>
+        private const double GravitySI = Calculation.Gravity / 1000;
+
+        /// <summary>The judge string: ACTS_CS_00062 when ok, else ACTS_CS_00063.</summary>
+        internal static string JudgeText(bool ok)
+        {
+            return ok ? Resources.ACTS_CS_00062 : Resources.ACTS_CS_00063;
+        }
+
         /// <summary>Sets the judge string; a fail also clears the given chart flag.</summary>
         private static bool Judge(bool ok, ref string judge, ref bool drawFlag)
         {
-            judge = ok ? Resources.ACTS_CS_00062 : Resources.ACTS_CS_00063;
+            judge = JudgeText(ok);
             if (!ok)
             {
                 drawFlag = false;

@@ -12,11 +12,16 @@ namespace ActLibrary.DetailSelection
         /// </summary>
         public string CreateFullmodelRelayCable(string itemText)
         {
-            string text = itemText ?? "";
-            int open = text.LastIndexOf('(');
-            int close = open < 0 ? -1 : text.IndexOf(')', open);
-            string code = close > open + 1 ? text.Substring(open + 1, close - open - 1) : "";
+            string code = CodeOf(itemText);
             return code == "" || code == "N00" ? "-" : "EA-CBLR-" + code;
+        }
+
+        /// <summary>The code inside the last brackets of a combo text ("3m(S03)" gives "S03"); "" when there is none.</summary>
+        public static string CodeOf(string text)
+        {
+            int open = (text ?? "").LastIndexOf('(');
+            int close = open < 0 ? -1 : text.IndexOf(')', open);
+            return close > open + 1 ? text.Substring(open + 1, close - open - 1) : "";
         }
     }
 }

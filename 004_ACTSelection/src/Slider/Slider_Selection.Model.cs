@@ -1,3 +1,5 @@
+using ActLibrary.DetailSelection;
+
 namespace ACT_Selection.Slider
 {
     /// <summary>
@@ -10,28 +12,28 @@ namespace ACT_Selection.Slider
         /// <summary>Motor cable model; "(N00)" gives "-".</summary>
         public string CreateModelMotCable(string act, string cable, string option)
         {
-            string code = CodeOf(cable);
+            string code = CreateModel.CodeOf(cable);
             return code == "" || code == "N00" ? "-" : "EA-CBLM-" + code;
         }
 
         /// <summary>Encoder cable model; "(N00)" gives "-".</summary>
         public string CreateModelEncCable(string act, string cable, string option)
         {
-            string code = CodeOf(cable);
+            string code = CreateModel.CodeOf(cable);
             return code == "" || code == "N00" ? "-" : "EA-CBLE-" + code;
         }
 
         /// <summary>I/O cable model; "(00)" gives "-".</summary>
         public string CreateModelIoCable(string ioCable)
         {
-            string code = CodeOf(ioCable);
+            string code = CreateModel.CodeOf(ioCable);
             return code == "" || code == "00" ? "-" : "EA-CBLIO-" + code;
         }
 
         /// <summary>FENLATIA communication unit: end unit, interface and CC-Link connector codes.</summary>
         public string CreateModelFENLATIA_CModel(string endUnit, string iface, string cclk)
         {
-            string end = CodeOf(endUnit), ifc = CodeOf(iface), con = CodeOf(cclk);
+            string end = CreateModel.CodeOf(endUnit), ifc = CreateModel.CodeOf(iface), con = CreateModel.CodeOf(cclk);
             if (end == "" || ifc == "" || con == "")
             {
                 return "-";
@@ -42,7 +44,7 @@ namespace ACT_Selection.Slider
         /// <summary>FENLATIA driver: series ("A"/"B") and the axis code.</summary>
         public string CreateModelFENLATIA_DModel(string series, string axisNum)
         {
-            string axis = CodeOf(axisNum);
+            string axis = CreateModel.CodeOf(axisNum);
             return axis == "" ? "-" : "FENLATIA-D" + series + "-" + axis;
         }
 
@@ -53,7 +55,7 @@ namespace ACT_Selection.Slider
         /// </summary>
         public string CreateModelECG(string series, string iface, string dinrail, string ioCable)
         {
-            string ifc = CodeOf(iface), din = CodeOf(dinrail);
+            string ifc = CreateModel.CodeOf(iface), din = CreateModel.CodeOf(dinrail);
             if (ifc == "" || din == "")
             {
                 return "-";
@@ -64,23 +66,15 @@ namespace ACT_Selection.Slider
         /// <summary>LRX power cable model; "(00)" gives "-".</summary>
         public string CreateModelPowerCable_LRX(string cable)
         {
-            string code = CodeOf(cable);
+            string code = CreateModel.CodeOf(cable);
             return code == "" || code == "00" ? "-" : "LRX-CBLP-" + code;
         }
 
         /// <summary>LRX I/O cable model; "(00)" gives "-".</summary>
         public string CreateModelIoCable_LRX(string cable)
         {
-            string code = CodeOf(cable);
+            string code = CreateModel.CodeOf(cable);
             return code == "" || code == "00" ? "-" : "LRX-CBLIO-" + code;
-        }
-
-        /// <summary>The code inside the last brackets of a combo text, or "" if it has none.</summary>
-        private static string CodeOf(string text)
-        {
-            int open = (text ?? "").LastIndexOf('(');
-            int close = open < 0 ? -1 : text.IndexOf(')', open);
-            return close > open + 1 ? text.Substring(open + 1, close - open - 1) : "";
         }
     }
 }

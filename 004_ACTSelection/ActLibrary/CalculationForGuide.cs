@@ -75,8 +75,7 @@ namespace ActLibrary
                 string judge2 = "-";
                 if (IUse == 2)
                 {
-                    double velocity = WorkSpeed / 60; // [m/s]
-                    bool okImpact = WorkWeight <= impactMass && 0.5 * WorkWeight * velocity * velocity <= impactEnergy;
+                    bool okImpact = WorkWeight <= impactMass && CheckCondition.ImpactEnergy(WorkWeight, WorkSpeed) <= impactEnergy;
                     judge2 = CheckCondition.JudgeText(okImpact);
                 }
 

@@ -39,11 +39,12 @@ namespace ActLibrary
         /// </summary>
         public static void calc(string type)
         {
-            List<List<string>> data = CsvReaderBasic.ReadCsv("ActLibrary.Table.Catalogue.csv");
-            if (type != "Table" || data == null)
+            if (type != "Table")
             {
                 return;
             }
+
+            List<List<string>> data = CsvReaderBasic.ReadCsv("ActLibrary.Table.Catalogue.csv") ?? new List<List<string>>();
 
             // Model,Size,Lead,Speed,Acc,PayloadH,PayloadV,MaxStroke (row 0 is the header)
             for (int i = 1; i < data.Count; i++)

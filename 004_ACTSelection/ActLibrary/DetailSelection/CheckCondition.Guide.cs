@@ -84,8 +84,7 @@ namespace ActLibrary.DetailSelection
         /// </summary>
         public bool CalcGuideImpact(CheckConditionArgumentValue a)
         {
-            double v = a.velo5_Set / 60; // [m/s]
-            double energy = 0.5 * a.Mass5_Set * v * v;
+            double energy = ImpactEnergy(a.Mass5_Set, a.velo5_Set);
             CheckResultImpactSpec = a.Impact_E + Resources.ACTS_CS_00124;
             CheckResultImpactSet = Math.Round(energy, 3).ToString();
             bool ok = energy <= a.Impact_E && a.Mass5_Set <= a.Impact_Max;
@@ -114,6 +113,13 @@ namespace ActLibrary.DetailSelection
                 ok = thrust <= allowable;
             }
             return Judge(ok, ref CheckResultThrustJudge, ref DrawPayloadChartFlag);
+        }
+
+        /// <summary>Kinetic energy 1/2 m v^2 [J] of a mass [kg] at a speed [m/min].</summary>
+        internal static double ImpactEnergy(double mass, double speed)
+        {
+            double v = speed / 60; // [m/s]
+            return 0.5 * mass * v * v;
         }
 
         /// <summary>Moment [Nm] of a mass [kg] at a distance plus offset [mm].</summary>

@@ -280,7 +280,7 @@ namespace ACT_Selection.Gripper
                 {
                     this.View_cmb_DinrailSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
-                if (this.View_cmb_IOCableSelect.SelectedItem == null)
+                if (this.View_cmb_IOCableSelect.SelectedItem == null && this.View_cmb_IOCableSelect.IsEnabled)
                 {
                     this.View_cmb_IOCableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
@@ -290,6 +290,11 @@ namespace ACT_Selection.Gripper
             this.View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
             this.View_cmb_DinrailSelect.SelectedItem = CmbSelectedItems.Dinrail;
             this.View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
+
+            if (this.View_cmb_IFSelect.SelectedItem != null && (string)this.View_cmb_IFSelect.SelectedItem != Properties.Resources.ACTS_CS_00012 + "(NP)")
+            {
+                this.View_cmb_IOCableSelect.IsEnabled = false;
+            }//IFでNP（無し）以外が保存されていた場合は、IOケーブル入力を無効にする
         }
         /// <summary>
         /// 指カバー選択時に指出力コードのコンボボックスの値を増やす

@@ -440,6 +440,7 @@ namespace ACT_Selection.Gripper
                 {
                     var bitmap = new BitmapImage();
                     bitmap.BeginInit();
+                    bitmap.CacheOption = BitmapCacheOption.OnLoad;
                     bitmap.StreamSource = stream;
                     bitmap.EndInit();
 

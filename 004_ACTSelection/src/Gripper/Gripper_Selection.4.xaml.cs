@@ -308,8 +308,8 @@ namespace ACT_Selection.Gripper
         /// <remarks>Pre-settable variables</remarks>
         private void HTypeCheckBox_Checked(object sender, RoutedEventArgs e)
         {
-            // Checking the box changes the pressure table name but does not reload it here. Only
-            // the mass is updated.
+            // Checking the box changes the pressure table name, so for FFLD the table is reloaded
+            // here along with the mass.
             object tmpModel = View_cmb_GripperCondition_Model.SelectedItem;
             object tmpSize = View_cmb_GripperCondition_Size.SelectedItem;
 
@@ -335,6 +335,12 @@ namespace ACT_Selection.Gripper
                         break;
                     default:
                         break;
+                }
+
+                if (tmpSize as string != null)
+                {
+                    ReadPressCsv();
+                    CheckPressRate();
                 }
             }
         }
@@ -371,6 +377,12 @@ namespace ACT_Selection.Gripper
                         break;
                     default:
                         break;
+                }
+
+                if (tmpSize as string != null)
+                {
+                    ReadPressCsv();
+                    CheckPressRate();
                 }
             }
         }

@@ -114,6 +114,7 @@ namespace ACT_Selection.Guide1
                     var image = new BitmapImage();
                     image.BeginInit();
                     image.StreamSource = stream;
+                    image.CacheOption = BitmapCacheOption.OnLoad;
                     image.EndInit();
                     this.LateralLoadImage.Source = image;
                 }
@@ -127,6 +128,7 @@ namespace ACT_Selection.Guide1
                     var image = new BitmapImage();
                     image.BeginInit();
                     image.StreamSource = stream;
+                    image.CacheOption = BitmapCacheOption.OnLoad;
                     image.EndInit();
                     this.MPImage.Source = image;
                 }
@@ -140,6 +142,7 @@ namespace ACT_Selection.Guide1
                     var image = new BitmapImage();
                     image.BeginInit();
                     image.StreamSource = stream;
+                    image.CacheOption = BitmapCacheOption.OnLoad;
                     image.EndInit();
                     this.MRImage.Source = image;
                 }
@@ -153,6 +156,7 @@ namespace ACT_Selection.Guide1
                     var image = new BitmapImage();
                     image.BeginInit();
                     image.StreamSource = stream;
+                    image.CacheOption = BitmapCacheOption.OnLoad;
                     image.EndInit();
                     this.MYImage.Source = image;
                 }
@@ -166,6 +170,7 @@ namespace ACT_Selection.Guide1
                     var image = new BitmapImage();
                     image.BeginInit();
                     image.StreamSource = stream;
+                    image.CacheOption = BitmapCacheOption.OnLoad;
                     image.EndInit();
                     this.ImpactImage.Source = image;
                 }
@@ -179,6 +184,7 @@ namespace ACT_Selection.Guide1
                     var image = new BitmapImage();
                     image.BeginInit();
                     image.StreamSource = stream;
+                    image.CacheOption = BitmapCacheOption.OnLoad;
                     image.EndInit();
                     this.ThrustForceImage.Source = image;
                 }

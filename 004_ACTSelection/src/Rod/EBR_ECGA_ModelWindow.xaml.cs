@@ -39,6 +39,7 @@ namespace ACT_Selection.Rod
             TextBlock_MotCable_Rod.Text = this.AttachmentModel.MotCableModel;
             TextBlock_EncCable_Rod.Text = this.AttachmentModel.EncCableModel;
             TextBlock_Flange_Rod.Text = this.AttachmentModel.FlangeModel;
+            TextBlock_IoCable_Rod.Text = this.AttachmentModel.IoCableModel;
         }
 
         /// <summary>
@@ -507,6 +508,7 @@ namespace ACT_Selection.Rod
             this.AttachmentModel.MotCableModel = TextBlock_MotCable_Rod.Text;
             this.AttachmentModel.EncCableModel = TextBlock_EncCable_Rod.Text;
             this.AttachmentModel.FlangeModel = TextBlock_Flange_Rod.Text;
+            this.AttachmentModel.IoCableModel = TextBlock_IoCable_Rod.Text;
 
             // Setting DialogResult to true lets the caller tell OK apart from closing the window
             // any other way. In that other case the values written above still stay in the shared

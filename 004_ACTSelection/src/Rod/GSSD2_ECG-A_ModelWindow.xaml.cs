@@ -408,6 +408,7 @@ namespace ACT_Selection.Rod
                 // reads Text, so "-" is what gets stored for the I/O cable.
                 View_cmb_IOCableSelect_GSSD2.SelectedIndex = -1;
                 View_cmb_IOCableSelect_GSSD2.Text = "-";
+                TextBlock_IoCable_GSSD2.Text = "-";
                 View_cmb_IOCableSelect_GSSD2.IsEnabled = false;
                 // A disabled I/O cable is not a missing choice, so it is shown white.
                 View_cmb_IOCableSelect_GSSD2.Background = new SolidColorBrush(Colors.White);

@@ -130,6 +130,7 @@ namespace ACT_Selection.Rod
                 {
                     BitmapImage imageSource = new BitmapImage();
                     imageSource.BeginInit();
+                    imageSource.CacheOption = BitmapCacheOption.OnLoad;
                     imageSource.StreamSource = imageStream;
                     imageSource.EndInit();
 

@@ -1197,7 +1197,9 @@ namespace ACT_Selection.Rotary
                         break;
                     }
                 }
-
+            }
+            if (n >= 0)
+            {
                 //PressureフォルダCsvのデータを切り出して配列pressdataに格納する
                 //[最大押付力][最大推奨トルク率][最小押付トルク率]
                 pressdata.Clear();
@@ -1640,6 +1642,9 @@ namespace ACT_Selection.Rotary
 
                 Border border;
                 border = dummyBorder;
+                border.Measure(new Size(dummyWidth, dummyHeight));
+                border.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
+                border.UpdateLayout();
 
                 //using →暗黙的にDispose()（リソース解放）が呼び出される
                 using (DrawingContext dc = visual1.RenderOpen())
@@ -1669,6 +1674,9 @@ namespace ACT_Selection.Rotary
 
                 Border border2;
                 border2 = dumBody;
+                border2.Measure(new Size(dummyWidth, dummyHeight));
+                border2.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
+                border2.UpdateLayout();
 
                 //using →暗黙的にDispose()（リソース解放）が呼び出される
                 using (DrawingContext dc = visual2.RenderOpen())
@@ -2254,6 +2262,7 @@ namespace ACT_Selection.Rotary
                     //ビットマップ変換
                     BitmapImage myBitmapImage = new BitmapImage();
                     myBitmapImage.BeginInit();
+                    myBitmapImage.CacheOption = BitmapCacheOption.OnLoad;
                     myBitmapImage.StreamSource = st;
                     myBitmapImage.EndInit();
                     image.Source = myBitmapImage;

@@ -39,6 +39,7 @@ namespace ACT_Selection.Rotary
             {
                 _totalMass = value;
                 OnPropertyChanged(nameof(TotalMass));
+                UpdateSelectedValue();
             }
         }
         /// <summary>

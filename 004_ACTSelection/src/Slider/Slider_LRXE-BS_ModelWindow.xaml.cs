@@ -313,6 +313,9 @@ namespace ACT_Selection.Slider
         /// </summary>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A length changed with the keyboard raises no DropDownClosed, so the cable models are
+            // rebuilt here from the current choice.
+            View_cmb_CableSelect_DropDownClosed(sender, e);
             // Text is the displayed string of the selected item, or an empty string when nothing
             // is selected, so an unset combo hands back "" rather than null.
             CmbSelectedItems.MotSet = View_cmb_MotSetSelect.Text;

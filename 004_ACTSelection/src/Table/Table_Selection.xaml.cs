@@ -2069,6 +2069,7 @@ namespace ACT_Selection.Table
             }
 
             View_dgrd_result_Table.Items.Refresh();
+            GridSpeedChart.Children.Clear();
             if (draw_speedloadchart_flag == true)
             {
                 calc_chart.CreateSpeedChart(x_time, y_speed);
@@ -2089,6 +2090,7 @@ namespace ACT_Selection.Table
                 calc_chart.ChartPlotModel.InvalidatePlot(true);
             }
 
+            GridPayloadChart.Children.Clear();
             if (draw_payloadchart_flag == true)
             {
                 calc_chart.CreatePayloadChart(x_speed, y_payload, PayloadSet, View_text_TableCondition_Velocity.Text);

@@ -826,9 +826,9 @@ public partial class Guide_Selection : UserControl
 					{
 						BitmapImage bi = new();
 						bi.BeginInit();
-						// The stream is disposed when the using block ends, which works only
-						// because BitmapImage decodes during EndInit with its default cache
-						// option.
+						// The stream is disposed when the using block ends, so the image is
+						// decoded during EndInit.
+						bi.CacheOption = BitmapCacheOption.OnLoad;
 						bi.StreamSource = img;
 						bi.EndInit();
 						GuideImageTransport.Source = bi;
@@ -842,6 +842,7 @@ public partial class Guide_Selection : UserControl
 					{
 						BitmapImage bi = new();
 						bi.BeginInit();
+						bi.CacheOption = BitmapCacheOption.OnLoad;
 						bi.StreamSource = img;
 						bi.EndInit();
 						GuideImageStopper.Source = bi;

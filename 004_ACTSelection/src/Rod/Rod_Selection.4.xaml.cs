@@ -390,6 +390,7 @@ namespace ACT_Selection.Rod
                     //Load the image from the stream
                     BitmapImage biBitmap = new BitmapImage();
                     biBitmap.BeginInit();
+                    biBitmap.CacheOption = BitmapCacheOption.OnLoad;
                     biBitmap.StreamSource = sStream;
                     biBitmap.EndInit();
 

@@ -1449,6 +1449,7 @@ namespace ACT_Selection.Table
             {
                 BitmapImage bitmapImage = new BitmapImage();
                 bitmapImage.BeginInit();
+                bitmapImage.CacheOption = BitmapCacheOption.OnLoad;
                 bitmapImage.StreamSource = stream;
                 bitmapImage.EndInit();
                 PostureImage.Source = bitmapImage;

@@ -189,6 +189,8 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
                 CacheMode = new BitmapCache()
             };
             Border border2 = border;
+            border2.Measure(new Size(dummyWidth, dummyHeight));
+            border2.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
             using (DrawingContext drawingContext = visual1.RenderOpen())
             {
                 VisualBrush brush = new VisualBrush(border2);
@@ -207,6 +209,8 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
                 CacheMode = new BitmapCache()
             };
             Border border3 = border;
+            border3.Measure(new Size(dummyWidth, dummyHeight));
+            border3.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
             using (DrawingContext drawingContext2 = visual2.RenderOpen())
             {
                 VisualBrush brush2 = new VisualBrush(border3);
@@ -218,9 +222,8 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
             // RtbitmapGripDist.
             if (draw_gripdistchart_flag && draw_pressforcechart_flag)
             {
-                // Rendering at Render priority lets the off-screen Border with its cached PlotView
-                // lay out before the visual is copied into a fixed-size bitmap; without this the
-                // bitmap can come out blank.
+                // The off-screen Borders are measured and arranged above, as nothing else lays
+                // them out, before each visual is copied into a fixed-size bitmap.
                 Dispatcher.Invoke(delegate
                 {
                     // At 96 DPI one device-independent unit equals one pixel, so the bitmap is

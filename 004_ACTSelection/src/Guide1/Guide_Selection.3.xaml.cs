@@ -789,6 +789,8 @@ namespace ACT_Selection.Guide1
                 Border border = new Border() { Width = dummyWidth, Height = dummyHeight };
                 border.Child = plotView;
                 border.CacheMode = new BitmapCache();
+                border.Measure(new Size(dummyWidth, dummyHeight));
+                border.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
 
                 //実体を作ります
                 drawingVisual = new DrawingVisual();
@@ -802,8 +804,8 @@ namespace ACT_Selection.Guide1
                     context.DrawRectangle(visualBrush, null, new System.Windows.Rect(new System.Windows.Point(), new System.Windows.Size(dummyWidth, dummyHeight)));
                 }
 
-                // Rendering to the bitmap is queued at Render priority, so the plot has been laid
-                // out and painted before RenderTargetBitmap captures it.
+                // The Border is not in the visual tree, so it is measured and arranged above before
+                // RenderTargetBitmap captures it.
                 base.Dispatcher.Invoke(
                     System.Windows.Threading.DispatcherPriority.Render,
                     (Action)(() =>

@@ -291,6 +291,8 @@ namespace ACT_Selection.Rod
                     // BitmapCache keeps a rendered copy of the chart so that the brush has content
                     // to paint when captured.
                     border.CacheMode = new BitmapCache();
+                    border.Measure(new Size(dummyWidth, dummyHeight));
+                    border.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
 
                     var visual = new DrawingVisual();
                     using (var context = visual.RenderOpen())
@@ -303,8 +305,8 @@ namespace ACT_Selection.Rod
                     Dispatcher.Invoke(() =>
                     {
                         // At 96 DPI one device-independent unit equals one pixel, so the bitmap is
-                        // exactly 300×200 pixels. Posting at Loaded priority runs the capture
-                        // after pending layout work, so the chart is measured before Render.
+                        // exactly 300×200 pixels. The Border is measured and arranged above,
+                        // because nothing else lays out an element outside the visual tree.
                         var rtbitmap = new RenderTargetBitmap(dummyWidth, dummyHeight, 96, 96, PixelFormats.Pbgra32);
 
                         rtbitmap.Render(visual);
@@ -319,6 +321,8 @@ namespace ACT_Selection.Rod
                     var border = new Border() { Width = dummyWidth, Height = dummyHeight };
                     border.Child = plot;
                     border.CacheMode = new BitmapCache();
+                    border.Measure(new Size(dummyWidth, dummyHeight));
+                    border.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
 
                     var visual = new DrawingVisual();
                     using (var context = visual.RenderOpen())
@@ -332,6 +336,8 @@ namespace ACT_Selection.Rod
                     var border2 = new Border() { Width = dummyWidth, Height = dummyHeight };
                     border2.Child = plot2;
                     border2.CacheMode = new BitmapCache();
+                    border2.Measure(new Size(dummyWidth, dummyHeight));
+                    border2.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
 
                     var visual2 = new DrawingVisual();
                     using (var context = visual2.RenderOpen())

@@ -146,6 +146,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
         x_time_posi = calcChart.x_time_posi;
         y_posi = calcChart.y_posi;
         calcChartLifetime = calcChart.CalcChartLifeTime;
+        GridSpeedChart.Children.Clear();
         if (draw_speedchart_flag)
         {
             calcChart.CreateSpeedChart(x_time, y_speed);
@@ -163,6 +164,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
             GridSpeedChart.Children.Add(new PlotView());
         }
 
+        GridPositionChart.Children.Clear();
         if (draw_positionchart_flag)
         {
             calcChart.CreatePositionChart(x_time_posi, y_posi);

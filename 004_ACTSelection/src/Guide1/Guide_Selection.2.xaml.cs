@@ -548,6 +548,7 @@ namespace ACT_Selection.Guide1
             // values.
             View_dgrd_result_Guide.Items.Refresh();
 
+            GridSpeedChart.Children.Clear();
             if (draw_speedloadchart_flag)
             {
                 chart.CreateSpeedChart(x_time, y_speed);
@@ -585,6 +586,7 @@ namespace ACT_Selection.Guide1
                 PayloadGroupBox.Header = Properties.Resources.ACTS_CS_00164;
             }
 
+            GridPayloadChart.Children.Clear();
             if (draw_payloadchart_flag)
             {
                 if (rbGuidePurposeStopper.IsChecked == true)

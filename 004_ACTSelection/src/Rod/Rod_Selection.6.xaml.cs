@@ -306,6 +306,7 @@ namespace ACT_Selection.Rod
             #region 線図表示
 
             ///容量線図
+            GridSpeedChart.Children.Clear();
             if (draw_speedloadchart_flag)
             {
                 // The speed chart is built from the time and speed series copied from calcChart.
@@ -332,6 +333,7 @@ namespace ACT_Selection.Rod
 
 
             ///可搬質量線図
+            GridPayloadChart.Children.Clear();
             if (draw_payloadchart_flag)
             {
                 // The payload chart also receives the set payload and the raw velocity text, so

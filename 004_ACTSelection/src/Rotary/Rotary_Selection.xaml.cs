@@ -1580,8 +1580,9 @@ namespace ACT_Selection.Rotary
         //速度グラフの描画
         private void DrawSpeedGraph(CalcChart calcChart)
         {
-            // Each call adds a new child to the chart grid; the text is updated only when a chart
-            // is drawn.
+            // Each call replaces the chart grid's child; the text is updated only when a chart is
+            // drawn.
+            GridSpeedChart.Children.Clear();
             if (draw_speedchart_flag == true)
             {
                 //速度グラフを作成
@@ -1618,6 +1619,7 @@ namespace ACT_Selection.Rotary
             DrawingVisual visual1 = new DrawingVisual();
             DrawingVisual visual2 = new DrawingVisual();
 
+            GridVeloMomentChart.Children.Clear();
             if (draw_payloadchart_flag == true)
             {
 

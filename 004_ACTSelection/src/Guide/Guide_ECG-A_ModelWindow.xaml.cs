@@ -198,7 +198,7 @@ namespace ACT_Selection.Guide
                     View_cmb_DinrailSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
 
-                if (View_cmb_IOCableSelect.SelectedItem == null)
+                if (View_cmb_IOCableSelect.SelectedItem == null && View_cmb_IOCableSelect.IsEnabled)
                 {
                     View_cmb_IOCableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
@@ -214,6 +214,11 @@ namespace ACT_Selection.Guide
             View_cmb_IFSelect.SelectedItem = CmbSelectedItems.If;
             View_cmb_DinrailSelect.SelectedItem = CmbSelectedItems.Dinrail;
             View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
+
+            if (View_cmb_IFSelect.SelectedItem != null && (string)View_cmb_IFSelect.SelectedItem != Properties.Resources.ACTS_CS_00012 + "(NP)")
+            {
+                View_cmb_IOCableSelect.IsEnabled = false;
+            }//IFでNP（無し）以外が保存されていた場合は、IOケーブル入力を無効にする
         }
 
         /// <summary>

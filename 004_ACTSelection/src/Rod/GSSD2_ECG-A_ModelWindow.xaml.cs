@@ -242,7 +242,7 @@ namespace ACT_Selection.Rod
                 {
                     View_cmb_DinrailSelect_GSSD2.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
-                if (View_cmb_IOCableSelect_GSSD2.SelectedItem == null)
+                if (View_cmb_IOCableSelect_GSSD2.SelectedItem == null && View_cmb_IOCableSelect_GSSD2.IsEnabled)
                 {
                     View_cmb_IOCableSelect_GSSD2.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
@@ -259,6 +259,11 @@ namespace ACT_Selection.Rod
             View_cmb_IFSelect_GSSD2.SelectedItem = this.CmbSelectedItems.If;
             View_cmb_DinrailSelect_GSSD2.SelectedItem = this.CmbSelectedItems.Dinrail;
             View_cmb_IOCableSelect_GSSD2.SelectedItem = this.CmbSelectedItems.IOCable;
+
+            if (View_cmb_IFSelect_GSSD2.SelectedItem != null && (string)View_cmb_IFSelect_GSSD2.SelectedItem != Properties.Resources.ACTS_CS_00012 + "(NP)")
+            {
+                View_cmb_IOCableSelect_GSSD2.IsEnabled = false;
+            }//IFでNP（無し）以外が保存されていた場合は、IOケーブル入力を無効にする
         }
 
         /// <summary>

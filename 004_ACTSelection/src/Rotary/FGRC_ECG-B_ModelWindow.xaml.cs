@@ -127,7 +127,7 @@ namespace ACT_Selection.Rotary
                 {
                     this.View_cmb_DinrailSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
-                if (View_cmb_IOCableSelect.SelectedItem == null)
+                if (View_cmb_IOCableSelect.SelectedItem == null && View_cmb_IOCableSelect.IsEnabled)
                 {
                     this.View_cmb_IOCableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
@@ -140,6 +140,11 @@ namespace ACT_Selection.Rotary
             View_cmb_IFSelect.SelectedItem = this.CmbSelectedItems.If;
             View_cmb_DinrailSelect.SelectedItem = this.CmbSelectedItems.Dinrail;
             View_cmb_IOCableSelect.SelectedItem = this.CmbSelectedItems.IoCable;
+
+            if (View_cmb_IFSelect.SelectedItem != null && (string)View_cmb_IFSelect.SelectedItem != Properties.Resources.ACTS_CS_00012 + "(NP)")
+            {
+                this.View_cmb_IOCableSelect.IsEnabled = false;
+            }//IFでNP（無し）以外が保存されていた場合は、IOケーブル入力を無効にする
         }
 
         /// <summary>

@@ -317,7 +317,7 @@ namespace ACT_Selection.Slider
                 {
                     View_cmb_DinrailSelect.Background = new SolidColorBrush(Colors.LightPink);
                 }
-                if (View_cmb_IOCableSelect?.SelectedItem == null)
+                if (View_cmb_IOCableSelect?.SelectedItem == null && View_cmb_IOCableSelect.IsEnabled)
                 {
                     View_cmb_IOCableSelect.Background = new SolidColorBrush(Colors.LightPink);
                 }
@@ -340,6 +340,11 @@ namespace ACT_Selection.Slider
             View_cmb_IOCableSelect.SelectedItem = CmbSelectedItems.IoCable;
             View_cmb_RustSelect.SelectedItem = CmbSelectedItems.Rust;
             View_cmb_FittingSelect.SelectedItem = CmbSelectedItems.Fitting;
+
+            if (View_cmb_IFSelect.SelectedItem != null && (string)View_cmb_IFSelect.SelectedItem != ACT_Selection.Properties.Resources.ACTS_CS_00012 + "(NP)")
+            {
+                View_cmb_IOCableSelect.IsEnabled = false;
+            }//IFでNP（無し）以外が保存されていた場合は、IOケーブル入力を無効にする
         }
 
         /// <summary>

@@ -170,7 +170,7 @@ namespace ACT_Selection.Table
                 {
                     View_cmb_DinrailSelect_Table.Background = new SolidColorBrush(Color.FromRgb(0xFF, 0xB6, 0xC1));
                 }
-                if (View_cmb_IOCableSelect_Table.SelectedItem == null)
+                if (View_cmb_IOCableSelect_Table.SelectedItem == null && View_cmb_IOCableSelect_Table.IsEnabled)
                 {
                     View_cmb_IOCableSelect_Table.Background = new SolidColorBrush(Color.FromRgb(0xFF, 0xB6, 0xC1));
                 }
@@ -185,6 +185,11 @@ namespace ACT_Selection.Table
             View_cmb_IFSelect_Table.SelectedItem = CmbSelectedItems.If;
             View_cmb_DinrailSelect_Table.SelectedItem = CmbSelectedItems.Dinrail;
             View_cmb_IOCableSelect_Table.SelectedItem = CmbSelectedItems.IoCable;
+
+            if (View_cmb_IFSelect_Table.SelectedItem != null && (string)View_cmb_IFSelect_Table.SelectedItem != Properties.Resources.ACTS_CS_00012 + "(NP)")
+            {
+                View_cmb_IOCableSelect_Table.IsEnabled = false;
+            }//IFでNP（無し）以外が保存されていた場合は、IOケーブル入力を無効にする
         }
 
         // ドロップダウンの背景の色(コンボボックスが選択された)を変更します。

@@ -243,7 +243,7 @@ namespace ACT_Selection.Rod
                     View_cmb_DinrailSelect_Rod.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
 
-                if (View_cmb_IOCableSelect_Rod.SelectedItem == null)
+                if (View_cmb_IOCableSelect_Rod.SelectedItem == null && View_cmb_IOCableSelect_Rod.IsEnabled)
                 {
                     View_cmb_IOCableSelect_Rod.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
@@ -258,8 +258,14 @@ namespace ACT_Selection.Rod
             View_cmb_EncoderSelect_Rod.SelectedItem = this.CmbSelectedItems.Encoder;
             View_cmb_CableSelect_Rod.SelectedItem = this.CmbSelectedItems.Cable;
             View_cmb_FittingSelect_Rod.SelectedItem = this.CmbSelectedItems.Fitting;
+            View_cmb_IFSelect_Rod.SelectedItem = this.CmbSelectedItems.If;
             View_cmb_DinrailSelect_Rod.SelectedItem = this.CmbSelectedItems.Dinrail;
             View_cmb_IOCableSelect_Rod.SelectedItem = this.CmbSelectedItems.IoCable;
+
+            if (View_cmb_IFSelect_Rod.SelectedItem != null && (string)View_cmb_IFSelect_Rod.SelectedItem != Properties.Resources.ACTS_CS_00012 + "(NP)")
+            {
+                View_cmb_IOCableSelect_Rod.IsEnabled = false;
+            }//IFでNP（無し）以外が保存されていた場合は、IOケーブル入力を無効にする
         }
 
         /// <summary>

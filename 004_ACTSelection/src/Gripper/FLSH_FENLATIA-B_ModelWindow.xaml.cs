@@ -199,7 +199,7 @@ namespace ACT_Selection.Gripper
                 if (View_cmb_IfSelect.SelectedItem == null)
                     View_cmb_IfSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 // コンコネ
-                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null)
+                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null && View_cmb_CclkConnectorCableSelect.IsEnabled)
                     View_cmb_CclkConnectorCableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 // 軸数
                 if (View_cmb_AxisNumSelect.SelectedItem == null)
@@ -211,6 +211,10 @@ namespace ACT_Selection.Gripper
             View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
             View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
             View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
+
+            // IFでCC-Link以外が保存されていた場合は、CC-Linkコネクタ入力を無効にする
+            if (View_cmb_IfSelect.SelectedItem != null && (string)View_cmb_IfSelect.SelectedItem != "CC-Link(CL)")
+                View_cmb_CclkConnectorCableSelect.IsEnabled = false;
         }
         /// <summary>
         /// ローカルメソッド - View_cmb_RubCoverSelct

@@ -104,7 +104,7 @@ namespace ACT_Selection.Gripper
                 {
                     View_cmb_IfSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
-                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null)
+                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null && View_cmb_CclkConnectorCableSelect.IsEnabled)
                 {
                     View_cmb_CclkConnectorCableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
@@ -122,6 +122,12 @@ namespace ACT_Selection.Gripper
             View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
             View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
             View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
+
+            // A saved interface other than CC-Link locks the connector combo again.
+            if (View_cmb_IfSelect.SelectedItem != null && (string)View_cmb_IfSelect.SelectedItem != "CC-Link(CL)")
+            {
+                View_cmb_CclkConnectorCableSelect.IsEnabled = false;
+            }
         }
 
         /// <summary>

@@ -153,7 +153,7 @@ namespace ACT_Selection.Guide
                 {
                     View_cmb_IfSelect.Background = new SolidColorBrush(Color.FromRgb(0xFF, 0xB6, 0xC1));
                 }
-                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null)
+                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null && View_cmb_CclkConnectorCableSelect.IsEnabled)
                 {
                     View_cmb_CclkConnectorCableSelect.Background = new SolidColorBrush(Color.FromRgb(0xFF, 0xB6, 0xC1));
                 }
@@ -173,6 +173,12 @@ namespace ACT_Selection.Guide
             View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
             View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
             View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
+
+            // A saved interface other than CC-Link locks the connector combo again.
+            if (View_cmb_IfSelect.SelectedItem is not null && (string)View_cmb_IfSelect.SelectedItem != "CC-Link(CL)")
+            {
+                View_cmb_CclkConnectorCableSelect.IsEnabled = false;
+            }
         }
 
         /// <summary>

@@ -228,7 +228,7 @@ namespace ACT_Selection.Rod
                 {
                     View_cmb_IfSelect_Rod.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
-                if (View_cmb_CclkConnectorCableSelect_Rod.SelectedItem == null)
+                if (View_cmb_CclkConnectorCableSelect_Rod.SelectedItem == null && View_cmb_CclkConnectorCableSelect_Rod.IsEnabled)
                 {
                     View_cmb_CclkConnectorCableSelect_Rod.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
@@ -248,6 +248,12 @@ namespace ACT_Selection.Rod
             View_cmb_IfSelect_Rod.SelectedItem = CmbSelectedItems.If;
             View_cmb_CclkConnectorCableSelect_Rod.SelectedItem = CmbSelectedItems.CclkConnector;
             View_cmb_AxisNumSelect_Rod.SelectedItem = CmbSelectedItems.AxisNum;
+
+            // IFでCC-Link以外が保存されていた場合は、CC-Linkコネクタ入力を無効にする
+            if (View_cmb_IfSelect_Rod.SelectedItem != null && (string)View_cmb_IfSelect_Rod.SelectedItem != "CC-Link(CL)")
+            {
+                View_cmb_CclkConnectorCableSelect_Rod.IsEnabled = false;
+            }
         }
 
         /// <summary>

@@ -192,7 +192,7 @@ namespace ACT_Selection.Rod
                     View_cmb_IfSelect_GSSD2.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
 
-                if (View_cmb_CclkConnectorCableSelect_GSSD2.SelectedItem == null)
+                if (View_cmb_CclkConnectorCableSelect_GSSD2.SelectedItem == null && View_cmb_CclkConnectorCableSelect_GSSD2.IsEnabled)
                 {
                     View_cmb_CclkConnectorCableSelect_GSSD2.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
@@ -216,6 +216,12 @@ namespace ACT_Selection.Rod
             View_cmb_IfSelect_GSSD2.SelectedItem = CmbSelectedItems.If;
             View_cmb_CclkConnectorCableSelect_GSSD2.SelectedItem = CmbSelectedItems.CclkConnector;
             View_cmb_AxisNumSelect_GSSD2.SelectedItem = CmbSelectedItems.AxisNum;
+
+            // A saved interface other than CC-Link locks the connector combo again.
+            if (View_cmb_IfSelect_GSSD2.SelectedItem != null && (string)View_cmb_IfSelect_GSSD2.SelectedItem != "CC-Link(CL)")
+            {
+                View_cmb_CclkConnectorCableSelect_GSSD2.IsEnabled = false;
+            }
         }
 
         private void View_cmb_BrakeSelect_GSSD2_DropDownClosed(object sender, EventArgs e)

@@ -114,7 +114,7 @@ namespace ACT_Selection.Rotary
                 {
                     this.View_cmb_IfSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
-                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null)
+                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null && View_cmb_CclkConnectorCableSelect.IsEnabled)
                 {
                     this.View_cmb_CclkConnectorCableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 }
@@ -132,6 +132,12 @@ namespace ACT_Selection.Rotary
             View_cmb_IfSelect.SelectedItem = this.CmbSelectedItems.If;
             View_cmb_CclkConnectorCableSelect.SelectedItem = this.CmbSelectedItems.CclkConnector;
             View_cmb_AxisNumSelect.SelectedItem = this.CmbSelectedItems.AxisNum;
+
+            // IFでCC-Link以外が保存されていた場合は、CC-Linkコネクタ入力を無効にする
+            if (View_cmb_IfSelect.SelectedItem != null && (string)View_cmb_IfSelect.SelectedItem != "CC-Link(CL)")
+            {
+                this.View_cmb_CclkConnectorCableSelect.IsEnabled = false;
+            }
         }
 
         /// <summary>

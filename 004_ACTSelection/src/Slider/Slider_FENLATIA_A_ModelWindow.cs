@@ -195,7 +195,7 @@ namespace ACT_Selection.Slider
                     View_cmb_EndUnitSelect.Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 182, 193));
                 if (View_cmb_IfSelect.SelectedItem == null)
                     View_cmb_IfSelect.Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 182, 193));
-                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null)
+                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null && View_cmb_CclkConnectorCableSelect.IsEnabled)
                     View_cmb_CclkConnectorCableSelect.Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 182, 193));
                 if (View_cmb_AxisNumSelect.SelectedItem == null)
                     View_cmb_AxisNumSelect.Background = new SolidColorBrush(System.Windows.Media.Color.FromRgb(255, 182, 193));
@@ -213,6 +213,10 @@ namespace ACT_Selection.Slider
             View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
             View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
             View_cmb_FittingSelect.SelectedItem = CmbSelectedItems.Fitting;
+
+            // A saved interface other than CC-Link locks the connector box again.
+            if (View_cmb_IfSelect.SelectedItem != null && (string)View_cmb_IfSelect.SelectedItem != "CC-Link(CL)")
+                View_cmb_CclkConnectorCableSelect.IsEnabled = false;
         }
 
         private void View_cmb_MotSetSelect_DropDownClosed(object sender, System.EventArgs e)

@@ -111,7 +111,7 @@ namespace ACT_Selection.Stopper
                 if (View_cmb_CableSelect.SelectedItem == null) View_cmb_CableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 if (View_cmb_EndUnitSelect.SelectedItem == null) View_cmb_EndUnitSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 if (View_cmb_IfSelect.SelectedItem == null) View_cmb_IfSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
-                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null) View_cmb_CclkConnectorCableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
+                if (View_cmb_CclkConnectorCableSelect.SelectedItem == null && View_cmb_CclkConnectorCableSelect.IsEnabled) View_cmb_CclkConnectorCableSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 if (View_cmb_AxisNumSelect.SelectedItem == null) View_cmb_AxisNumSelect.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
                 return;
             });
@@ -124,6 +124,9 @@ namespace ACT_Selection.Stopper
             View_cmb_IfSelect.SelectedItem = CmbSelectedItems.If;
             View_cmb_CclkConnectorCableSelect.SelectedItem = CmbSelectedItems.CclkConnector;
             View_cmb_AxisNumSelect.SelectedItem = CmbSelectedItems.AxisNum;
+
+            // A saved interface other than CC-Link locks the connector list again.
+            if (View_cmb_IfSelect.SelectedItem != null && (string)View_cmb_IfSelect.SelectedItem != "CC-Link(CL)") View_cmb_CclkConnectorCableSelect.IsEnabled = false;
         }
 
         //コンボボックスから離れると

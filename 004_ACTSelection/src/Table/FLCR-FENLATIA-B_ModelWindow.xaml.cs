@@ -182,7 +182,7 @@ namespace ACT_Selection.Table
                 }
 
                 // サブウィンドが閉じた画面の電線別接続CBコネクタO/P項目選択されていなかった場合
-                if (this.View_cmb_CclkConnectorCableSelect_Table.SelectedItem == null)
+                if (this.View_cmb_CclkConnectorCableSelect_Table.SelectedItem == null && this.View_cmb_CclkConnectorCableSelect_Table.IsEnabled)
                 {
                     ///選択肢背景色：薄ピンク
                     this.View_cmb_CclkConnectorCableSelect_Table.Background = new SolidColorBrush(Color.FromRgb(255, 182, 193));
@@ -219,6 +219,12 @@ namespace ACT_Selection.Table
 
             ///サブウィンドの制御軸数で選んでいた項目に合わせる
             this.View_cmb_AxisNumSelect_Table.SelectedItem = this.CmbSelectedItems.AxisNum;
+
+            ///IFでCC-Link以外が保存されていた場合は、電線別接続CBコネクタO/P入力を無効にする
+            if (this.View_cmb_IfSelect_Table.SelectedItem != null && (string)this.View_cmb_IfSelect_Table.SelectedItem != "CC-Link(CL)")
+            {
+                this.View_cmb_CclkConnectorCableSelect_Table.IsEnabled = false;
+            }
         }
 
 

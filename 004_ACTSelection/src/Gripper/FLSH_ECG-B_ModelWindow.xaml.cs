@@ -593,6 +593,21 @@ namespace ACT_Selection.Gripper
         /// <param name="e"></param>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers and
+            // the protection rating are rebuilt here from the current choices.
+            View_cmb_CableSelect_DropDownClosed(sender, e);
+            if (this.View_cmb_CableOutSelect.SelectedItem != null)
+            {
+                View_cmb_CableOutSelect_DropDownClosed(sender, e);
+            }
+            if (this.View_cmb_IFSelect.SelectedItem != null)
+            {
+                View_cmb_IFSelect_DropDownClosed(sender, e);
+            }
+            if (this.View_cmb_IOCableSelect.SelectedItem != null && this.View_cmb_IOCableSelect.IsEnabled)
+            {
+                View_cmb_IOCableSelect_DropDownClosed(sender, e);
+            }
             //親へ選択中のコンボボックスの項目を代入
             this.CmbSelectedItems.Cover = View_cmb_RubCoverSelct.Text;
             // The Text values are stored, and these strings are what Window_Loaded later assigns

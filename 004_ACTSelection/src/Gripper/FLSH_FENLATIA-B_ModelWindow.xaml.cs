@@ -439,6 +439,13 @@ namespace ACT_Selection.Gripper
         /// </summary>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers and
+            // the protection rating are rebuilt here from the current choices.
+            View_cmb_CableSelect_DropDownClosed(sender, e);
+            if (View_cmb_CableOutSelect.SelectedItem != null)
+            {
+                View_cmb_CableOutSelect_DropDownClosed(sender, e);
+            }
             // Values are read from Text, so an unselected combo returns an empty string to the
             // caller. The fields are written before DialogResult so the caller sees them when
             // ShowDialog returns true.

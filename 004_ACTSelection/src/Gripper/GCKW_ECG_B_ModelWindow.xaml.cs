@@ -380,6 +380,17 @@ namespace  ACT_Selection.Gripper
         /// <param name="e"></param>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_CableSelect_DropDownClosed(sender, e);
+            if (View_cmb_IFSelect.SelectedItem != null)
+            {
+                View_cmb_IFSelect_DropDownClosed(sender, e);
+            }
+            if (View_cmb_IOCableSelect.SelectedItem != null && View_cmb_IOCableSelect.IsEnabled)
+            {
+                View_cmb_IOCableSelect_DropDownClosed(sender, e);
+            }
             //Window_Loaded時に登録した値に、ユーザーが選択した値を上書きする
             CmbSelectedItems.ConnecterOut = View_cmb_ConnetorOutSelect.Text;
             // Text is used rather than SelectedItem, so an unselected combo box returns an empty

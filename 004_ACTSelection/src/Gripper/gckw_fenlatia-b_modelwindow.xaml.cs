@@ -204,6 +204,9 @@ namespace ACT_Selection.Gripper
 
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_CableSelect_DropDownClosed(sender, e);
             
             // Text is stored rather than SelectedItem, so an unset combo is stored as an empty
             // string.

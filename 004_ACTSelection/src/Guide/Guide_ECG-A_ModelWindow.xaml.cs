@@ -370,6 +370,17 @@ namespace ACT_Selection.Guide
         /// <param name="e"></param>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_CableSelect_DropDownClosed(sender, e);
+            if (View_cmb_IFSelect.SelectedItem != null)
+            {
+                View_cmb_IFSelect_DropDownClosed(sender, e);
+            }
+            if (View_cmb_IOCableSelect.SelectedItem != null && View_cmb_IOCableSelect.IsEnabled)
+            {
+                View_cmb_IOCableSelect_DropDownClosed(sender, e);
+            }
             // Text is empty for any list left unselected, so the caller receives empty strings for
             // those choices rather than null.
             CmbSelectedItems.MotSet = View_cmb_MotSetSelect.Text;

@@ -286,6 +286,9 @@ namespace ACT_Selection.Guide
         /// </summary>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_CableSelect_DropDownClosed(sender, e);
             // 各コンボボックスとテキストブロックの値を保存する
             CmbSelectedItems.MotSet = View_cmb_MotSetSelect.Text;
             CmbSelectedItems.Brake = View_cmb_BrakeSelect.Text;

@@ -220,6 +220,9 @@ namespace ACT_Selection.Guide
         //決定ボタンでメインウィンドウに戻る
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            this.View_cmb_CableSelect_DropDownClosed(sender, e);
             // Text is copied rather than SelectedItem. A combo box with no selection therefore
             // returns an empty string, not null.
             CmbSelectedItems.MotSet = this.View_cmb_MotSetSelect.Text;

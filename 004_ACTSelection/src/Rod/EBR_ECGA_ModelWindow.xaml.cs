@@ -498,6 +498,21 @@ namespace ACT_Selection.Rod
         /// </summary>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            if (View_cmb_FlangeSelect_Rod.SelectedItem != null)
+            {
+                View_cmb_FlangeSelect_Rod_DropDownClosed(sender, e);
+            }
+            View_cmb_CableSelect_Rod_DropDownClosed(sender, e);
+            if (View_cmb_IFSelect_Rod.SelectedItem != null)
+            {
+                View_cmb_IFSelect_Rod_DropDownClosed(sender, e);
+            }
+            if (View_cmb_IOCableSelect_Rod.SelectedItem != null && View_cmb_IOCableSelect_Rod.IsEnabled)
+            {
+                View_cmb_IOCableSelect_Rod_DropDownClosed(sender, e);
+            }
             // Each selection is stored as the display text, label plus code in parentheses, for
             // example "…(S03)". Callers that need the bare code must take the part inside the
             // parentheses.

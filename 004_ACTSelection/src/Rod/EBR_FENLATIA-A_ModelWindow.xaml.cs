@@ -429,6 +429,13 @@ namespace ACT_Selection.Rod
         /// <param name="e"></param>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            if (View_cmb_FlangeSelect_Rod.SelectedItem != null)
+            {
+                View_cmb_FlangeSelect_Rod_DropDownClosed(sender, e);
+            }
+            View_cmb_CableSelect_Rod_DropDownClosed(sender, e);
             // SubWindowCombDataの内容をセットする
             CmbSelectedItems.MotSet = View_cmb_MotSetSelect_Rod.Text;
             // The values returned are the Text of each box, so an unselected box returns an empty

@@ -460,6 +460,17 @@ namespace ACT_Selection.Rod
         /// <param name="e"></param>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_CableSelect_GSSD2_DropDownClosed(sender, e);
+            if (View_cmb_IFSelect_GSSD2.SelectedItem != null)
+            {
+                View_cmb_IFSelect_GSSD2_DropDownClosed(sender, e);
+            }
+            if (View_cmb_IOCableSelect_GSSD2.SelectedItem != null && View_cmb_IOCableSelect_GSSD2.IsEnabled)
+            {
+                View_cmb_IOCableSelect_GSSD2_DropDownClosed(sender, e);
+            }
             //値の格納
             this.CmbSelectedItems.Brake = View_cmb_BrakeSelect_GSSD2.Text;
             // Values are taken from Text, not SelectedItem. An unselected combo stores an empty

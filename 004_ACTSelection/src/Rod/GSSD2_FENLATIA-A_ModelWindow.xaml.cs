@@ -363,6 +363,9 @@ namespace ACT_Selection.Rod
 
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_CableSelect_GSSD2_DropDownClosed(sender, e);
             // Values are read from Text, so a box with no selection hands back an empty string
             // rather than null.
             CmbSelectedItems.Brake = View_cmb_BrakeSelect_GSSD2.Text;

@@ -237,6 +237,17 @@ namespace ACT_Selection.Rotary
         /// <param name="e">発生したイベントのデータ</param>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_Cable_DropDownClosed(sender, e);
+            if (View_cmb_IFSelect.SelectedItem != null)
+            {
+                View_cmb_IFSelect_DropDownClosed(sender, e);
+            }
+            if (View_cmb_IOCableSelect.SelectedItem != null && View_cmb_IOCableSelect.IsEnabled)
+            {
+                View_cmb_IOCableSelect_DropDownClosed(sender, e);
+            }
             // 変更になった場合には値をセットする
             this.CmbSelectedItems.Cable = View_cmb_Cable.Text;
             // Text is saved, not SelectedItem. An unselected or disabled combo therefore stores

@@ -237,6 +237,9 @@ namespace ACT_Selection.Rotary
         /// <param name="e">発生したイベントのデータ</param>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            this.View_cmb_Cable_DropDownClosed(sender, e);
             // 変更になった場合には値をセットする
             this.CmbSelectedItems.Cable = View_cmb_Cable.Text;
             // Text is saved rather than SelectedItem, so any combo left unchosen stores "".

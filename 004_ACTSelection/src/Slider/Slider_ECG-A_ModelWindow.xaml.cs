@@ -572,6 +572,17 @@ namespace ACT_Selection.Slider
         /// <param name="e"></param>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_CableSelect_DropDownClosed(sender, e);
+            if (View_cmb_IFSelect.SelectedItem != null)
+            {
+                View_cmb_IFSelect_DropDownClosed(sender, e);
+            }
+            if (View_cmb_IOCableSelect.SelectedItem != null && View_cmb_IOCableSelect.IsEnabled)
+            {
+                View_cmb_IOCableSelect_DropDownClosed(sender, e);
+            }
             // Copies the displayed Text, not SelectedItem, into the caller's objects. A combo box
             // with no selection stores an empty string, and a locked "-" box stores "-". The
             // caller sees these values only through the shared objects and DialogResult true.

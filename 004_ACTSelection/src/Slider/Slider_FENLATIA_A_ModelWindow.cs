@@ -333,6 +333,9 @@ namespace ACT_Selection.Slider
 
         private void BottunSubWindowClose_Click(object sender, System.Windows.RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_CableSelect_DropDownClosed(sender, e);
             // The display text, including the resource prefix and the code in brackets, is stored
             // rather than an index. Window_Loaded matches against these same strings when the
             // dialog is reopened. An unselected box stores an empty string.

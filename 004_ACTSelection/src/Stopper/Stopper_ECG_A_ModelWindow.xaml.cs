@@ -330,6 +330,17 @@ namespace ACT_Selection.Stopper
         /// </summary>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_CableSelect_DropDownClosed(sender, e);
+            if (View_cmb_IFSelect.SelectedItem != null)
+            {
+                View_cmb_IFSelect_DropDownClosed(sender, e);
+            }
+            if (View_cmb_IOCableSelect.SelectedItem != null && View_cmb_IOCableSelect.IsEnabled)
+            {
+                View_cmb_IOCableSelect_DropDownClosed(sender, e);
+            }
             // The combos' Text values are copied back into the caller's shared objects; they are
             // written only when OK is pressed, so closing the window any other way leaves the
             // caller's data unchanged.

@@ -190,6 +190,9 @@ namespace ACT_Selection.Stopper
         /// </summary>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_CableSelect_DropDownClosed(sender, e);
             CmbSelectedItems.MotSet = View_cmb_MotSetSelect.Text;
             CmbSelectedItems.Brake = View_cmb_BrakeSelect.Text;
             CmbSelectedItems.Encoder = View_cmb_EncoderSelect.Text;

@@ -354,6 +354,9 @@ namespace ACT_Selection.Table
         /// <param name="e">イベント発生時の引数</param>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            this.View_cmb_Cable_Table_DropDownClosed(sender, e);
             // サブウィンドのブレーキコンボボックスの値を選択項目に格納
             this.CmbSelectedItems.Brake = this.View_cmb_BrakeSelect_Table.Text;
 

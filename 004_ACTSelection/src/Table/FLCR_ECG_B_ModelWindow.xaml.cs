@@ -292,6 +292,17 @@ namespace ACT_Selection.Table
         /// </summary>
         private void BottunSubWindowClose_Click(object sender, RoutedEventArgs e)
         {
+            // A choice changed with the keyboard raises no DropDownClosed, so the part numbers are
+            // rebuilt here from the current choices.
+            View_cmb_Cable_Table_DropDownClosed(sender, e);
+            if (View_cmb_IFSelect_Table.SelectedItem != null)
+            {
+                View_cmb_IFSelect_DropDownClosed(sender, e);
+            }
+            if (View_cmb_IOCableSelect_Table.SelectedItem != null && View_cmb_IOCableSelect_Table.IsEnabled)
+            {
+                View_cmb_IOCableSelect_DropDownClosed(sender, e);
+            }
             // 選択アイテムの取得
             CmbSelectedItems.Brake = View_cmb_BrakeSelect_Table.Text;
             CmbSelectedItems.CableOutput = View_cmb_CableOutput_Table.Text;

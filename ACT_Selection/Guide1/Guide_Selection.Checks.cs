@@ -808,7 +808,7 @@ namespace ACT_Selection.Guide1
                 // RenderTargetBitmap captures it.
                 base.Dispatcher.Invoke(
                     System.Windows.Threading.DispatcherPriority.Render,
-                    (Action)(() =>
+                    () =>
                     {
                         //描画情報からビットマップ情報に変換する
                         RenderTargetBitmap rtb = new RenderTargetBitmap(dummyWidth, dummyHeight, 96, 96, PixelFormats.Pbgra32);
@@ -816,7 +816,7 @@ namespace ACT_Selection.Guide1
 
                         //描画したBitmap（衝撃比サムネイル画像）を保持しておく
                         RtbitmapImpact = rtb;
-                    }));
+                    });
 
             }
 

@@ -125,7 +125,7 @@ namespace ACT_Selection.Guide1
 
             OptionSelect.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00015);
 
-            ((ComboBox)Guide_Stroke_Combo).SelectedIndex = 0;
+            Guide_Stroke_Combo.SelectedIndex = 0;
             // OptionSelect holds a single entry, so index 0 selects it.
             OptionSelect.SelectedIndex = 0;
             // The motion-stroke input starts off. The checkbox is unchecked and both the text box

@@ -36,7 +36,7 @@ namespace ACT_Selection.Guide1
             // indexing below throws. Row 0 is also skipped when its value shows "-".
             if (dataGrid_Result_Guide[0].ResultColumn3 == Properties.Resources.ACTS_CS_00063 && dataGrid_Result_Guide[0].ResultColumn1 != "-")
             {
-                value = (string)dataGrid_Result_Guide[0].ResultColumn1 ?? "";
+                value = dataGrid_Result_Guide[0].ResultColumn1 ?? "";
                 // The ACTS_CS_00124 text is removed from the shown value so that only the bare
                 // figure goes into the message format.
                 value = value.Replace(Properties.Resources.ACTS_CS_00124, "");
@@ -57,31 +57,31 @@ namespace ACT_Selection.Guide1
             }
             if (dataGrid_Result_Guide[3].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
             {
-                value = (string)dataGrid_Result_Guide[3].ResultColumn1 ?? "";
+                value = dataGrid_Result_Guide[3].ResultColumn1 ?? "";
                 value = value.Replace(Properties.Resources.ACTS_CS_00124, "");
                 TextBlock_Condition_Comment.Text += $"{Properties.Resources.ACTS_CS_00083}\n　{string.Format(Properties.Resources.ACTS_CS_00084, value)}\n";
             }
             if (dataGrid_Result_Guide[4].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
             {
-                value = (string)dataGrid_Result_Guide[4].ResultColumn1 ?? "";
+                value = dataGrid_Result_Guide[4].ResultColumn1 ?? "";
                 value = value.Replace(Properties.Resources.ACTS_CS_00124, "");
                 TextBlock_Condition_Comment.Text += $"{Properties.Resources.ACTS_CS_00085}\n　{string.Format(Properties.Resources.ACTS_CS_00084, value)}\n";
             }
             if (dataGrid_Result_Guide[5].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
             {
-                value = (string)dataGrid_Result_Guide[5].ResultColumn1 ?? "";
+                value = dataGrid_Result_Guide[5].ResultColumn1 ?? "";
                 value = value.Replace(Properties.Resources.ACTS_CS_00124, "");
                 TextBlock_Condition_Comment.Text += $"{Properties.Resources.ACTS_CS_00087}\n" + $"　{string.Format(Properties.Resources.ACTS_CS_00137, value)}\n";
             }
             if (dataGrid_Result_Guide[6].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
             {
-                value = (string)dataGrid_Result_Guide[6].ResultColumn1 ?? "";
+                value = dataGrid_Result_Guide[6].ResultColumn1 ?? "";
                 value = value.Replace(Properties.Resources.ACTS_CS_00124, "");
                 TextBlock_Condition_Comment.Text += $"{Properties.Resources.ACTS_CS_00089}\n" + $"　{string.Format(Properties.Resources.ACTS_CS_00139, value)}\n";
             }
             if (dataGrid_Result_Guide[7].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
             {
-                value = (string)dataGrid_Result_Guide[7].ResultColumn1 ?? "";
+                value = dataGrid_Result_Guide[7].ResultColumn1 ?? "";
                 value = value.Replace(Properties.Resources.ACTS_CS_00124, "");
                 // GSTS and GSTG in the ACTS_CS_00070 posture get an extra note, ACTS_CS_00169. All
                 // other cases get the same two lines without it.
@@ -103,26 +103,26 @@ namespace ACT_Selection.Guide1
             }
             if (dataGrid_Result_Guide[8].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
             {
-                value = (string)dataGrid_Result_Guide[8].ResultColumn1 ?? "";
+                value = dataGrid_Result_Guide[8].ResultColumn1 ?? "";
                 value = value.Replace(Properties.Resources.ACTS_CS_00124, "");
                 // The messages for rows 8 to 11 are fixed texts and do not include the row value.
                 TextBlock_Condition_Comment.Text += $"{Properties.Resources.ACTS_CS_00170}\n　{Properties.Resources.ACTS_CS_00171}\n";
             }
             if (dataGrid_Result_Guide[9].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
             {
-                value = (string)dataGrid_Result_Guide[9].ResultColumn1 ?? "";
+                value = dataGrid_Result_Guide[9].ResultColumn1 ?? "";
                 value = value.Replace(Properties.Resources.ACTS_CS_00124, "");
                 TextBlock_Condition_Comment.Text += $"{Properties.Resources.ACTS_CS_00172}\n　{Properties.Resources.ACTS_CS_00173}\n";
             }
             if (dataGrid_Result_Guide[10].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
             {
-                value = (string)dataGrid_Result_Guide[10].ResultColumn1 ?? "";
+                value = dataGrid_Result_Guide[10].ResultColumn1 ?? "";
                 value = value.Replace(Properties.Resources.ACTS_CS_00124, "");
                 TextBlock_Condition_Comment.Text += $"{Properties.Resources.ACTS_CS_00174}\n　{Properties.Resources.ACTS_CS_00175}\n";
             }
             if (dataGrid_Result_Guide[11].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
             {
-                value = (string)dataGrid_Result_Guide[11].ResultColumn1 ?? "";
+                value = dataGrid_Result_Guide[11].ResultColumn1 ?? "";
                 value = value.Replace(Properties.Resources.ACTS_CS_00124, "");
                 TextBlock_Condition_Comment.Text += $"{Properties.Resources.ACTS_CS_00176}\n　{Properties.Resources.ACTS_CS_00177}\n";
             }

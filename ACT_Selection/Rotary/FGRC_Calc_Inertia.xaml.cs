@@ -32,7 +32,7 @@ namespace ACT_Selection.Rotary
             {
                 ViewModelHolder._calc_Inertia_vm = new FGRC_Calc_Inertia_ViewModel();
             }
-            this.DataContext = (FGRC_Calc_Inertia_ViewModel)ViewModelHolder._calc_Inertia_vm;
+            this.DataContext = ViewModelHolder._calc_Inertia_vm;
 
 
             // 初回のみリストを作成

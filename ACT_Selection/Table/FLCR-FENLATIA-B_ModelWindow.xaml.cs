@@ -57,8 +57,8 @@ namespace ACT_Selection.Table
                 // saves the whole Text, and Window_Loaded restores it by exact match. Changing
                 // either part of an item therefore stops earlier saved choices from being
                 // restored.
-                this.View_cmb_BrakeSelect_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00008 + "(N)");
-                this.View_cmb_BrakeSelect_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00009 + "(B)");
+                this.View_cmb_BrakeSelect_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00008 + "(N)");
+                this.View_cmb_BrakeSelect_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00009 + "(B)");
             }
 
             ///サブウィンドのケーブル出口方向コンボボックス初期化
@@ -66,10 +66,10 @@ namespace ACT_Selection.Table
             {
                 // There are four exit directions, each identified by its code suffix (L, R, A, B).
                 // Keep each suffix paired with its resource text.
-                this.View_cmb_CableOutput_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00127 + "(L)");
-                this.View_cmb_CableOutput_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00128 + "(R)");
-                this.View_cmb_CableOutput_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00129 + "(A)");
-                this.View_cmb_CableOutput_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00130 + "(B)");
+                this.View_cmb_CableOutput_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00127 + "(L)");
+                this.View_cmb_CableOutput_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00128 + "(R)");
+                this.View_cmb_CableOutput_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00129 + "(A)");
+                this.View_cmb_CableOutput_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00130 + "(B)");
             }
 
             //ケーブルコンボボックス
@@ -78,27 +78,27 @@ namespace ACT_Selection.Table
                 // This item reuses the same resource text as the first brake item, so the code
                 // suffix is what separates it from the others. CreateModelMotEncCable receives
                 // this whole string, suffix included.
-                this.View_cmb_Cable_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00008 + "(N00)");  // 選択肢：ケーブル(N00)
+                this.View_cmb_Cable_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00008 + "(N00)");  // 選択肢：ケーブル(N00)
                 // The S-coded items differ only in the length and code appended to ACTS_CS_00010.
                 // Length and code must stay consistent with each other, because the part number is
                 // derived from the full string.
-                this.View_cmb_Cable_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00010 + "1m(S01)");//　選択肢：モーターエンコーダケーブル1m
-                this.View_cmb_Cable_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00010 + "3m(S03)");//　選択肢：モーターエンコーダケーブル3m
-                this.View_cmb_Cable_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00010 + "5m(S05)");//　選択肢：モーターエンコーダケーブル5m
-                this.View_cmb_Cable_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00010 + "10m(S10)");//　選択肢：モーターエンコーダケーブル10m
+                this.View_cmb_Cable_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00010 + "1m(S01)");//　選択肢：モーターエンコーダケーブル1m
+                this.View_cmb_Cable_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00010 + "3m(S03)");//　選択肢：モーターエンコーダケーブル3m
+                this.View_cmb_Cable_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00010 + "5m(S05)");//　選択肢：モーターエンコーダケーブル5m
+                this.View_cmb_Cable_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00010 + "10m(S10)");//　選択肢：モーターエンコーダケーブル10m
                 // The R-coded items follow the same pattern on ACTS_CS_00011.
-                this.View_cmb_Cable_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00011 + "1m(R01)");//　選択肢：エンコーダ中継ケーブル1m
-                this.View_cmb_Cable_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00011 + "3m(R03)");//　選択肢：エンコーダ中継ケーブル3m
-                this.View_cmb_Cable_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00011 + "5m(R05)");//　選択肢：エンコーダ中継ケーブル5m
-                this.View_cmb_Cable_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00011 + "10m(R10)");//　選択肢：エンコーダ中継ケーブル10m
+                this.View_cmb_Cable_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00011 + "1m(R01)");//　選択肢：エンコーダ中継ケーブル1m
+                this.View_cmb_Cable_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00011 + "3m(R03)");//　選択肢：エンコーダ中継ケーブル3m
+                this.View_cmb_Cable_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00011 + "5m(R05)");//　選択肢：エンコーダ中継ケーブル5m
+                this.View_cmb_Cable_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00011 + "10m(R10)");//　選択肢：エンコーダ中継ケーブル10m
             }
 
             ///サブウィンドの先端仕様コンボボックス初期化
             if (this.View_cmb_EndUnitSelect_Table.Items.Count <= 0)
             {
                 // The end unit codes are A and N.
-                this.View_cmb_EndUnitSelect_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00020 + "(A)");
-                this.View_cmb_EndUnitSelect_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00021 + "(N)");
+                this.View_cmb_EndUnitSelect_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00020 + "(A)");
+                this.View_cmb_EndUnitSelect_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00021 + "(N)");
             }
 
             ///サブウィンドのオプション外部I/Fコンボボックス初期化
@@ -117,17 +117,17 @@ namespace ACT_Selection.Table
             {
                 // The text here must equal the value assigned in the IfSelect handler. Otherwise,
                 // forcing the selection there finds no matching item.
-                this.View_cmb_CclkConnectorCableSelect_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00008 + "(NN)");
-                this.View_cmb_CclkConnectorCableSelect_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00022 + "(1N)");
-                this.View_cmb_CclkConnectorCableSelect_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00023 + "(2N)");
+                this.View_cmb_CclkConnectorCableSelect_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00008 + "(NN)");
+                this.View_cmb_CclkConnectorCableSelect_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00022 + "(1N)");
+                this.View_cmb_CclkConnectorCableSelect_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00023 + "(2N)");
             }
 
             ///サブウィンドの制御軸数コンボボックス初期化
             if (this.View_cmb_AxisNumSelect_Table.Items.Count <= 0)
             {
                 // The axis count codes are B1 and B2.
-                this.View_cmb_AxisNumSelect_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00131 + "(B1)");
-                this.View_cmb_AxisNumSelect_Table.Items.Add((string)ACT_Selection.Properties.Resources.ACTS_CS_00132 + "(B2)");
+                this.View_cmb_AxisNumSelect_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00131 + "(B1)");
+                this.View_cmb_AxisNumSelect_Table.Items.Add(ACT_Selection.Properties.Resources.ACTS_CS_00132 + "(B2)");
             }
 
             ///サブウィンドのモーターエンコーダケーブル文字列がブランクだったら横線を表示する
@@ -310,7 +310,7 @@ namespace ACT_Selection.Table
                 // Any interface other than CC-Link fixes this option to "(NN)" and locks the box.
                 // The pink highlight is cleared here as well, because the locked box can no longer
                 // be changed by the user.
-                this.View_cmb_CclkConnectorCableSelect_Table.SelectedItem = (string)ACT_Selection.Properties.Resources.ACTS_CS_00008 + "(NN)";
+                this.View_cmb_CclkConnectorCableSelect_Table.SelectedItem = ACT_Selection.Properties.Resources.ACTS_CS_00008 + "(NN)";
                 // When the interface Text is empty, neither branch runs, so the connector box
                 // keeps whatever enabled state and selection it already had.
                 this.View_cmb_CclkConnectorCableSelect_Table.IsEnabled = false;

@@ -190,12 +190,11 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
                 Child = child,
                 CacheMode = new BitmapCache()
             };
-            Border border2 = border;
-            border2.Measure(new Size(dummyWidth, dummyHeight));
-            border2.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
+            border.Measure(new Size(dummyWidth, dummyHeight));
+            border.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
             using (DrawingContext drawingContext = visual1.RenderOpen())
             {
-                VisualBrush brush = new VisualBrush(border2);
+                VisualBrush brush = new VisualBrush(border);
                 drawingContext.DrawRectangle(brush, null, new Rect(new Point(0.0, 0.0), new Size(dummyWidth, dummyHeight)));
             }
         }
@@ -210,12 +209,11 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
                 Child = child2,
                 CacheMode = new BitmapCache()
             };
-            Border border3 = border;
-            border3.Measure(new Size(dummyWidth, dummyHeight));
-            border3.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
+            border.Measure(new Size(dummyWidth, dummyHeight));
+            border.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
             using (DrawingContext drawingContext2 = visual2.RenderOpen())
             {
-                VisualBrush brush2 = new VisualBrush(border3);
+                VisualBrush brush2 = new VisualBrush(border);
                 drawingContext2.DrawRectangle(brush2, null, new Rect(new Point(0.0, 0.0), new Size(dummyWidth, dummyHeight)));
             }
 

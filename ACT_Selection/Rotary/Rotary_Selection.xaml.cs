@@ -1642,17 +1642,15 @@ namespace ACT_Selection.Rotary
                     CacheMode = new BitmapCache()
                 };
 
-                Border border;
-                border = dummyBorder;
-                border.Measure(new Size(dummyWidth, dummyHeight));
-                border.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
-                border.UpdateLayout();
+                dummyBorder.Measure(new Size(dummyWidth, dummyHeight));
+                dummyBorder.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
+                dummyBorder.UpdateLayout();
 
                 //using →暗黙的にDispose()（リソース解放）が呼び出される
                 using (DrawingContext dc = visual1.RenderOpen())
                 {
                     VisualBrush vb;
-                    vb = new VisualBrush(border);
+                    vb = new VisualBrush(dummyBorder);
 
                     // どの矩形範囲にどの色で画像を描くかを指定する
                     dc.DrawRectangle(vb, null, new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
@@ -1674,17 +1672,15 @@ namespace ACT_Selection.Rotary
                     CacheMode = new BitmapCache()
                 };
 
-                Border border2;
-                border2 = dumBody;
-                border2.Measure(new Size(dummyWidth, dummyHeight));
-                border2.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
-                border2.UpdateLayout();
+                dumBody.Measure(new Size(dummyWidth, dummyHeight));
+                dumBody.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
+                dumBody.UpdateLayout();
 
                 //using →暗黙的にDispose()（リソース解放）が呼び出される
                 using (DrawingContext dc = visual2.RenderOpen())
                 {
                     VisualBrush vb;
-                    vb = new VisualBrush(border2);
+                    vb = new VisualBrush(dumBody);
 
                     // どの矩形範囲にどの色で画像を描くかを指定する
                     dc.DrawRectangle(vb, null, new Rect(new Point(), new Size(dummyWidth, dummyHeight)));

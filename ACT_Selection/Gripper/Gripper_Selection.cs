@@ -36,7 +36,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
 
         // A failed parse leaves the out value at 0, and that zero is still passed to the
         // calculation below; only the draw flags keep a bad input from being shown.
-        if (!double.TryParse(View_text_GripperCondition_Position.Text, out var result))
+        if (!double.TryParse(View_text_GripperCondition_Position.Text, out var position))
         {
             View_text_GripperCondition_Position.Foreground = new SolidColorBrush(Colors.Red);
             condition_flag = false;
@@ -44,7 +44,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
             draw_speedchart_flag = false;
         }
 
-        if (!double.TryParse(View_text_GripperCondition_Velocity.Text, out var result2))
+        if (!double.TryParse(View_text_GripperCondition_Velocity.Text, out var velocity))
         {
             View_text_GripperCondition_Velocity.Foreground = new SolidColorBrush(Colors.Red);
             condition_flag = false;
@@ -52,7 +52,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
             draw_speedchart_flag = false;
         }
 
-        if (!double.TryParse(View_text_GripperConditions_Acc.Text, out var result3))
+        if (!double.TryParse(View_text_GripperConditions_Acc.Text, out var acc))
         {
             View_text_GripperConditions_Acc.Foreground = new SolidColorBrush(Colors.Red);
             condition_flag = false;
@@ -60,7 +60,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
             draw_speedchart_flag = false;
         }
 
-        if (!double.TryParse(View_text_GripperConditions_Decc.Text, out var result4))
+        if (!double.TryParse(View_text_GripperConditions_Decc.Text, out var dec))
         {
             View_text_GripperConditions_Decc.Foreground = new SolidColorBrush(Colors.Red);
             condition_flag = false;
@@ -68,14 +68,14 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
             draw_speedchart_flag = false;
         }
 
-        double result7;
-        double result8;
-        double result5;
-        double result6;
-        double num;
+        double pressSpeed;
+        double pressDistance;
+        double pressRate;
+        double gripDistH;
+        double gripDistL;
         if (View_cmb_GripperCondition_OpeMethod.Text == Properties.Resources.ACTS_CS_00041)
         {
-            if (!double.TryParse(View_text_GripperCondition_PressDist.Text, out result8))
+            if (!double.TryParse(View_text_GripperCondition_PressDist.Text, out pressDistance))
             {
                 View_text_GripperCondition_PressDist.Foreground = new SolidColorBrush(Colors.Red);
                 condition_flag = false;
@@ -83,7 +83,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
                 draw_speedchart_flag = false;
             }
 
-            if (!double.TryParse(View_text_GripperCondition_PressSpeed.Text, out result7))
+            if (!double.TryParse(View_text_GripperCondition_PressSpeed.Text, out pressSpeed))
             {
                 View_text_GripperCondition_PressSpeed.Foreground = new SolidColorBrush(Colors.Red);
                 condition_flag = false;
@@ -91,7 +91,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
                 draw_speedchart_flag = false;
             }
 
-            if (!double.TryParse(View_text_GripperCondition_PressRate.Text, out result5))
+            if (!double.TryParse(View_text_GripperCondition_PressRate.Text, out pressRate))
             {
                 View_text_GripperCondition_PressRate.Foreground = new SolidColorBrush(Colors.Red);
                 draw_gripdistchart_flag = false;
@@ -99,7 +99,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
                 condition_flag = false;
             }
 
-            if (!double.TryParse(View_text_GripDistH.Text, out result6))
+            if (!double.TryParse(View_text_GripDistH.Text, out gripDistH))
             {
                 View_text_GripDistH.Foreground = new SolidColorBrush(Colors.Red);
                 draw_gripdistchart_flag = false;
@@ -110,7 +110,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
                 }
             }
 
-            if (!double.TryParse(View_text_GripDistL.Text, out num))
+            if (!double.TryParse(View_text_GripDistL.Text, out gripDistL))
             {
                 View_text_GripDistL.Foreground = new SolidColorBrush(Colors.Red);
                 draw_gripdistchart_flag = false;
@@ -120,22 +120,22 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
         }
         else
         {
-            result8 = 0.0;
-            result7 = 0.0;
-            result5 = 0.0;
-            result6 = 0.0;
-            num = 0.0;
+            pressDistance = 0.0;
+            pressSpeed = 0.0;
+            pressRate = 0.0;
+            gripDistH = 0.0;
+            gripDistL = 0.0;
         }
 
         CalcChartArgumentValue calcArgument = new CalcChartArgumentValue
         {
             MoveMethod = View_cmb_GripperCondition_OpeMethod.Text,
-            Position = result,
-            Velocity = result2,
-            Acc = result3,
-            Dec = result4,
-            PressVelocity = result7,
-            PressDistance = result8
+            Position = position,
+            Velocity = velocity,
+            Acc = acc,
+            Dec = dec,
+            PressVelocity = pressSpeed,
+            PressDistance = pressDistance
         };
         // Both curves are calculated even when drawing is off, because the time and position
         // series and the lifetime are copied into fields below regardless of the flags.
@@ -179,7 +179,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
         RtbitmapPressForce = new RenderTargetBitmap(1, 1, 96.0, 96.0, PixelFormats.Pbgra32);
         if (draw_gripdistchart_flag)
         {
-            PlotView child = calcChart.CreateChartGripDist(gripDistdata, result5, num, result6);
+            PlotView child = calcChart.CreateChartGripDist(gripDistdata, pressRate, gripDistL, gripDistH);
             // The chart is hosted in an off-screen Border sized 600 x 400 and painted through a
             // VisualBrush, so it can be captured as an image without being added to the visual
             // tree.
@@ -201,7 +201,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
 
         if (draw_pressforcechart_flag)
         {
-            PlotView child2 = calcChart.CreateChartPressForce(pressdata, checkCondition.Slope_gripper, checkCondition.Intercept_gripper, checkCondition.DistLen_gripper, result5);
+            PlotView child2 = calcChart.CreateChartPressForce(pressdata, checkCondition.Slope_gripper, checkCondition.Intercept_gripper, checkCondition.DistLen_gripper, pressRate);
             Border border = new Border
             {
                 Width = dummyWidth,
@@ -279,34 +279,34 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
         {
             // Entries 6 and 7 of pressdata are used as the two bounds in the grip-force warning,
             // so pressdata must hold at least eight values.
-            double result = pressdata[6];
-            double result2 = pressdata[7];
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00081 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00082, result.ToString(), result2.ToString()) + "\n";
+            double lowerBound = pressdata[6];
+            double upperBound = pressdata[7];
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00081 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00082, lowerBound.ToString(), upperBound.ToString()) + "\n";
         }
 
         if (dataGrid_Result_Gripper[2].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
             // The unit text is removed from the result cell so that only the number goes into the
             // message; a null cell becomes an empty string.
-            string text = (dataGrid_Result_Gripper[2].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00083 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00084, text) + "\n";
+            string spec = (dataGrid_Result_Gripper[2].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00083 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00084, spec) + "\n";
         }
 
         if (dataGrid_Result_Gripper[3].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text2 = (dataGrid_Result_Gripper[3].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00085 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00084, text2) + "\n";
+            string spec = (dataGrid_Result_Gripper[3].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00085 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00084, spec) + "\n";
         }
 
         if (dataGrid_Result_Gripper[4].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text3 = (dataGrid_Result_Gripper[4].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00087 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00137, text3) + "\n";
+            string spec = (dataGrid_Result_Gripper[4].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00087 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00137, spec) + "\n";
         }
 
         if (dataGrid_Result_Gripper[5].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text4 = (dataGrid_Result_Gripper[5].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            string spec = (dataGrid_Result_Gripper[5].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
             // This compares the raw cell, not the stripped text, so the special wording is used
             // only when the cell holds exactly that resource text.
             if (dataGrid_Result_Gripper[5].ResultColumn1 == Properties.Resources.ACTS_CS_00359)
@@ -315,7 +315,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
             }
             else
             {
-                TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00089 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00357, text4) + "\n";
+                TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00089 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00357, spec) + "\n";
             }
         }
 
@@ -323,38 +323,38 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
         {
             // This row carries a different unit, so a different resource is stripped than for the
             // other rows.
-            string text5 = (dataGrid_Result_Gripper[6].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00321, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00322 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00341, text5) + "\n";
+            string spec = (dataGrid_Result_Gripper[6].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00321, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00322 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00341, spec) + "\n";
         }
 
         if (dataGrid_Result_Gripper[7].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text6 = (dataGrid_Result_Gripper[7].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            string spec = (dataGrid_Result_Gripper[7].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
             TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00339 + "\n　" + Properties.Resources.ACTS_CS_00337 + "\n";
         }
 
         if (dataGrid_Result_Gripper[8].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text7 = (dataGrid_Result_Gripper[8].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00323 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00168, text7) + "\n";
+            string spec = (dataGrid_Result_Gripper[8].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00323 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00168, spec) + "\n";
         }
 
         if (dataGrid_Result_Gripper[9].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text8 = (dataGrid_Result_Gripper[9].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00324 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00355, text8) + "\n";
+            string spec = (dataGrid_Result_Gripper[9].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00324 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00355, spec) + "\n";
         }
 
         if (dataGrid_Result_Gripper[10].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text9 = (dataGrid_Result_Gripper[10].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00325 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00355, text9) + "\n";
+            string spec = (dataGrid_Result_Gripper[10].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00325 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00355, spec) + "\n";
         }
 
         if (dataGrid_Result_Gripper[11].ResultColumn3 == Properties.Resources.ACTS_CS_00063)
         {
-            string text10 = (dataGrid_Result_Gripper[11].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
-            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00326 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00355, text10) + "\n";
+            string spec = (dataGrid_Result_Gripper[11].ResultColumn1 ?? "").Replace(Properties.Resources.ACTS_CS_00124, "");
+            TextBlock_Condition_Comment.Text = TextBlock_Condition_Comment.Text + Properties.Resources.ACTS_CS_00326 + "\n　" + string.Format(Properties.Resources.ACTS_CS_00355, spec) + "\n";
         }
 
         if (!model_flag)
@@ -570,17 +570,17 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
     /// </summary>
     private void ShowOtherChart_Gripper_Click(object sender, RoutedEventArgs e)
     {
-        if (!double.TryParse(View_text_GripperCondition_PressRate.Text, out var result))
+        if (!double.TryParse(View_text_GripperCondition_PressRate.Text, out var pressRate))
         {
             View_text_GripperCondition_PressRate.Foreground = new SolidColorBrush(Colors.Red);
         }
 
-        if (!double.TryParse(View_text_GripDistH.Text, out var result2))
+        if (!double.TryParse(View_text_GripDistH.Text, out var gripDistH))
         {
             View_text_GripDistH.Foreground = new SolidColorBrush(Colors.Red);
         }
 
-        if (!double.TryParse(View_text_GripDistL.Text, out var result3))
+        if (!double.TryParse(View_text_GripDistL.Text, out var gripDistL))
         {
             View_text_GripDistL.Foreground = new SolidColorBrush(Colors.Red);
         }
@@ -589,9 +589,9 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
         {
             Act = View_cmb_GripperCondition_Model.Text,
             GripData = gripDistdata,
-            PressRate = result,
-            Dist_L = result3,
-            Dist_H = result2,
+            PressRate = pressRate,
+            Dist_L = gripDistL,
+            Dist_H = gripDistH,
             Slope_Gripper = checkCondition.Slope_gripper,
             Intercept_Gripper = checkCondition.Intercept_gripper,
             DistLen_Gripper = checkCondition.DistLen_gripper,
@@ -613,7 +613,7 @@ public partial class Gripper_Selection : UserControl, INotifyPropertyChanged
     private bool JudgeInteger(TextBox tb)
     {
         bool result = false;
-        if (!double.TryParse(tb.Text, out var result2))
+        if (!double.TryParse(tb.Text, out var _))
         {
             if (tb.Text != "")
             {

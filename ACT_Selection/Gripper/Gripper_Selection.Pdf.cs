@@ -65,17 +65,17 @@ namespace ACT_Selection.Gripper
             #region コンディションウィンドウの設定条件
             // Every option starts as "-" so that a model or controller not matched below still
             // gives the report a value for each field.
-            string str1 = "-";                      //ゴムカバー
-            string str2 = "-";                      //先端指
-            string str3 = "-";                      //電源配線取り出し
-            string str4 = "-";                      //保護構造
-            string str5 = "-";                      //積層ゴム
-            string str6 = "-";                      //コネクタ取り出し
+            string cover = "-";                      //ゴムカバー
+            string finger = "-";                      //先端指
+            string cableOut = "-";                      //電源配線取り出し
+            string protectStructure = "-";                      //保護構造
+            string cable = "-";                      //積層ゴム
+            string connectorOut = "-";                      //コネクタ取り出し
             // The encoder entry is fixed text and does not depend on the chosen model or
             // controller.
-            string str7 = Properties.Resources.ACTS_CS_00007;//エンコーダ
-            string str8 = "-";                      //外部配線
-            string str9 = "-";                      //外部I/O配線
+            string encoder = Properties.Resources.ACTS_CS_00007;//エンコーダ
+            string ctrlModel1 = "-";                      //外部配線
+            string ctrlModel2 = "-";                      //外部I/O配線
 
             // Only FLSH and GCKW set options here; any other series keeps the "-" defaults.
             switch (View_cmb_GripperCondition_Model.SelectedItem)
@@ -86,24 +86,24 @@ namespace ACT_Selection.Gripper
                         // With FENLATIA, both controller model fields are filled, so the second
                         // external I/O line is printed.
                         case "FENLATIA":
-                            str1 = CheckText(subWinCombDataFLSH_ECMGB.Cover, "-");
-                            str2 = CheckText(subWinCombDataFLSH_ECMGB.Finger, "-");
-                            str3 = CheckText(subWinCombDataFLSH_ECMGB.CableOut, "-");
-                            str4 = CheckText(subWinCombDataFLSH_ECMGB.ProtectStruct, "-");
-                            str5 = CheckText(subWinCombDataFLSH_ECMGB.Cable, "-");
-                            str8 = CheckText(Text_SelectCtrlModel_1.Text, "-");
-                            str9 = CheckText(Text_SelectCtrlModel_2.Text, "-");
+                            cover = CheckText(subWinCombDataFLSH_ECMGB.Cover, "-");
+                            finger = CheckText(subWinCombDataFLSH_ECMGB.Finger, "-");
+                            cableOut = CheckText(subWinCombDataFLSH_ECMGB.CableOut, "-");
+                            protectStructure = CheckText(subWinCombDataFLSH_ECMGB.ProtectStruct, "-");
+                            cable = CheckText(subWinCombDataFLSH_ECMGB.Cable, "-");
+                            ctrlModel1 = CheckText(Text_SelectCtrlModel_1.Text, "-");
+                            ctrlModel2 = CheckText(Text_SelectCtrlModel_2.Text, "-");
                             break;
                         // With ECG there is no second controller model, so the external I/O line
                         // stays "-".
                         case "ECG":
-                            str1 = CheckText(subWinCombDataFLSH_ECGB.Cover, "-");
-                            str2 = CheckText(subWinCombDataFLSH_ECGB.Finger, "-");
-                            str3 = CheckText(subWinCombDataFLSH_ECGB.CableOut, "-");
-                            str4 = CheckText(subWinCombDataFLSH_ECGB.ProtectStruct, "-");
-                            str5 = CheckText(subWinCombDataFLSH_ECGB.Cable, "-");
-                            str8 = CheckText(Text_SelectCtrlModel_1.Text, "-");
-                            str9 = "-";
+                            cover = CheckText(subWinCombDataFLSH_ECGB.Cover, "-");
+                            finger = CheckText(subWinCombDataFLSH_ECGB.Finger, "-");
+                            cableOut = CheckText(subWinCombDataFLSH_ECGB.CableOut, "-");
+                            protectStructure = CheckText(subWinCombDataFLSH_ECGB.ProtectStruct, "-");
+                            cable = CheckText(subWinCombDataFLSH_ECGB.Cable, "-");
+                            ctrlModel1 = CheckText(Text_SelectCtrlModel_1.Text, "-");
+                            ctrlModel2 = "-";
                             break;
                     }
                     break;
@@ -113,16 +113,16 @@ namespace ACT_Selection.Gripper
                     switch (View_cmb_GripperConditions_Ctrl.SelectedItem)
                     {
                         case "FENLATIA":
-                            str6 = CheckText(subWinCombDataGCKW_ECMGB.ConnecterOut, "-");
-                            str5 = CheckText(subWinCombDataGCKW_ECMGB.Cable, "-");
-                            str8 = CheckText(Text_SelectCtrlModel_1.Text, "-");
-                            str9 = CheckText(Text_SelectCtrlModel_2.Text, "-");
+                            connectorOut = CheckText(subWinCombDataGCKW_ECMGB.ConnecterOut, "-");
+                            cable = CheckText(subWinCombDataGCKW_ECMGB.Cable, "-");
+                            ctrlModel1 = CheckText(Text_SelectCtrlModel_1.Text, "-");
+                            ctrlModel2 = CheckText(Text_SelectCtrlModel_2.Text, "-");
                             break;
                         case "ECG":
-                            str6 = CheckText(subWinCombDataGCKW_ECGB.ConnecterOut, "-");
-                            str5 = CheckText(subWinCombDataGCKW_ECGB.Cable, "-");
-                            str8 = CheckText(Text_SelectCtrlModel_1.Text, "-");
-                            str9 = "-";
+                            connectorOut = CheckText(subWinCombDataGCKW_ECGB.ConnecterOut, "-");
+                            cable = CheckText(subWinCombDataGCKW_ECGB.Cable, "-");
+                            ctrlModel1 = CheckText(Text_SelectCtrlModel_1.Text, "-");
+                            ctrlModel2 = "-";
                             break;
                     }
                     break;
@@ -148,12 +148,12 @@ namespace ACT_Selection.Gripper
                 Lead = View_cmb_GripperConditions_Lead.Text,
                 Stroke = stroke.ToString(),
                 PressForceSet = View_text_GripperCondition_PressForce.Text,
-                Encoder = str7,
-                Cable = str5,
+                Encoder = encoder,
+                Cable = cable,
                 Posture = View_cmb_GripperConditions_Posture.Text,
                 ActModel = Text_SelectActModel.Text,
-                CtrlModel1 = str8,
-                CtrlModel2 = str9,
+                CtrlModel1 = ctrlModel1,
+                CtrlModel2 = ctrlModel2,
                 Acc = View_text_GripperConditions_Acc.Text,
                 Dec = View_text_GripperConditions_Decc.Text,
                 OpeMethod = View_cmb_GripperCondition_OpeMethod.Text,
@@ -161,10 +161,10 @@ namespace ACT_Selection.Gripper
                 Spec = spec,
                 Set = set,
                 MoveChart = calcChartLifetime,
-                RubCover = str1,
-                Finger = str2,
-                CableOut = str3,
-                ProtectStructure = str4,
+                RubCover = cover,
+                Finger = finger,
+                CableOut = cableOut,
+                ProtectStructure = protectStructure,
                 GripDist_H = griplimth,
                 GripDist_L = griplimth_l,
                 FingerMass = fingermass,
@@ -182,7 +182,7 @@ namespace ACT_Selection.Gripper
                 RtbIGripDist = RtbitmapGripDist,
                 RtbPressForce = RtbitmapPressForce,
                 Htype = HTypeCheckBox.IsChecked,
-                ConnectorOut = str6,
+                ConnectorOut = connectorOut,
                 Language = lang
             };
             // The report is built from values read at click time; changing the fields afterwards
@@ -192,15 +192,15 @@ namespace ACT_Selection.Gripper
         }
 
         // 引数が空白だったら第二引数の数値を文字列で返却
-        private string CheckText(string text1, string text2)
+        private string CheckText(string text, string whenEmpty)
         {
-            if (text1 == "")
+            if (text == "")
             {
-                return text2;
+                return whenEmpty;
             }
             else
             {
-                return text1;
+                return text;
             }
         }
 

@@ -2635,18 +2635,18 @@ namespace ACT_Selection.Rotary
         }
 
         //値が入力されているかどうかだけ確認する、入っていたら値を返す
-        private string CheckText(string text1, string text2)
+        private string CheckText(string text, string whenEmpty)
         {
             string work;
 
             //引数に値が入っていない時
-            if (text1 == "")
+            if (text == "")
             {
-                work = text2;
+                work = whenEmpty;
             }
             else
             {
-                work = text1;
+                work = text;
             }
             return work;
         }

@@ -1644,7 +1644,6 @@ namespace ACT_Selection.Rotary
 
                 dummyBorder.Measure(new Size(dummyWidth, dummyHeight));
                 dummyBorder.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
-                dummyBorder.UpdateLayout();
 
                 //using →暗黙的にDispose()（リソース解放）が呼び出される
                 using (DrawingContext dc = visual1.RenderOpen())
@@ -1674,7 +1673,6 @@ namespace ACT_Selection.Rotary
 
                 dumBody.Measure(new Size(dummyWidth, dummyHeight));
                 dumBody.Arrange(new Rect(new Point(), new Size(dummyWidth, dummyHeight)));
-                dumBody.UpdateLayout();
 
                 //using →暗黙的にDispose()（リソース解放）が呼び出される
                 using (DrawingContext dc = visual2.RenderOpen())
